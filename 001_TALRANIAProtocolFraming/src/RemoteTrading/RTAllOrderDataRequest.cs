@@ -1,0 +1,272 @@
+using System;
+using System.Globalization;
+
+namespace TALRANIA.ProtocolFraming.RemoteTrading
+{
+    /// <summary>
+    /// Represents a request frame to about all orders
+    /// </summary>
+    public class RTAllOrderDataRequest : RTData
+    {
+        /// <summary>
+        /// Fields per frame of type Data has fixed length of 25 fields
+        /// </summary>
+        public RTAllOrderDataRequest(RTData source)
+            : base(source)
+        {
+            // Query frames built from received data are stamped with the AllOrder type and must
+            // have 25 fields.
+            PacketType = Convert.ToString((int)EnumRemoteTradingFrame.AllOrder, CultureInfo.InvariantCulture);
+            // Exactly 25 filter fields, indexes 0–24. Any other count is rejected here.
+            AssertFieldCount(25);
+        }
+
+        /// <summary>
+        /// Create a request of field 25, parameters will be filled in subsequential fields
+        /// </summary>
+        public RTAllOrderDataRequest()
+            : base(25, EnumRemoteTradingFrame.AllOrder)
+        { }
+
+        /// <summary>
+        /// Each property is one query filter at a fixed position. The class does not decide what an
+        /// empty filter means.
+        /// </summary>
+        public string MarketId
+        {
+            get { return Fields[0]; }
+            set
+            {
+                Fields[0] = value;
+            }
+        }
+
+        public string BoardId
+        {
+            get { return Fields[1]; }
+            set
+            {
+                Fields[1] = value;
+            }
+        }
+
+        public string ControllerId
+        {
+            get { return Fields[2]; }
+            set
+            {
+                Fields[2] = value;
+            }
+        }
+
+        public string DealerId
+        {
+            get { return Fields[3]; }
+            set
+            {
+                Fields[3] = value;
+            }
+        }
+
+        public string SalesId
+        {
+            get { return Fields[4]; }
+            set
+            {
+                Fields[4] = value;
+            }
+        }
+
+        public string ClientId
+        {
+            get { return Fields[5]; }
+            set
+            {
+                Fields[5] = value;
+            }
+        }
+
+        public string BuySell
+        {
+            get { return Fields[6]; }
+            set
+            {
+                Fields[6] = value;
+            }
+        }
+
+        public string StockId
+        {
+            get { return Fields[7]; }
+            set
+            {
+                Fields[7] = value;
+            }
+        }
+
+        public string OrderPrice
+        {
+            get { return Fields[8]; }
+            set
+            {
+                Fields[8] = value;
+            }
+        }
+
+        public string Custom
+        {
+            get { return Fields[9]; }
+            set
+            {
+                Fields[9] = value;
+            }
+        }
+
+        public string OrderExpire
+        {
+            get { return Fields[10]; }
+            set
+            {
+                Fields[10] = value;
+            }
+        }
+
+        public string Advertising
+        {
+            get { return Fields[11]; }
+            set
+            {
+                Fields[11] = value;
+            }
+        }
+
+        public string OrderId
+        {
+            get { return Fields[12]; }
+            set
+            {
+                Fields[12] = value;
+            }
+        }
+
+        public string Session
+        {
+            get { return Fields[13]; }
+            set
+            {
+                Fields[13] = value;
+            }
+        }
+
+        public string OrderLot
+        {
+            get { return Fields[14]; }
+            set
+            {
+                Fields[14] = value;
+            }
+        }
+
+        public string OfficeID
+        {
+            get { return Fields[15]; }
+            set
+            {
+                Fields[15] = value;
+            }
+        }
+
+        public string Cyber
+        {
+            get { return Fields[16]; }
+            set
+            {
+                Fields[16] = value;
+            }
+        }
+
+        public string CheckRTOT
+        {
+            get { return Fields[17]; }
+            set
+            {
+                Fields[17] = value;
+            }
+        }
+
+        public string ViewOrder
+        {
+            get { return Fields[18]; }
+            set
+            {
+                Fields[18] = value;
+            }
+        }
+
+        /// <summary>
+        /// "HendleInst" keeps its spelling as a public name. It is the query's field 19, not the
+        /// HandleInst field of the save request, which is at index 59.
+        /// </summary>
+        public string HendleInst
+        {
+            get { return Fields[19]; }
+            set
+            {
+                Fields[19] = value;
+            }
+        }
+
+        public string ParentOrderID
+        {
+            get { return Fields[20]; }
+            set
+            {
+                Fields[20] = value;
+            }
+        }
+
+        public string OnBehalf
+        {
+            get { return Fields[21]; }
+            set
+            {
+                Fields[21] = value;
+            }
+        }
+
+        public string DeliveryTo
+        {
+            get { return Fields[22]; }
+            set
+            {
+                Fields[22] = value;
+            }
+        }
+
+        /// <summary>
+        /// RequestID and RowVersion are the last two slots. RowVersion at index 24 closes the
+        /// 25-field layout.
+        /// </summary>
+        public string RequestID
+        {
+            get { return Fields[23]; }
+            set
+            {
+                Fields[23] = value;
+            }
+        }
+
+        /// <summary>
+        /// Index 24 must stay the final index unless the asserted and constructed counts of 25
+        /// change with it.
+        /// </summary>
+        public string RowVersion
+        {
+            get { return Fields[24]; }
+            set
+            {
+                Fields[24] = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System.Drawing;
+using System.ComponentModel;
+using STOCKCHARTXLib;
+using AxSTOCKCHARTXLib;
+
+
+namespace TALRANIA.Net.CustomizedControl
+{
+    /// <summary>
+    /// Linear regression slope over the close series, with the same two-slot layout as the other
+    /// regression indicators.
+    /// </summary>
+    class SCXDrawLinearRegressionSlope : SCXDrawIndicator
+    {
+
+        public SCXDrawLinearRegressionSlope(string name)
+            : this(name, "")
+        {
+
+        }
+
+        public SCXDrawLinearRegressionSlope(string name, string symbol)
+            : base(name)
+        {
+            IndicatorType = Indicator.ctxLinearRegressionSlope;
+
+            Series.Add(new SCXSeries(name));
+
+            // Defaults to 9 bars, and the suffix is handled symmetrically by the Symbol getter and
+            // setter.
+            AllParams.Add(new Param(Param.ParamType.IsString, symbol + ".close"));  // Close series symbols
+            AllParams.Add(new Param(Param.ParamType.IsInt, 9));          // Number of bars ( Opt )
+
+            Color = System.Drawing.Color.Red;
+        }
+
+        [System.ComponentModel.Description("Current Chart Data Stock Symbol")]
+        public override string Symbol
+        {
+            // Strips the ".close" suffix that the setter appends.
+            get { return SCXDrawIndicator.BeforeDot((string)AllParams[0].pValue); }
+            set { AllParams[0].pValue = value + ".close"; }
+        }
+
+        [System.ComponentModel.Description("The number of bars to use for calculating the indicator")]
+        public int Periods
+        {
+            get { return (int)AllParams[1].pValue; }
+            set { AllParams[1].pValue = value; }
+        }
+
+        [Description("Set Linear Regression Slope Color Parameter")]
+        public System.Drawing.Color Color
+        {
+            get { return BaseColor; }
+            set { BaseColor = value; }
+        }
+
+        public override void DrawToStockChartX(AxSTOCKCHARTXLib.AxStockChartX scx, int panel)
+        {
+            base.DrawToStockChartX(scx, panel);
+
+            scx.set_SeriesColor(Series[0].Name, ColorTranslator.ToOle(Color));
+        }
+
+    }
+}
