@@ -15,6 +15,9 @@ namespace TALRANIA.ProtocolFraming
         protected const char ConstIntDelimiter = ';';
         protected const char ConstReturn = '\r';
         protected const char ConstLinefeed = '\n';
+        protected const char HeaderSeparator = ConstExtDelimiter;
+        protected const char FieldSeparator = ConstExtDelimiter;
+        protected const string TrailingSeparator = "\r\n";
 
         private String _FramingName;
         public String FramingName

@@ -12,12 +12,12 @@ namespace GALRIVIO.SystemFramework
     /// </summary>
     public class ApplicationLoader
     {
-        public static bool LoadApplications(ISystemCall Owner, List<AllTask> Applications, List<Int32[]> Applications_Prod, List<Int32[]> Applications_Eat)
+        public static bool LoadApplications(ISystemCall Owner, List<AllLib> Applications, List<Int32[]> Applications_Prod, List<Int32[]> Applications_Eat)
         {
             Applications.Clear();
 
             //the interface for it
-            Type Type_ITask = typeof(AllTask);
+            Type Type_ITask = typeof(AllLib);
 
             //the directories that contains our dlls
             String PathApp = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "Applications" + Path.DirectorySeparatorChar;
@@ -43,15 +43,15 @@ namespace GALRIVIO.SystemFramework
                     {
                         if (Type_ITask.IsAssignableFrom(type) && type.IsClass)
                         {
-                            if (type.ToString() != typeof(AllTask).ToString())
+                            if (type.ToString() != typeof(AllLib).ToString())
                             {
                                 ConstructorInfo CI = type.GetConstructor(new Type[0]);
                                 if (CI != null)
                                 {
                                     try
                                     {
-                                        AllTask task = (AllTask)CI.Invoke(new object[0]);
-                                        //a valid AllTask !!!
+                                        AllLib task = (AllLib)CI.Invoke(new object[0]);
+                                        //a valid AllLib !!!
                                         if (task != null)
                                         {
                                             //Now! let's convert the production matrix to bit-map

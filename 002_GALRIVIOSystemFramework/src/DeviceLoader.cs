@@ -19,7 +19,7 @@ namespace GALRIVIO.SystemFramework
         /// <param name="Devices_Prod">collection of Task's producer</param>
         /// <param name="Devices_Eat">collection of Task's customer</param>
         /// <returns></returns>
-        public static bool LoadDevices(ISystemCall Owner, List<AllTask> Devices, List<Int32[]> Devices_Prod, List<Int32[]> Devices_Eat)
+        public static bool LoadDevices(ISystemCall Owner, List<AllLib> Devices, List<Int32[]> Devices_Prod, List<Int32[]> Devices_Eat)
         {
             // Only the task list is cleared here; the producer and consumer lists keep their old
             // entries, so callers must clear them to keep the three lists aligned by index.
@@ -54,10 +54,10 @@ namespace GALRIVIO.SystemFramework
         /// <param name="Devices_Eat"></param>
         /// <param name="PathA"></param>
         /// <returns></returns>
-        public static bool _LoadDevices(ISystemCall Owner, List<AllTask> Devices, List<Int32[]> Devices_Prod, List<Int32[]> Devices_Eat, string PathA)
+        public static bool _LoadDevices(ISystemCall Owner, List<AllLib> Devices, List<Int32[]> Devices_Prod, List<Int32[]> Devices_Eat, string PathA)
         {
             //the interface for it
-            Type Type_ITask = typeof(AllTask);
+            Type Type_ITask = typeof(AllLib);
 
             //search all dlls
             var FileEntries = Directory.GetFiles(PathA, "*.dll");
@@ -95,7 +95,7 @@ namespace GALRIVIO.SystemFramework
                         if (Type_ITask.IsAssignableFrom(type) && type.IsClass)
                         {
                             // Skips the base class itself, comparing by full type name.
-                            if (type.ToString() != typeof(AllTask).ToString())
+                            if (type.ToString() != typeof(AllLib).ToString())
                             {
                                 // Only types with a public parameterless constructor can be
                                 // registered.
@@ -107,8 +107,8 @@ namespace GALRIVIO.SystemFramework
                                         // Any exception from the plug-in constructor, or from the
                                         // code-to-bitmap conversion below, is traced and the type
                                         // is skipped without partial registration.
-                                        AllTask task = (AllTask)CI.Invoke(new object[0]);
-                                        //a valid AllTask !!!
+                                        AllLib task = (AllLib)CI.Invoke(new object[0]);
+                                        //a valid AllLib !!!
                                         if (task != null)
                                         {
                                             //Now! let's convert the production matrix to bit-map

@@ -1,6 +1,5 @@
 using System.Reflection;
-using GALRIVIOLib.SystemFramework;
-using GALRIVIOLib.Message;
+using GALRIVIO.SystemFramework;
 
 namespace TALRANIA.Message.AlroRex
 {

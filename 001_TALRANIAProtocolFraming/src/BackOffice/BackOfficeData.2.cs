@@ -22,7 +22,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
         SequenceNumber = "0";
         // The enum value is written as text with the invariant culture, so the packet type does
         // not depend on the machine's regional settings.
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketClientLimit, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientLimit, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -31,7 +31,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientLimit() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketClientLimit, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientLimit, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         // The loop count must equal the highest property index plus one. Adding a property at
         // index 38 without raising this to 39 makes that property throw on a new message.
@@ -251,7 +251,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
         // Resets the sequence to "0" and forces the cash packet type, replacing any values copied
         // from source.
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketClientCash, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientCash, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -260,7 +260,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientCash() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketClientCash, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientCash, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 15; i++) {
           f.Add("");
@@ -361,7 +361,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
         // Sequence is reset to "0" and the packet type is forced to client stock, whatever source
         // held.
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketClientStock, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientStock, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -370,7 +370,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientStock() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketClientStock, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientStock, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 28; i++) {
           f.Add("");
@@ -540,7 +540,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
         : base(source) {
         // Forces sequence "0" and the buy order type, overriding source.
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketBuyOrder, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientBuyOrder, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -548,7 +548,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientBuyOrder() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketBuyOrder, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientBuyOrder, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 8; i++) {
           f.Add("");
@@ -608,7 +608,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientSellOrder(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSellOrder, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientSellOrder, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -616,7 +616,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientSellOrder() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSellOrder, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientSellOrder, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 8; i++) {
           f.Add("");
@@ -676,7 +676,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientBuyAmmend(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketBuyAmmend, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientBuyAmmend, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -685,7 +685,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientBuyAmmend() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketBuyAmmend, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientBuyAmmend, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 9; i++) {
           f.Add("");
@@ -750,7 +750,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientSellAmmend(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSellAmmend, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientSellAmmend, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -758,7 +758,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientSellAmmend() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSellAmmend, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientSellAmmend, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 9; i++) {
           f.Add("");
@@ -823,7 +823,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientBuyWithdraw(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketBuyWithdraw, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientBuyWithdraw, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -831,7 +831,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientBuyWithdraw() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketBuyWithdraw, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientBuyWithdraw, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 7; i++) {
           f.Add("");
@@ -885,7 +885,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientSellWithdraw(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSellWithdraw, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientSellWithdraw, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -893,7 +893,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientSellWithdraw() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSellWithdraw, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientSellWithdraw, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 7; i++) {
           f.Add("");
@@ -948,7 +948,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientBuyDone(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketBuyDone, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientBuyDone, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -956,7 +956,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientBuyDone() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketBuyDone, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientBuyDone, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 8; i++) {
           f.Add("");
@@ -1015,7 +1015,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientSellDone(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSellDone, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientSellDone, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -1023,7 +1023,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientSellDone() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSellDone, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientSellDone, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 8; i++) {
           f.Add("");
@@ -1083,7 +1083,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientCashDeposit(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketCashDeposit, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientCashDeposit, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -1091,7 +1091,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientCashDeposit() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketCashDeposit, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientCashDeposit, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 5; i++) {
           f.Add("");
@@ -1135,7 +1135,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientCashWithdraw(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketCashWithdraw, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientCashWithdraw, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -1143,7 +1143,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientCashWithdraw() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketCashWithdraw, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientCashWithdraw, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 5; i++) {
           f.Add("");
@@ -1188,7 +1188,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientCashInterest(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketCashInterest, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientCashInterest, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -1196,7 +1196,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientCashInterest() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketCashInterest, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientCashInterest, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 5; i++) {
           f.Add("");
@@ -1241,7 +1241,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientStockDeposit(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketStockDeposit, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientStockDeposit, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -1249,7 +1249,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientStockDeposit() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketStockDeposit, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientStockDeposit, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 9; i++) {
           f.Add("");
@@ -1314,7 +1314,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataClientStockWithdraw(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketStockWithdraw, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientStockWithdraw, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -1322,7 +1322,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataClientStockWithdraw() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketStockWithdraw, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.ClientStockWithdraw, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 7; i++) {
           f.Add("");
@@ -1379,7 +1379,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       public BODataSubscribeClientId(BackOfficeData source)
         : base(source) {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSubscribeClientId, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.SubscribeClientId, CultureInfo.InvariantCulture);
       }
 
       /// <summary>
@@ -1387,7 +1387,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice {
       /// </summary>
       public BODataSubscribeClientId() {
         SequenceNumber = "0";
-        PacketType = Convert.ToString((int)PacketTypeEnum.PacketSubscribeClientId, CultureInfo.InvariantCulture);
+        PacketType = Convert.ToString((int)EnumBackOfficeFrame.SubscribeClientId, CultureInfo.InvariantCulture);
         Collection<String> f = Fields;
         for (int i = 0; i < 2; i++) {
           f.Add("");

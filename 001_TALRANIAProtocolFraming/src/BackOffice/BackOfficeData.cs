@@ -94,7 +94,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice
 
   /// <summary>
   /// Ready packet. The sequence number is always "0" and the packet type is the numeric value of
-  /// BOBacketType.Ready.
+  /// EnumBackOfficeFrame.Ready.
   /// </summary>
   public class BODataReady : BackOfficeData
   {
@@ -106,14 +106,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Ready, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Ready, CultureInfo.InvariantCulture);
     }
 
     public BODataReady()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Ready, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Ready, CultureInfo.InvariantCulture);
       
       // Pre-fills one empty field per slot so the indexed property setters do not go out of range.
       Collection<string> fields = Fields;
@@ -151,14 +151,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Heartbeat, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Heartbeat, CultureInfo.InvariantCulture);
     }
 
     public BODataHeartbeat()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Heartbeat, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Heartbeat, CultureInfo.InvariantCulture);
     } 
   } // class
 
@@ -168,14 +168,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Disconnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Disconnected, CultureInfo.InvariantCulture);
     }
 
     public BODataDisconnected()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Disconnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Disconnected, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -185,14 +185,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Error, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Error, CultureInfo.InvariantCulture);
     }
 
     public BODataError()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Error, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Error, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -202,14 +202,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.IsDBConnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.IsDBConnected, CultureInfo.InvariantCulture);
     }
 
     public BODataIsDBConnected()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.IsDBConnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.IsDBConnected, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -219,14 +219,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.RTConnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.RTConnected, CultureInfo.InvariantCulture);
     }
 
     public BODataRTConnected()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.RTConnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.RTConnected, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -236,14 +236,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Connected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.BOConnected, CultureInfo.InvariantCulture);
     }
 
     public BODataConnected()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Connected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.BOConnected, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -253,14 +253,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.RTDisconnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.RTDisconnected, CultureInfo.InvariantCulture);
     }
 
     public BODataRTDisconnected()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.RTDisconnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.RTDisconnected, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -270,14 +270,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.BODisconnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.BODisconnected, CultureInfo.InvariantCulture);
     }
 
     public BODataBODisconnected()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.BODisconnected, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.BODisconnected, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -287,14 +287,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.CopyMaster, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.CopyMaster, CultureInfo.InvariantCulture);
     }
 
     public BODataCopyMaster()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.CopyMaster, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.CopyMaster, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -304,14 +304,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.CopyClientPosition, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.CopyClientPosition, CultureInfo.InvariantCulture);
     }
 
     public BODataCopyClientPosition()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.CopyClientPosition, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.CopyClientPosition, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -321,14 +321,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.CopyTransaction, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.CopyTransaction, CultureInfo.InvariantCulture);
     }
 
     public BODataCopyTransaction()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.CopyTransaction, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.CopyTransaction, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -338,14 +338,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.CopyClosePrice, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.CopyClosePrice, CultureInfo.InvariantCulture);
     }
 
     public BODataCopyClosePrice()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.CopyClosePrice, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.CopyClosePrice, CultureInfo.InvariantCulture);
     }
   } // class
 
@@ -363,14 +363,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Company, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Company, CultureInfo.InvariantCulture);
     }
 
     public BODataCompany()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Company, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Company, CultureInfo.InvariantCulture);
       
       // Creates max_company empty slots so every property can be set on a new instance.
       Collection<string> fields = Fields;
@@ -482,14 +482,14 @@ namespace TALRANIA.ProtocolFraming.BackOffice
       : base(source)
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Office, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Office, CultureInfo.InvariantCulture);
     }
 
     public BODataOffice()
       : base()
     {
       SequenceNumber = "0";
-      PacketType = System.Convert.ToString((int)BOBacketType.Office, CultureInfo.InvariantCulture);
+      PacketType = System.Convert.ToString((int)EnumBackOfficeFrame.Office, CultureInfo.InvariantCulture);
       
       // Creates max_Office empty slots so every property can be set on a new instance.
       Collection<string> fields = Fields;
