@@ -13,10 +13,6 @@ namespace TALRANIA.ProtocolFraming.IqpFraming
     {
         #region States
 
-        /// <summary>
-        /// The state order matters: ProcessStream compares against 0 (the status state) and against
-        /// the price and order-count states to decide where '\r' is allowed.
-        /// </summary>
         private enum eReceiveBestQuoteOrderBook
         {
             rsBestQuoteOrderBookStatus,
@@ -60,19 +56,14 @@ namespace TALRANIA.ProtocolFraming.IqpFraming
             DataCount = 0;
         }
         /// <summary>
-        /// Returns false when the frame ends, or when '\r' arrives in the code, type or lot field.
-        /// In the code and lot states the check at the top rejects the frame without raising any
-        /// event.
+        /// Returns false when the frame ends. A '\r' in the code field rejects the frame without
+        /// raising any event; in any other field it ends the frame.
         /// </summary>
         public bool ProcessStream(char dataByte)
         {
 
-            // A '\r' is accepted only in the status, price and order-count fields.
-            if ((dataByte == '\r')
-                 && (_bestquoteorderbook_state != eReceiveBestQuoteOrderBook.rsBestQuoteOrderBookNumberOfOrders)
-                 && (_bestquoteorderbook_state != 0)
-                 && (_bestquoteorderbook_state != eReceiveBestQuoteOrderBook.rsBestQuoteOrderBookPrice)
-               )
+            // The code field is the only one without a '\r' branch of its own.
+            if ((dataByte == '\r') && (_bestquoteorderbook_state == eReceiveBestQuoteOrderBook.rsBestQuoteOrderBookCode))
                 return false;
 
             switch (_bestquoteorderbook_state)

@@ -231,6 +231,8 @@ namespace TALRANIA.ProtocolFraming.IqpFraming
                         {
                             _QuoteData.Code = _first_field_value; ;
                         }
+                        field_ctr++;
+                        _QuoteData.QuoteData.Add(new QuoteUnitData());
                     }
                     else
                     {
@@ -252,7 +254,7 @@ namespace TALRANIA.ProtocolFraming.IqpFraming
                     {
                         _quote_state = eReceiveQuoteState.rsQuoteFieldId;
                         // An entry with field id "0" holds the stock code and is copied to Code
-                        // once its value is complete.
+                        // once its value is complete (here, or at the frame end when it is last).
                         if (_QuoteData.QuoteData[field_ctr - 1].FieldId == "0")
                         {
                             _QuoteData.Code = _QuoteData.QuoteData[field_ctr - 1].FieldValue;
@@ -264,6 +266,10 @@ namespace TALRANIA.ProtocolFraming.IqpFraming
                     }
                     else if ((dataByte == Constant.CR) || (dataByte == Constant.LF))
                     {
+                        if (_QuoteData.QuoteData[field_ctr - 1].FieldId == "0")
+                        {
+                            _QuoteData.Code = _QuoteData.QuoteData[field_ctr - 1].FieldValue;
+                        }
                         _QuoteEArgs.QuoteData = _QuoteData;
                         if (OnNewFrame != null)
                         {

@@ -153,12 +153,11 @@ namespace TALRANIA.ProtocolFraming.MIFrame
     }
 
     /// <summary>
-    /// The string form builds nothing and always returns an empty string.
+    /// Text form: the frame of the byte form below, decoded as UTF-8.
     /// </summary>
     public string CreateFrame(IFramingData frameData)
     {
-      MIData data = (MIData)frameData;
-      return "";
+      return Encoding.UTF8.GetString(CreateFrame(frameData, 0));
     }
 
     #endregion
@@ -189,8 +188,8 @@ namespace TALRANIA.ProtocolFraming.MIFrame
 
       MemoryStream mst = new MemoryStream();
 
-      // Only the first three bytes of the literal are written as the header.
-      mst.Write(Encoding.UTF8.GetBytes("TALRANIA"), 0, 3);
+      // The header is "S21", the one ProcessStream syncs on.
+      mst.Write(Encoding.UTF8.GetBytes("S21"), 0, 3);
       mst.WriteByte(0x02);
       // The length passed is the string's character count, which equals the byte count only for
       // single-byte UTF-8 text.

@@ -344,10 +344,9 @@ namespace TALRANIA.ProtocolFraming.RemoteTrading
     public class RTPED_Data : RTData
     {
         /// <summary>
-        /// Built from a received packet, the type is set to "122". The parameterless constructor
-        /// uses LogOnPin instead.
+        /// Both constructors use the LogOnPin type.
         /// </summary>
-        public RTPED_Data(RTData source) : base(source) { PacketType = Convert.ToString(122, CultureInfo.InvariantCulture);
+        public RTPED_Data(RTData source) : base(source) { PacketType = Convert.ToString((int)EnumRemoteTradingFrame.LogOnPin, CultureInfo.InvariantCulture);
             AssertFieldCount(2); }
 
         public RTPED_Data() : base(2, EnumRemoteTradingFrame.LogOnPin) { }

@@ -206,15 +206,11 @@ namespace TALRANIA.ProtocolFraming.RemoteTrading
         }
 
         /// <summary>
-        /// Text overload that returns an empty string for any input. The byte overload below builds
-        /// the actual frame.
+        /// Text overload: the frame of the byte overload below, decoded as UTF-8.
         /// </summary>
         public String CreateFrame(IFramingData frameData)
         {
-            RTData fieldSequence = (RTData)frameData;
-            String frameString = "";
-
-            return frameString;
+            return UTF8Encoding.UTF8.GetString(CreateFrame(frameData, 0));
         }
 
         /// <summary>
@@ -237,11 +233,11 @@ namespace TALRANIA.ProtocolFraming.RemoteTrading
         {
             RTData fieldSequence = frameData as RTData;
              MemoryStream ms = new MemoryStream();
-            // Only the first three bytes of the encoded string are written.
-            ms.Write(UTF8Encoding.UTF8.GetBytes("TALRANIA"), 0, 3);
+            // The header is "S21", the one ProcessStream syncs on.
+            ms.Write(UTF8Encoding.UTF8.GetBytes("S21"), 0, 3);
             ms.WriteByte(ConstStx);
-            // The count is the string's character count, which equals the UTF-8 byte count only
-            // for ASCII text. A null SequenceNumber or PacketType throws.
+            // Sequence number and packet type are ASCII digits, so their length is their byte count.
+            // A null SequenceNumber or PacketType throws.
             ms.Write(UTF8Encoding.UTF8.GetBytes(fieldSequence.SequenceNumber), 0, fieldSequence.SequenceNumber.Length);
             ms.WriteByte(ConstStx);
             ms.Write(UTF8Encoding.UTF8.GetBytes(fieldSequence.PacketType), 0, fieldSequence.PacketType.Length);
@@ -251,7 +247,7 @@ namespace TALRANIA.ProtocolFraming.RemoteTrading
             // drops text not ended by STX.
             for (int i = 0; i < fieldSequence.DataLength; i++)
             {
-                ms.Write(UTF8Encoding.UTF8.GetBytes(fieldSequence.Fields[i]), 0, fieldSequence.Fields[i].Length);
+                ms.Write(UTF8Encoding.UTF8.GetBytes(fieldSequence.Fields[i]), 0, UTF8Encoding.UTF8.GetByteCount(fieldSequence.Fields[i]));
                 ms.WriteByte(ConstStx);
             }
             ms.WriteByte(ConstEtx);
