@@ -96,7 +96,7 @@ namespace TALRANIA.LayoutTools{
                 case "System.Windows.Forms.TextBox":
                     checkin_TextBox((TextBox)owner);
                     break;
-                case "GALRIVIO.LayoutTools.GridEXAdv":
+                case "TALRANIA.LayoutTools.GridEXAdv":
                     checkin_JanusGridEX(((GridEXAdv)owner).GridEXObject);
                     break;
                 default:
@@ -124,7 +124,7 @@ namespace TALRANIA.LayoutTools{
                 case "System.Windows.Forms.TextBox":
                     checkout_TextBox((TextBox)owner);
                     break;
-                case "GALRIVIO.LayoutTools.GridEXAdv":
+                case "TALRANIA.LayoutTools.GridEXAdv":
                     checkout_JanusGridEX(((GridEXAdv)owner).GridEXObject);
                     break;
                 default:

@@ -2,7 +2,7 @@ namespace TALRANIA.LayoutTools
 {
     partial class FormSetProperties
     {
-        private System.Windows.Forms.IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.PropertyGrid propGrid;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button button2;

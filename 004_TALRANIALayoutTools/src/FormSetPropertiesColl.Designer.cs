@@ -2,7 +2,7 @@ namespace TALRANIA.LayoutTools
 {
     partial class FormSetPropertiesColl
     {
-        private System.Windows.Forms.IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Panel panel1;

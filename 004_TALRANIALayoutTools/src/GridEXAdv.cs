@@ -171,7 +171,7 @@ namespace TALRANIA.LayoutTools
             // The field chooser is offered only for a table view that already has a structure.
             if (this.gridEX1.RootTable == null)
                 return;
-            if (this.gridEX1.View != View.TableView)
+            if (this.gridEX1.View != Janus.Windows.GridEX.View.TableView)
                 return;
 
             // Column removal is switched on before the chooser opens and stays on afterwards.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using TALRANIA.Net.Common;
 using TALRANIA.SecureMultiSocket;
-using System.Windows.Forms;
 using TALRANIA.ProtocolFraming.IqpFraming;
 
 namespace TALRANIA.Net.Communication
@@ -127,9 +126,9 @@ namespace TALRANIA.Net.Communication
             {
                 fdStockStatic = new SubscribtionFrameData();
                 fdStockStatic.Clear();
-                fdStockStatic.SubscribeField(EnumQuoteFieldIdCode.QFID_CODE);
-                fdStockStatic.SubscribeField(EnumQuoteFieldIdCode.QFID_STOCK_NAME);
-                fdStockStatic.SubscribeField(EnumQuoteFieldIdCode.QFID_LISTED_SHARES);
+                fdStockStatic.SubscribeField(EnumQuoteFieldIdCode.Code);
+                fdStockStatic.SubscribeField(EnumQuoteFieldIdCode.Name);
+                fdStockStatic.SubscribeField(EnumQuoteFieldIdCode.ListedShares);
 
             }
 
@@ -154,35 +153,35 @@ namespace TALRANIA.Net.Communication
                 fdQuote = new SubscribtionFrameData();
                 fdQuote.Clear();
 
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_CODE);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_OPEN);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_HIGH);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_LOW);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_CLOSE);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_BUY_FORA);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_BUY_FORB);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_BUY_FORC);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_SELL_FORA);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_SELL_FORB);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_SELL_FORC);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_BOARD);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_MANUAL_BOARD);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_FREQUENCY);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_VOLUME);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_PREVIOUS);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_CHANGE);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_OPEN_ORDER_BID_LOT);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_OPEN_ORDER_OFFER_LOT);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_OPEN_ORDER_BID_ORDERS);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_OPEN_ORDER_OFFER_ORDERS);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_MARKET_BALANCE);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_BOARD_NAME);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_MANUAL_BOARD_NAME);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_FOREIGN_BUY_VOLUME);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_FOREIGN_SELL_VOLUME);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_REFRESH_BUY_FOR_ALL);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_REFRESH_SELL_FOR_ALL);
-                fdQuote.SubscribeField(EnumQuoteFieldIdCode.QFID_FTOS_SPEED_ORDER);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.Code);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.OpenPrice);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.HighTradedPrice);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.LowTradePrice);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.ClosePrice);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.BuyForA);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.BuyForB);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.BuyForC);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.SellForA);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.SellForB);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.SellForC);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.BoardCode);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.ManualBoard);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.TotalFrequency);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.TradableVolume);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.PreviousPrice);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.PriceChange);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.BidLot);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.OfferLot);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.NumberOfBidOrders);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.NumberOfOfferOrders);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.MarketBalance);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.BoardName);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.ManualBoardName);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.ForeignBuyVolume);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.ForeignSellVolume);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.RefreshBuyForAll);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.RefreshSellForAll);
+                fdQuote.SubscribeField(EnumQuoteFieldIdCode.FtosSpeedOrder);
             }
             fdQuote.ClearStock();
 
@@ -253,8 +252,8 @@ namespace TALRANIA.Net.Communication
             for (int i = 0; i < semaphores.Count; i++)
             {
                 var semaphore = semaphores[i];
-                // Only the two live keys are told apart here. Every other stored name is resent as
-                // an order book plus quote subscription.
+                // The two live keys and the Top20 type names are told apart here. Every other
+                // stored name is resent as an order book plus quote subscription.
                 if (semaphore.Nama == CFilterTradeKeyName)
                 {
                     SubsLiveTradeFrameData frame = new SubsLiveTradeFrameData();
@@ -266,6 +265,15 @@ namespace TALRANIA.Net.Communication
                 else if (semaphore.Nama == CFilterOrderKeyName)
                 {
                     SubsLiveOrderFrameData frame = new SubsLiveOrderFrameData();
+                    frame.Status = "1";
+
+                    byte[] bytes = Encoding.UTF8.GetBytes(_iqp_framing.CreateFrame(frame));
+                    _socket.SendDataIqp(bytes);
+                }
+                else if (Enum.IsDefined(typeof(EnumTop20Type), semaphore.Nama))
+                {
+                    SubsTop20FrameData frame = new SubsTop20FrameData();
+                    frame.Top20Id = ((char)(EnumTop20Type)Enum.Parse(typeof(EnumTop20Type), semaphore.Nama)).ToString();
                     frame.Status = "1";
 
                     byte[] bytes = Encoding.UTF8.GetBytes(_iqp_framing.CreateFrame(frame));

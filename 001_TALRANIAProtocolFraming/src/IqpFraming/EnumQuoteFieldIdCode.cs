@@ -163,6 +163,24 @@ namespace TALRANIA.ProtocolFraming.IqpFraming
         /// </summary>
         TOPTOV = 150,
         /// <summary>
+        /// Quote fields the client subscribes to that have no member above.
+        /// </summary>
+        BuyForA = 151,
+        BuyForB = 152,
+        BuyForC = 153,
+        SellForA = 154,
+        SellForB = 155,
+        SellForC = 156,
+        ManualBoard = 157,
+        MarketBalance = 158,
+        BoardName = 159,
+        ManualBoardName = 160,
+        ForeignBuyVolume = 161,
+        ForeignSellVolume = 162,
+        RefreshBuyForAll = 163,
+        RefreshSellForAll = 164,
+        FtosSpeedOrder = 165,
+        /// <summary>
         /// The best bid levels take 301 to 305 and the best offer levels take 311 to 315, so level
         /// n is base plus n.
         /// </summary>

@@ -1,0 +1,8 @@
+using System;
+
+namespace TALRANIA.Net.Common
+{
+    public class AdminResultEventArgs : EventArgs
+    {
+    }
+}

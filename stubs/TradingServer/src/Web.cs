@@ -1,0 +1,153 @@
+// Stand-in for the intraday web server (TradeSummaryByStock, MinuteOHLCList, OrderListByPage,
+// GetOHLCDaily, RegionalCurrency; JSON POST) and the watchlist service (getWatchlist, setwatchlist;
+// GET), which can't be had. Answers are computed from the day's trades and orders and the OHLC
+// history. Endpoints are matched by the last path segment, case-insensitively.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Web.Script.Serialization;
+
+namespace TradingServer
+{
+    public partial class Server
+    {
+        private HttpListener http;
+
+        public int HttpPort { get; private set; }
+
+        private void StartHttp(int port)
+        {
+            if (port == 0)
+            {
+                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                free.Start();
+                port = ((IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+            }
+            HttpPort = port;
+            http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port.ToString(CultureInfo.InvariantCulture) + "/");
+            http.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (http.IsListening)
+                    {
+                        HttpListenerContext ctx = http.GetContext();
+                        ThreadPool.QueueUserWorkItem(_ => Answer(ctx));
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private void Answer(HttpListenerContext ctx)
+        {
+            JavaScriptSerializer json = new JavaScriptSerializer();
+            string body = new StreamReader(ctx.Request.InputStream).ReadToEnd().Trim();
+            Dictionary<string, object> q = body.StartsWith("{") ? json.Deserialize<Dictionary<string, object>>(body) : new Dictionary<string, object>();
+            Func<string, string> arg = k => Convert.ToString(q.Where(kv => string.Equals(kv.Key, k, StringComparison.OrdinalIgnoreCase)).Select(kv => kv.Value).FirstOrDefault()
+                ?? ctx.Request.QueryString[k] ?? "", CultureInfo.InvariantCulture);
+            Func<string, DateTime> date = k => DateTime.ParseExact(arg(k), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            string name = ctx.Request.Url.Segments.Last().Trim('/').ToLowerInvariant(), text;
+            DateTime today = DateTime.Today;
+            lock (sync)
+            {
+                switch (name)
+                {
+                    case "tradesummarybystock":
+                        {
+                            string broker = arg("brokerId");
+                            var sides = today < date("dateFrom") || today > date("dateTo") || broker != settings.Get("BrokerId") ? new Trade[0] : trades.ToArray();
+                            text = json.Serialize(sides.GroupBy(t => t.StockId).Select(g =>
+                            {
+                                double bv = g.Sum(t => t.Volume), bval = g.Sum(t => t.Volume * t.Price), lot = stocks[g.Key].Lot;
+                                return new Dictionary<string, object>
+                                {
+                                    { "Stamp", today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) }, { "BrokerCode", broker }, { "SecurityCode", g.Key }, { "Type", arg("type") },
+                                    { "BuyFrequency", g.Count() }, { "BuyVolume", bv }, { "BuyValue", bval }, { "BuyAverage", bval / bv }, { "BuyLot", bv / lot },
+                                    { "SellFrequency", g.Count() }, { "SellVolume", bv }, { "SellValue", bval }, { "SellAverage", bval / bv }, { "SellLot", bv / lot },
+                                    { "NetVolume", 0 }, { "NetValue", 0 }, { "NetAverage", 0 }, { "NetLot", 0 }, { "BuyBoard", "RG" }, { "SellBoard", "RG" }
+                                };
+                            }).ToList());
+                            break;
+                        }
+                    case "minuteohlclist":
+                        text = json.Serialize(today < date("dateFrom") || today > date("dateTo") ? new List<Dictionary<string, object>>() : trades.Where(t => t.StockId == arg("stock"))
+                            .GroupBy(t => t.Time.ToString("HH:mm", CultureInfo.InvariantCulture)).Select(g => new Dictionary<string, object>
+                            {
+                                { "AtHour", g.First().Time.Hour }, { "AtMinute", g.First().Time.Minute }, { "Open", g.First().Price }, { "High", g.Max(t => t.Price) },
+                                { "Low", g.Min(t => t.Price) }, { "Close", g.Last().Price }, { "Vol", g.Sum(t => t.Volume) }, { "Freq", g.Count() }, { "Val", g.Sum(t => t.Volume * t.Price) }
+                            }).ToList());
+                        break;
+                    case "orderlistbypage":
+                        {
+                            string side = arg("orderVerb");
+                            double price = Num(arg("price")), limit = Num(arg("limit"));
+                            var list = orders.Where(o => o.Resting && o.StockId == arg("stockId") && o.BoardId == arg("board") && o.BuySell == side && (price == 0 || o.Price == price))
+                                .OrderBy(o => side == "B" ? -o.Price : o.Price).ThenBy(o => o.Seq).Skip((int)Num(arg("offset"))).Take(limit > 0 ? (int)limit : int.MaxValue);
+                            text = json.Serialize(list.Select(o => new Dictionary<string, object>
+                            {
+                                { "OrderNumber", o.MarketOrderId }, { "OrderTime", o.EntryTime }, { "StockCode", o.StockId }, { "Board", o.BoardId }, { "Price", o.Price },
+                                { "Volume", o.Left * o.LotSize }, { "Change", o.Price - stocks[o.StockId].Prev }, { "ChangePercentage", Math.Round((o.Price - stocks[o.StockId].Prev) * 100 / stocks[o.StockId].Prev, 2) },
+                                { "Brokercode", settings.Get("BrokerId") }, { "InvestorType", o.InvestorType }, { "OrderVerb", o.BuySell }
+                            }).ToList());
+                            break;
+                        }
+                    case "getohlcdaily":
+                        {
+                            string code = arg("stockid");
+                            List<Bar> bars = history.Where(b => b.Code == code).ToList();
+                            Stock s;
+                            if (stocks.TryGetValue(code, out s) && s.Row != null && s.Freq > 0)
+                            {
+                                bars.Add(new Bar { Date = today, Code = code, Open = s.Open, High = s.High, Low = s.Low, Close = s.Last, Volume = s.Volume, Value = s.Value, Frequency = s.Freq });
+                            }
+                            text = json.Serialize(bars.Where(b => b.Date >= date("From") && b.Date <= date("To")).OrderBy(b => b.Date).Select(b => new Dictionary<string, object>
+                            {
+                                { "Stamp", b.Date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) }, { "StockCode", b.Code }, { "Open", b.Open }, { "High", b.High },
+                                { "Low", b.Low }, { "Close", b.Close }, { "Volume", b.Volume }, { "Value", b.Value }, { "Frequency", b.Frequency }
+                            }).ToList());
+                            break;
+                        }
+                    case "regionalcurrency":
+                        text = json.Serialize(stocks.Values.Where(s => s.Row == null && string.Equals(s.Kind, arg("Type"), StringComparison.OrdinalIgnoreCase)).Select(s => new Dictionary<string, object>
+                        {
+                            { "Code", s.Id }, { "Name", s.Name }, { "Open", s.Open }, { "High", s.High }, { "Low", s.Low }, { "Close", s.Last }, { "Change", Math.Round(s.Last - s.Prev, 2) },
+                            { "PercentageChange", Math.Round((s.Last - s.Prev) * 100 / s.Prev, 2) }, { "Type", s.Kind }
+                        }).ToList());
+                        break;
+                    case "getwatchlist":
+                        {
+                            string lists;
+                            // The client strips the first 8 and last 2 characters of the body; "{  }\r\n" means none saved.
+                            text = watchlists.TryGetValue(arg("userid").ToUpperInvariant(), out lists) ? "{\"res\":\"" + lists + "\"}" : "{  }\r\n";
+                            break;
+                        }
+                    case "setwatchlist":
+                        watchlists[arg("userid").ToUpperInvariant()] = arg("stock");
+                        text = "{\"res\":\"OK\"}";
+                        break;
+                    default:
+                        ctx.Response.StatusCode = 404;
+                        text = "{}";
+                        break;
+                }
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
+            ctx.Response.ContentType = "application/json";
+            ctx.Response.ContentLength64 = bytes.Length;
+            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            ctx.Response.Close();
+        }
+    }
+}
