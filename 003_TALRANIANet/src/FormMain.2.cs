@@ -23,48 +23,48 @@ namespace TALRANIA.Net
 			SubscribtionFrameData PData = new SubscribtionFrameData();
 			PData.Clear();
 			PData.SubscribeStock(StockID);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epRealLastCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epLastCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epChangeCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPeHighCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPeLowCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epDayCloseIndicationCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTradedVolumeCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTradedValueCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPeVolumeCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epAveragePriceCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epLowTime);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPeHighTime);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epOpenAtCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epHighCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epLowCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epCloseCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPreviousCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epCheckSequenceCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTradeFrequencyCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epAdmittedShareCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFreeFloatCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTradeableListedSharesCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPeValueCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epAverage5DaysVolume);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epStockOfBoardCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epSharesOutstandingCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epNominalCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epMarketCapitalizationCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFBuyVolCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFBuyValCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFSellVolCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFSellValCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignFlowCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignSellCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignBuyCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epLocalSettlementDate);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epNBQFOBeforeWashsale);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epNSQFOBeforeWashsale);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epLST);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epNewStockID);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epLastCompanyCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignSettlementDate);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LastIndex);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LastTradedPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.PriceChange);
+			PData.SubscribeField(EnumQuoteFieldIdCode.HighTradedPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LowTradePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.DayCloseIndication);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.AveragePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TimeLowTradePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TimeHighTradePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.OpenPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.HighTradedPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LowTradePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ClosePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.PreviousPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ArrivalSequence);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TotalFrequency);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ListedShares);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableShares);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableShares);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.Average5DaysVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BoardCode);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ListedShares);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ParValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.Capitalization);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignBuyVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignBuyerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignSellVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignSellerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignNetValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignSellerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignBuyerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LocalSettlementDate);
+			PData.SubscribeField(EnumQuoteFieldIdCode.NBQFOBeforeWashsale);
+			PData.SubscribeField(EnumQuoteFieldIdCode.NSQFOBeforeWashsale);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ListingDate);
+			PData.SubscribeField(EnumQuoteFieldIdCode.NewStockCode);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LastCompanyCode);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignSettlementDate);
 			byte[] frame = System.Text.Encoding.UTF8.GetBytes(iqpFraming.CreateFrame(PData));
 			Program.AllComm.SendDataIqp(frame);
 		}
@@ -74,30 +74,30 @@ namespace TALRANIA.Net
 			SubscribtionFrameData PData = new SubscribtionFrameData();            
 			PData.Clear();
 			PData.SubscribeStock(code);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epRealLastCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epLastCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epCheckSequenceCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epOpenAtCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epHighCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epLowCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epCloseCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPreviousCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epStockOfBoardCode);
-            PData.SubscribeField(EnumQuoteFieldIdCode.epChangeCode);            
-            PData.SubscribeField(EnumQuoteFieldIdCode.epTradedValueCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPeValueCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTotalVolumeBrokerCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epAverage5DaysVolume);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epPercentCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epHighTime);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFBuyVolCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFBuyValCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignFlowCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFSellVolCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epFSellValCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignBuyCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignSellCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignFlowCode);        
+			PData.SubscribeField(EnumQuoteFieldIdCode.LastIndex);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LastTradedPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ArrivalSequence);
+			PData.SubscribeField(EnumQuoteFieldIdCode.OpenPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.HighTradedPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LowTradePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ClosePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.PreviousPrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BoardCode);
+            PData.SubscribeField(EnumQuoteFieldIdCode.PriceChange);            
+            PData.SubscribeField(EnumQuoteFieldIdCode.TradableValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.Average5DaysVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.PercentageChange);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TimeHighTradePrice);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignBuyVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignBuyerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignNetValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignSellVolume);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignSellerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignBuyerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignSellerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignNetValue);        
 			byte[] frame = System.Text.Encoding.UTF8.GetBytes(iqpFraming.CreateFrame(PData));
 			Program.IqpInfoComm.ClientSocket.SendDataIqp(frame);
 		}
@@ -109,16 +109,16 @@ namespace TALRANIA.Net
 			// All stocks go into one frame, and every stock receives the same field list.
 			for (int i=0;i<StockList.Length;i++)
 			    PData.SubscribeStock(StockList[i]);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epRealLastCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epAS5D_Time);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epSilentTimeAction);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTotalFrequencyBrokerCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTotalValueBrokerCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTotalValCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epTradeFrequencyCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignBuyCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignSellCode);
-			PData.SubscribeField(EnumQuoteFieldIdCode.epForeignFlowCode);
+			PData.SubscribeField(EnumQuoteFieldIdCode.LastIndex);
+			PData.SubscribeField(EnumQuoteFieldIdCode.AS5DTime);
+			PData.SubscribeField(EnumQuoteFieldIdCode.SilentTimeAction);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TotalFrequency);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TradableValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.TotalFrequency);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignBuyerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignSellerValue);
+			PData.SubscribeField(EnumQuoteFieldIdCode.ForeignNetValue);
 
             byte[] frame = System.Text.Encoding.UTF8.GetBytes(iqpFraming.CreateFrame(PData));
 			Program.IqpInfoComm.ClientSocket.SendDataIqp(frame);
@@ -180,6 +180,7 @@ namespace TALRANIA.Net
 		}
 		private void DSetTALRANIA_OnQuoteLQ45Data(object sender, QuoteLQ45DataEventArgs e)
 		{
+			compositeTicker1.setTickerValue("LQ45 : ", e.Last, e.Change);
 			txtLQ45_Menu.Text = "LQ45 " + e.Last + " " + e.Change + " " + e.Percent;
 			double chg = 0;
 			// If the change fails to parse, it stays 0 and the label is shown in yellow.
@@ -616,7 +617,7 @@ namespace TALRANIA.Net
 			msgData.TradingChannel = "1";
 			msgData.Version = Application.ProductVersion;
 			RemoteTradingFraming framing = new RemoteTradingFraming();
-			string message = framing.CreateFrame(msgData, 0);
+			byte[] message = framing.CreateFrame(msgData, 0);
 			Program.RTradeComm.ClientSocket.SendDataRT(message);
 
 			// A short pause separates the RT logon from the MI logon. It blocks the calling thread
@@ -626,7 +627,7 @@ namespace TALRANIA.Net
 			msgDataMI.UserId = Program.DSetTALRANIA.LoginData.UserId;
 			msgDataMI.TerminalId = Program.DSetTALRANIA.LoginData.TerminalId;
 			MIFraming framingMI = new MIFraming();
-			string miCommand = framingMI.CreateFrame(msgDataMI, 0);
+			byte[] miCommand = framingMI.CreateFrame(msgDataMI, 0);
 			Program.MInfoComm.ClientSocket.SendDataMI(miCommand);
 		}
 		private void DSetTALRANIA_OnLoginData(object sender, RTLogOnEventArgs e)

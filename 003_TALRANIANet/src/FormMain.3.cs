@@ -9,11 +9,7 @@ using TALRANIA.Net.Data;
 using TALRANIA.Net.Properties;
 using System.IO;
 using System.Xml;
-using TALRANIA.Net.Lib;
 using TALRANIA.Net.FormChild;
-using TALRANIA.Net.src.Class;
-using TALRANIA.Net.src.Publisher;
-using TALRANIA.Net.src.publisher;
 
 namespace TALRANIA.Net
 {

@@ -153,7 +153,16 @@ namespace TALRANIA.Net
             lastinputinfo.cbSize = (uint)Marshal.SizeOf(lastinputinfo);
             lastinputinfo.dwTime = 0;
 
-            if (GetLastInputInfo(ref lastinputinfo))
+            bool hasInputInfo = false;
+            try
+            {
+                hasInputInfo = GetLastInputInfo(ref lastinputinfo);
+            }
+            catch (TypeLoadException)
+            {
+                // Where user32 is missing (Mono on Linux) the call throws; that counts as a failure.
+            }
+            if (hasInputInfo)
             {
             wasteTime = (int)lastinputinfo.dwTime;
             idleTime = tickCount - wasteTime;
@@ -539,18 +548,7 @@ namespace TALRANIA.Net
         /// Returns 0 for text that does not parse, including null.
         /// </summary>
         public double doubletryparse(String text) {
-            Double returnvalue = 0;
-
-            Double.TryParse(text, out returnvalue);
-            return returnvalue;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a quoted DataTable.Select filter.
-        /// </summary>
-        private static string EscapeFilterValue(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
+            return Program.DSetTALRANIA.doubletryparse(text);
         }
 
         public void ShowDisclaimerSmart()
@@ -699,26 +697,26 @@ namespace TALRANIA.Net
             SubscribtionFrameData subscFrame = new SubscribtionFrameData();
             subscFrame.Clear();
             subscFrame.SubscribeStock(StockCodeA);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eEstVolume);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eTotalVolumeTraded);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eBestOfferLot);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eBestBidVol);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eVolLot);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eOpenLot);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eTradeDoneType);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eLastPx);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.ePrevPx);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.ePrevClosePx);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eBestOfferPrice);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eNumberChange);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.ePerChange);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eUpperPrice);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eLowerPrice);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eEstPrice);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eExecutedMOfferPrice);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eStatus);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eSuspend);
-            subscFrame.SubscribeField(EnumQuoteFieldIdCode.eMarginable);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.IndicativeEquilibriumVolume);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.TradableVolume);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.OfferLot);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.BidVolume);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.TradableLot);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.OpenLot);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.TradeDoneType);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.LastTradedPrice);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.PreviousPrice);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.PreviousPrice);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.OfferPrice);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.PriceChange);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.PercentageChange);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.AutoRejectionUpperPrice);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.AutoRejectionLowerPrice);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.IndicativeEquilibriumPrice);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.ExecutedMOfferPrice);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.Status);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.Suspend);
+            subscFrame.SubscribeField(EnumQuoteFieldIdCode.Marginable);
             Program.IqpInfoComm.ClientSocket.SendDataIqp(Encoding.UTF8.GetBytes(iqpframe.CreateFrame(subscFrame)));
 
           

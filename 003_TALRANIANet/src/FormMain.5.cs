@@ -6,12 +6,9 @@ using System.Net.Sockets;
 using TALRANIA.Net.Communication;
 using TALRANIA.Net.Data;
 using TALRANIA.ProtocolFraming;
-using TALRANIA.ProtocolFraming.InfoCenter;
-using TALRANIA.ProtocolFraming.OrderExecution;
 using TALRANIA.ProtocolFraming.RemoteTrading;
 using TALRANIA.StringTicker;
 using System.Diagnostics;
-using TALRANIA.ProtocolFraming.Auth;
 using System.Data.SqlTypes;
 using TALRANIA.SecureMultiSocket;
 using System.Text;
@@ -46,14 +43,14 @@ namespace TALRANIA.Net
          {
              MenuItemClick(sender, e);
 
-             if(Program.PINState != PINStatus.PIN_LOGIN)
+             if(Program.PINState != Program.ePINState.eStLogin)
              {
                 mnuitemLogin_Click(sender, e);
              }
          }
          private void mnuitem_CashWithdraw_Click(object sender, EventArgs e)
          {
-             if (Program.PINState != PINStatus.PIN_LOGIN)
+             if (Program.PINState != Program.ePINState.eStLogin)
              {
                  MessageBox.Show("Please login PIN to show Withdraw Cash");
                  return;

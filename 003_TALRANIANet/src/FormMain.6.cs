@@ -7,9 +7,6 @@ namespace TALRANIA.Net
 {
     public partial class FormMain : Form
     {
-        public delegate void BackColorChangedEvent(object sender, ColorChangedEventArgs e);
-        public delegate void ForeColorChangedEvent(object sender, ColorChangedEventArgs e);
-
         /// <summary>
         /// The colour is fixed when the object is built; handlers can read it but not change it.
         /// </summary>

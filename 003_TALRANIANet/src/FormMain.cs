@@ -322,20 +322,9 @@ namespace TALRANIA.Net
         private int ReconnectTick = 0;
         private DateTime LastRelogin = DateTime.Now;
         /// <summary>
-        /// These values record which kind of workspace is loaded: the default, the user's own, or
-        /// one from a file.
+        /// The form starts with no workspace chosen.
         /// </summary>
-        private enum WorkspaceState
-        {
-            default_ws,
-            my_ws,
-            txt_ws
-        };
-
-        /// <summary>
-        /// The form starts with the default workspace.
-        /// </summary>
-        private WorkspaceState currentWorkspace = WorkspaceState.default_ws;
+        private WorkspaceState currentWorkspace = WorkspaceState.None;
         private System.Collections.Hashtable htIcons;
         public bool ShowBotMessage = false;
         // ReSharper disable once InconsistentNaming

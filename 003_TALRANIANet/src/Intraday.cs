@@ -10,7 +10,7 @@ namespace TALRANIA.Net
     public class Intraday
     {
         public static string Server = Program.defaultWebServerIntraday;
-        public static string ServerWeb = "https://m2.trading.example/Intraday/";
+        public static string ServerWeb = Properties.Settings.Default.WebServerIntradayWeb;
 
         /// <summary>
         /// Returns null when the request or parsing fails. It returns an empty OrderTrack when the

@@ -134,7 +134,7 @@ namespace TALRANIA.Net
 
         public static event EventHandler<LogonPINEventArg> OnLogonPINSuccess;
 
-        public static string defaultWebServerIntraday = "http://203.0.113.24:7777/";
+        public static string defaultWebServerIntraday = Properties.Settings.Default.WebServerIntraday;
 
         private static void AllComm_OnConnected(object sender, ConnectedEventArgs e)
         {
@@ -491,10 +491,10 @@ namespace TALRANIA.Net
             string sServerAddress = "";
             string sServerPort = "";
 
-            string[] domains = { "203.0.113.22", "203.0.113.109" };
+            string[] domains = Properties.Settings.Default.ServerDomains.Split(';');
 
             string[] RTServers = domains;
-            int[] RTServerPorts = { 443, 443 };
+            int[] RTServerPorts = Array.ConvertAll(Properties.Settings.Default.ServerDomainPorts.Split(';'), Convert.ToInt32);
 
             for (int i = 0; i < RTServers.Length; i++)
             {

@@ -16,7 +16,7 @@ namespace TALRANIA.Net.NonExecutableUpdate
         /// Personal resolves to the user's Documents folder, so these paths are per user, while
         /// CopyFolder is shared by the install.
         /// </summary>
-        private static string DynamicFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\OnlineTrading\\iTrade@CALDANO\\";
+        private static string DynamicFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\OnlineTrading\\iTrade\\";
         private static string LayoutsPath = DynamicFolder + "Layouts\\";
         private static string TempsPath = DynamicFolder + "Temps\\";
         /// <summary>
@@ -109,6 +109,7 @@ namespace TALRANIA.Net.NonExecutableUpdate
             updateLayout(Properties.Resources.IndexView_gxl, "IndexView.gxl");
             updateLayout(Properties.Resources.JSXIndexDetail_gxl, "JSXIndexDetail.gxl");
             updateLayout(Properties.Resources.SignalBuySell_gxl, "SignalBuySell.gxl");
+            updateLayout(Properties.Resources.Top20_gxl, "Top20.gxl");
 
             updateLayout(Properties.Resources.BotList_gxl, "BotList.gxl");
 
@@ -361,8 +362,8 @@ namespace TALRANIA.Net.NonExecutableUpdate
             }
             catch (Exception err)
             {
-                // This exception escapes Execute before the marker is written.
-                throw new Exception(err.Message);
+                // A missing or refused regsvr32 must not stop the start.
+                Trace.WriteLine(err.Message);
             }
         }
     }

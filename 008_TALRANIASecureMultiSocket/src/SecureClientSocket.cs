@@ -46,6 +46,8 @@ namespace TALRANIA.SecureMultiSocket
         TcpClient _client;
         Stream _stream;
         IPEndPoint _remote;
+        // Data sent while Connect is still under way goes out right after the hello.
+        List<KeyValuePair<byte, byte[]>> _pending = new List<KeyValuePair<byte, byte[]>>();
 
         public event EventHandler<ConnectedEventArgs> OnConnected;
         public event EventHandler<DisconnectedEventArgs> OnDisconnected;
@@ -95,6 +97,7 @@ namespace TALRANIA.SecureMultiSocket
             {
                 _client = client;
                 _stream = null;
+                _pending.Clear();
             }
             Thread reader = new Thread(() => Run(client, host, port));
             reader.IsBackground = true;
@@ -152,12 +155,17 @@ namespace TALRANIA.SecureMultiSocket
             Send(ChannelArm, data);
         }
 
-        // Data sent while not connected is dropped; a failed write is left to the reader to notice.
+        // Data sent while connecting waits for the connection, data sent while not connected is
+        // dropped; a failed write is left to the reader to notice.
         void Send(byte channel, byte[] data)
         {
             Stream stream;
             lock (_lock)
+            {
                 stream = _stream;
+                if (stream == null && _client != null)
+                    _pending.Add(new KeyValuePair<byte, byte[]>(channel, data));
+            }
             if (stream == null)
                 return;
             lock (stream)
@@ -210,6 +218,9 @@ namespace TALRANIA.SecureMultiSocket
                         return;
                     }
                     Write(stream, ChannelHello, hello);
+                    foreach (KeyValuePair<byte, byte[]> pending in _pending)
+                        Write(stream, pending.Key, pending.Value);
+                    _pending.Clear();
                     _remote = (IPEndPoint)client.Client.RemoteEndPoint;
                     _stream = stream;
                 }

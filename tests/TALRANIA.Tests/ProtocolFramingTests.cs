@@ -9,6 +9,9 @@ using TALRANIA.ProtocolFraming.IqpFraming;
 using TALRANIA.ProtocolFraming.RemoteTrading;
 using Xunit;
 
+// The program's state is static (Program, S21DSet's queues), so test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TALRANIA.Tests
 {
     // The jobs of the libraries 001, 002 and 005 on their own.

@@ -270,9 +270,9 @@ namespace TALRANIA.Net.CustomizedControl
 
             // Whole values fall at noon, and midnight of day D gives D - 0.5. The half-millisecond
             // term keeps midnight slightly above that tie.
-            return (
+            return
                 DaysFromDate(year, month, day) +
-                ((
+                (((
                     ((double)ms + 0.5) / 1000.0 + second) / 60.0 +
                     minute) / 60.0 + hour) / 24.0 - 0.5;
         }
@@ -292,9 +292,9 @@ namespace TALRANIA.Net.CustomizedControl
             if (ms > 995)
                 ms = 0;
 
-            return (
+            return
                 DaysFromDate(year, month, day) +
-                ((
+                (((
                     ((double)ms + 0.5) / 1000.0 + second) / 60.0 +
                     minute) / 60.0 + hour) / 24.0 - 0.5;
         }

@@ -29,7 +29,6 @@ namespace TALRANIA.Net.CustomizedControl
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ChartComparison));
             this.ctmMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.stockChart1 = new AxSTOCKCHARTXLib.AxStockChartX();
             ((System.ComponentModel.ISupportInitialize)(this.stockChart1)).BeginInit();
@@ -46,7 +45,6 @@ namespace TALRANIA.Net.CustomizedControl
             this.stockChart1.Enabled = true;
             this.stockChart1.Location = new System.Drawing.Point(0, 0);
             this.stockChart1.Name = "stockChart1";
-            this.stockChart1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("stockChart1.OcxState")));
             this.stockChart1.Size = new System.Drawing.Size(562, 320);
             this.stockChart1.TabIndex = 1;
             // 

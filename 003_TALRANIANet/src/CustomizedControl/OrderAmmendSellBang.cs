@@ -17,6 +17,7 @@ namespace TALRANIA.Net.CustomizedControl
         private string strPinNumber = "";
         private bool bolSavePIN = false;
         private bool LoginPin = false;
+        protected string side = "S";
         /// <summary>
         /// Result of InitSavingAS, read by BtnAmmendSClick when building the request. IsSave false
         /// means send nothing.
@@ -176,7 +177,7 @@ namespace TALRANIA.Net.CustomizedControl
             if (DesignMode) return;
             // When the Orig clipboard entry is "B", no handlers are attached and no order is
             // loaded. Removing them later in CloseEventHandlerForm is then a no-op.
-            if (Program.DSetTALRANIA.CommonClipBoard.Get(TALRANIA.Net.Data.EnumClipboardName.Orig) == "B") return;
+            if (Program.DSetTALRANIA.CommonClipBoard.Get(TALRANIA.Net.Data.EnumClipboardName.Orig) == (side == "S" ? "B" : "S")) return;
             Program.DSetTALRANIA.OnStockBalanceLastData += DSetTALRANIA_OnStockBalanceLastData;
             Program.DSetTALRANIA.OnLogPinAccepted += DSetTALRANIA_OnLogPinAccepted;
             Program.DSetTALRANIA.OnLogPinDenied += DSetTALRANIA_OnLogPinDenied;
@@ -247,7 +248,7 @@ namespace TALRANIA.Net.CustomizedControl
             S21DSet.OrderRow order = TALRANIA.Net.Data.S21DSet.Helper.Order.GetSingleByOrderID(currentOrderID);
             if (order == null) return;
             if (!order.EntryBy.Contains(Program.DSetTALRANIA.LoginData.UserId)) return;
-            if (order.BuySell != "S") return;
+            if (order.BuySell != side) return;
             txtPriceAS.Select();
         }
 
@@ -280,9 +281,9 @@ namespace TALRANIA.Net.CustomizedControl
             var quote = Program.DSetTALRANIA.Quote.FindByCode(txtStockIDNewAS.Text);
             if (quote != null)
             {
-                p = quote.BidPrice;
+                p = side == "S" ? quote.BidPrice : quote.OfferPrice;
             }
-            // Reprices two ticks below the bid. Each pass looks up the tick band containing the
+            // Reprices two ticks below the bid (a buy: above the offer). Each pass looks up the tick band containing the
             // price as it now stands, so the second step uses the band of the already lowered
             // price. With a band of step 5 covering the bid, a bid of 1000 becomes 990. A pass
             // that finds no band leaves the price as it is.
@@ -291,7 +292,7 @@ namespace TALRANIA.Net.CustomizedControl
                 var priceFraksi = (S21DSet.PriceFraksiRow[])Program.DSetTALRANIA.PriceFraksi.Select("PriceFrom <= " + p.ToString() + " and PriceTo >= " + p.ToString());
                 if (priceFraksi != null && priceFraksi.Length > 0)
                 {
-                    p -= priceFraksi[0].Fraksi;
+                    p += side == "S" ? -priceFraksi[0].Fraksi : priceFraksi[0].Fraksi;
                 }
             }
             // The new price must be written before InitSavingAS runs, because that method reads it
@@ -333,7 +334,7 @@ namespace TALRANIA.Net.CustomizedControl
                     data.MarketId = rwOrder.MarketID;
                     data.BoardId = txtBoardAS.Text;
                     data.BrokerId = txtCounterpartAS.Text;
-                    data.BuySell = "S";
+                    data.BuySell = side;
                     data.OrderType = "LO";
                     data.OrderExpire = strExpire;
                     data.ExpireTime = _ammendS.ExpireTime;
@@ -666,15 +667,15 @@ namespace TALRANIA.Net.CustomizedControl
             {
                 data.Clear();
                 data.SubscribeStock(StockCodeA);
-                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.LastChange);
-                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.LastDone);
+                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.PriceChange);
+                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.LastTradedPrice);
                 data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.BidPrice);
                 data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.OfferPrice);
                 data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.BidVolume);
                 data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.OfferVolume);
-                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.Volume);
-                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.Value);
-                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.Frequency);
+                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.TradableVolume);
+                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.TradableValue);
+                data.SubscribeField(TALRANIA.ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.TotalFrequency);
 
                 Program.IqpInfoComm.ClientSocket.SendDataIqp(System.Text.Encoding.UTF8.GetBytes(_framing.CreateFrame(data)));
             }
@@ -776,7 +777,7 @@ namespace TALRANIA.Net.CustomizedControl
             var quote = Program.DSetTALRANIA.Quote.FindByCode(txtStockIDNewAS.Text);
             if (quote != null)
             {
-                p = quote.BidPrice;
+                p = side == "S" ? quote.BidPrice : quote.OfferPrice;
             }
             if (p > 0)
             {
@@ -786,7 +787,7 @@ namespace TALRANIA.Net.CustomizedControl
                     var priceFraksi = (S21DSet.PriceFraksiRow[])Program.DSetTALRANIA.PriceFraksi.Select("PriceFrom <= " + p.ToString() + " and PriceTo >= " + p.ToString());
                     if (priceFraksi != null && priceFraksi.Length > 0)
                     {
-                        p -= priceFraksi[0].Fraksi;
+                        p += side == "S" ? -priceFraksi[0].Fraksi : priceFraksi[0].Fraksi;
                     }
                 }
             }

@@ -39,6 +39,7 @@ namespace TALRANIA.Net.CustomizedControl
         /// Passed to RequestLoginPIN when a PIN is needed.
         /// </summary>
         private string strPinNumber = "";
+        protected string side = "S";
         private string currentOrderID;
         private double lotSize;
         private bool bolSavePIN;
@@ -164,7 +165,7 @@ namespace TALRANIA.Net.CustomizedControl
             if (!order.EntryBy.Contains(Program.DSetTALRANIA.LoginData.UserId) && !order.EntryBy.Contains("TRADER01"))
                 return;
 
-            if (order.BuySell != "S")
+            if (order.BuySell != side)
                 return;
 
             this.txtPriceAS.Select();
@@ -189,7 +190,7 @@ namespace TALRANIA.Net.CustomizedControl
 
             // If the PIN state is not Debit, a PIN is requested instead of sending. LoginPin marks
             // that this panel asked, so the accepted event can run the amend again.
-            if (Program.PINState != PINStateIndex.Debit)
+            if (Program.PINState != Program.ePINState.eStLogin)
             {
                 if (Program.AppFrmMain.RequestLoginPIN(this.strPinNumber))
                     LoginPin = true;
@@ -263,7 +264,7 @@ namespace TALRANIA.Net.CustomizedControl
                 data.MarketId = order.MarketID;
                 data.BoardId = txtBoardAS.Text;
                 data.BrokerId = txtCounterpartAS.Text;
-                data.BuySell = "S";
+                data.BuySell = side;
                 data.OrderType = "LO";
                 data.OrderExpire = strOrderExpire;
                 data.ExpireTime = _ammendS.ExpireTime;
@@ -319,7 +320,7 @@ namespace TALRANIA.Net.CustomizedControl
                 Program.DSetTALRANIA.Order.AcceptChanges();
 
                 // The frame is sent before the request is added to the local order data.
-                byte[] frame = _RTframing.CreateFrame(data);
+                byte[] frame = _RTframing.CreateFrame(data, 0);
                 Program.RTradeComm.ClientSocket.SendDataRT(frame);
                 Program.DSetTALRANIA.AddDataOrder(data);
 
@@ -376,7 +377,7 @@ namespace TALRANIA.Net.CustomizedControl
             //
             // Short validation
             //
-            if (Math.Floor((Convert.ToDouble(txtVolumeNewAS.Text, CultureInfo.InvariantCulture) - Convert.ToDouble(txtDoneAS.Text, CultureInfo.InvariantCulture)) / lotSize) > Math.Floor(double.Parse(txtStockBalanceNewAS.Text)))
+            if (side == "S" && Math.Floor((Convert.ToDouble(txtVolumeNewAS.Text, CultureInfo.InvariantCulture) - Convert.ToDouble(txtDoneAS.Text, CultureInfo.InvariantCulture)) / lotSize) > Math.Floor(double.Parse(txtStockBalanceNewAS.Text)))
             {
                 // The order counts as short when its unfilled lots exceed the balance box. Example
                 // with volume 5,000, done 2,000 and lotSize 100 gives 30 lots, so a balance of 25

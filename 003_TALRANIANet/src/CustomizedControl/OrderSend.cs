@@ -64,7 +64,7 @@ namespace TALRANIA.Net.CustomizedControl
 
 			grdxOrder.GridEXObject.GroupByBoxVisible = false;
 			
-			if (Program.PINState == PINState.PerSession) optSavePIN.Checked = true;
+			if (Program.PINState == Program.ePINState.eStLogin) optSavePIN.Checked = true;
 			
 			Program.DSetTALRANIA.OnLogPinAccepted += new EventHandler<RTLogOnPinEventArgs>(DSetTALRANIA_OnLogPinAccepted);
 			Program.DSetTALRANIA.OnLogPinDenied+=new EventHandler<RTLogOnPinDeniedEventArgs>(DSetTALRANIA_OnLogPinDenied);
@@ -113,7 +113,7 @@ namespace TALRANIA.Net.CustomizedControl
 			
 			// Unless the PIN is kept per session, a click only requests PIN verification and sends
 			// nothing; sending resumes from the accepted handler.
-			if (Program.PINState != PINState.PerSession)
+			if (Program.PINState != Program.ePINState.eStLogin)
 			{
 				// LoginPin marks that this control is waiting for a PIN answer, so the handlers
 				// ignore answers to requests made elsewhere.
@@ -142,7 +142,7 @@ namespace TALRANIA.Net.CustomizedControl
 					// Only these statuses are sent; "B" matches either case, the others are
 					// case-sensitive, and any other status is skipped without notice.
 					if(Status == "o" || Status == "a" || Status == "w" || Status.ToUpper() == "B" || Status == "S")
-						Program.RTradeComm.ClientSocket.SendDataRT(_rt.CreateFrame(aStockData,RTFrameType.NewOrderSingle));
+						Program.RTradeComm.ClientSocket.SendDataRT(_rt.CreateFrame(aStockData, 0));
 				}
 			}
 

@@ -77,7 +77,7 @@ namespace TALRANIA.Net.CustomizedControl
 				// The grid shows only ticked rows, so its contents depend on the Selected column.
 				grdxOrderListWithdraw.RootTable.FilterCondition = new GridEXFilterCondition(grdxOrderListWithdraw.RootTable.Columns["Selected"], ConditionOperator.Equal, true);
 				grdxOrderListWithdraw.GroupByBoxVisible = false;
-				if (Program.PINState == PIN.NONE)
+				if (Program.PINState == Program.ePINState.eStLogin)
 				{
 					optSavePIN.Checked = true;
 				}

@@ -167,68 +167,68 @@ namespace TALRANIA.Net.CustomizedControl
             aSReq.Clear();
             aSReq.SubscribeStock(StockCodeA);//"TLKM"
             aSReq.SubscribeField(EnumQuoteFieldIdCode.Code); // 0
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.StockName); // 1
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.Name); // 1
             aSReq.SubscribeField(EnumQuoteFieldIdCode.ArrivalSequence); // 54
 
             aSReq.SubscribeField((EnumQuoteFieldIdCode)57);
             aSReq.SubscribeField((EnumQuoteFieldIdCode)59);
             aSReq.SubscribeField((EnumQuoteFieldIdCode)61);
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.PrevClosingPrice); // 82
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.DateTime); // 56
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.TotalVolumeTraded); // 117
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.PreviousPrice); // 82
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.AlertDateTime); // 56
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.TradableVolume); // 117
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.ARA); // 64
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.ARB); // 114
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.IEP); // 65
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.IEV); // 70
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.AutoRejectionUpperPrice); // 64
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.AutoRejectionLowerPrice); // 114
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.IndicativeEquilibriumPrice); // 65
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.IndicativeEquilibriumVolume); // 70
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BestBid); // 104
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BestOffer); // 105
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BestBidLot); // 102
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BestOfferLot); // 103
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.Last); // 106
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BidPrice); // 104
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.OfferPrice); // 105
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BidLot); // 102
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.OfferLot); // 103
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.LastTradedPrice); // 106
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.Change); // 31
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.PriceChange); // 31
             aSReq.SubscribeField(EnumQuoteFieldIdCode.PriceChange); // 24
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenBid); // 110
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenOffer); // 46
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenChange); // 39
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenBidPrice); // 110
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenOfferPrice); // 46
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenPriceChange); // 39
             aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenPriceChange); // 116
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenPriceInt); // 25
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenPrice); // 25
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.HighChange); // 27
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.HighPriceInt); // 29
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.LowBid); // 38
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.LowOffer); // 40
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.LowPriceInt); // 42
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.HighPriceChange); // 27
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.HighTradedPrice); // 29
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.LowBidPrice); // 38
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.LowOfferPrice); // 40
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.LowTradePrice); // 42
             aSReq.SubscribeField((EnumQuoteFieldIdCode)44);
             aSReq.SubscribeField((EnumQuoteFieldIdCode)53);
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.NetForeignBuy); // 107
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignBuy); // 108
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignSell); // 109
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.NetForeignSell); // 111
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignBuyVol); // 112
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignSellVol); // 113
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.NetForeignBuyVol); // 121
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.NetForeignSellVol); // 122
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.MarketType); // 123
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignNetValue); // 107
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignBuyerValue); // 108
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BrokerForeignSellerValue); // 109
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignNetValue); // 111
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignBuyVolume); // 112
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignSellVolume); // 113
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignNetVolume); // 121
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.ForeignNetVolume); // 122
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BoardCode); // 123
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BidVol); // 98
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BidVolume); // 98
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.Sector); // 68
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.SubSector); // 69
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.Percentage); // 66
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.Group); // 68
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.Subgroup); // 69
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.PercentageChange); // 66
             aSReq.SubscribeField((EnumQuoteFieldIdCode)67);
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BrokerBuy); // 73
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BrokerSell); // 74
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BrokerBuyVol); // 76
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BrokerSellVol); // 78
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BrokerBuyCount); // 80
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.BrokerSellCount); // 83
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BoughtValue); // 73
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.SoldValue); // 74
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BoughtVolume); // 76
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.SoldVolume); // 78
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.BoughtFrequency); // 80
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.SoldFrequency); // 83
 
-            aSReq.SubscribeField(EnumQuoteFieldIdCode.StockDone); // 13
+            aSReq.SubscribeField(EnumQuoteFieldIdCode.LastTradedPrice); // 13
             aSReq.SubscribeField(EnumQuoteFieldIdCode.OpenPriceChange);
 
             Program.IqpInfoComm.ClientSocket.SendDataIqp(System.Text.Encoding.UTF8.GetBytes(cFraming.CreateFrame(aSReq)));

@@ -1,4 +1,3 @@
-using TALRANIA.Net.StockChartX.Series.Drawing;
 using System.ComponentModel;
 using System.Drawing;
 using AxSTOCKCHARTXLib;

@@ -523,7 +523,7 @@ namespace TALRANIA.Net.CustomizedControl
 					break;
 
 				case STOCKCHARTXLib.Indicator.scxPVT:
-					ret = AppendIndicator(panel, new SCXDrawPerformanceIndex(indName, ohlc.Name), true);
+					ret = AppendIndicator(panel, new SCXDrawPriceVolumeTrend(indName, ohlc.Name), true);
 					break;
 
 				case STOCKCHARTXLib.Indicator.scxPNB:

@@ -6,7 +6,7 @@ using Janus.Windows.GridEX;
 using TALRANIA.LayoutTools;
 using TALRANIA.Net.Data;
 using TALRANIA.Net.Communication;
-using TALRANIA.ProtocolFraming;
+using IqpFraming = TALRANIA.ProtocolFraming.IqpFraming;
 
 namespace TALRANIA.Net.FormChild
 {
@@ -101,7 +101,8 @@ namespace TALRANIA.Net.FormChild
       grdxTop20.GridEX1.ScrollBarWidth = 12;
 
       // The handler is attached before getData sends the request, so the reply cannot arrive
-      // unheard.
+      // unheard. It is taken off first, so a window that loads again for another type keeps one.
+      Program.DSetTALRANIA.OnTop20DataChanged -= new EventHandler<TALRANIA.Net.Data.Top20DataEventArgs>(DSetTALRANIA_OnTop20DataChanged);
       Program.DSetTALRANIA.OnTop20DataChanged += new EventHandler<TALRANIA.Net.Data.Top20DataEventArgs>(DSetTALRANIA_OnTop20DataChanged);
 
       // Subclasses must set gxlFileName and lastType before Load. The name is joined to
@@ -122,78 +123,81 @@ namespace TALRANIA.Net.FormChild
       switch (this.lastType)
       {
         case 1:
-          this.tipe = IqpFraming.EnumTop20Type.UTVOL;
+          this.tipe = IqpFraming.EnumTop20Type.Top20VolumeRG;
           this.Text = "Top 20 Volume Stock";
           break;
         case 2:
-          this.tipe = IqpFraming.EnumTop20Type.UTVAL;
+          this.tipe = IqpFraming.EnumTop20Type.Top20ValueRG;
           this.Text = "Top 20 Value Stock";
           break;
         case 3:
-          this.tipe = IqpFraming.EnumTop20Type.UTFRE;
+          this.tipe = IqpFraming.EnumTop20Type.Top20FrequecyRG;
           this.Text = "Top 20 Active Stock";
           break;
         case 4:
-          this.tipe = IqpFraming.EnumTop20Type.UTGAIN;
+          this.tipe = IqpFraming.EnumTop20Type.Top20GainerRG;
           this.Text = "Top 20 Gainer Stock";
           break;
         case 5:
-          this.tipe = IqpFraming.EnumTop20Type.UTLOSS;
+          this.tipe = IqpFraming.EnumTop20Type.Top20LoserRG;
           this.Text = "Top 20 Loser Stock";
           break;
         case 6:
-          this.tipe = IqpFraming.EnumTop20Type.UTPERCGAIN;
+          this.tipe = IqpFraming.EnumTop20Type.Top20PGainerRG;
           this.Text = "Top 20 Percentage Gainer Stock";
           break;
         case 7:
-          this.tipe = IqpFraming.EnumTop20Type.UTPERCLOSS;
+          this.tipe = IqpFraming.EnumTop20Type.Top20PLoserRG;
           this.Text = "Top 20 Percentage Loser Stock";
           break;
         case 8:
-          this.tipe = IqpFraming.EnumTop20Type.NRTVOL;
+          this.tipe = IqpFraming.EnumTop20Type.Top20VolumeNonRG;
           this.Text = "Top 20 Volume (Non Regular) Stock";
           break;
         case 9:
-          this.tipe = IqpFraming.EnumTop20Type.NRTVAL;
+          this.tipe = IqpFraming.EnumTop20Type.Top20ValueNonRG;
           this.Text = "Top 20 Value (Non Regular) Stock";
           break;
         case 10:
-          this.tipe = IqpFraming.EnumTop20Type.NRTFRE;
+          this.tipe = IqpFraming.EnumTop20Type.Top20FrequecyNonRG;
           this.Text = "Top 20 Active (Non Regular) Stock";
           break;
         case 11:
-          this.tipe = IqpFraming.EnumTop20Type.NRTGAIN;
+          this.tipe = IqpFraming.EnumTop20Type.Top20GainerNonRG;
           this.Text = "Top 20 Gainer (Non Regular) Stock";
           break;
         case 12:
-          this.tipe = IqpFraming.EnumTop20Type.NRTLOSS;
+          this.tipe = IqpFraming.EnumTop20Type.Top20LoserNonRG;
           this.Text = "Top 20 Loser (Non Regular) Stock";
           break;
         case 13:
-          this.tipe = IqpFraming.EnumTop20Type.NRTPERCGAIN;
+          this.tipe = IqpFraming.EnumTop20Type.Top20PGainerNonRG;
           this.Text = "Top 20 Percentage Gainer (Non Regular) Stock";
           break;
         case 14:
-          this.tipe = IqpFraming.EnumTop20Type.NRTPERCLOSS;
+          this.tipe = IqpFraming.EnumTop20Type.Top20PLoserNonRG;
           this.Text = "Top 20 Percentage Loser (Non Regular) Stock";
           break;
         case 15:
-          this.tipe = IqpFraming.EnumTop20Type.BROVOL;
+          this.tipe = IqpFraming.EnumTop20Type.Top20VolumeBroker;
           this.Text = "Top 20 Volume Broker";
           break;
         case 16:
-          this.tipe = IqpFraming.EnumTop20Type.BROVAL;
+          this.tipe = IqpFraming.EnumTop20Type.Top20ValueBroker;
           this.Text = "Top 20 Value Broker";
           break;
         case 17:
-          this.tipe = IqpFraming.EnumTop20Type.BROFRE;
+          this.tipe = IqpFraming.EnumTop20Type.Top20FrequencyBroker;
           this.Text = "Top 20 Active Broker";
           break;
       }
-      // A lastType outside 1 to 17 leaves tipe and the title unchanged. No request is sent while
-      // tipe is UNKNOWN.
-      if (this.tipe != IqpFraming.EnumTop20Type.UNKNOWN)
+      // A lastType outside 1 to 17 leaves tipe and the title unchanged. Nothing is sent while
+      // tipe is None. The subscription keeps the list current until FormClosed drops it.
+      if (this.tipe != IqpFraming.EnumTop20Type.None)
+      {
+        Program.IqpInfoComm.InterestingOnTop20(this.tipe);
         Program.IqpInfoComm.RequestTop20Data(this.tipe);
+      }
     }
 
     private void DisplayData()

@@ -43,7 +43,7 @@ namespace TALRANIA.Net.FormChild
         /// This is the number of load attempts left before the form falls back to empty watchlists.
         /// </summary>
         private int _countReq = 3;
-        string ipTarget = "https://watchlist.example/Watchlist/WatchlistService.svc/";
+        string ipTarget = Properties.Settings.Default.WebServerWatchlist;
         List<string> ListStock = new List<string>();
         string _listData = "";
 

@@ -62,7 +62,7 @@ namespace TALRANIA.Net.FormChild
 
             // Setting Checked to true raises CheckedChanged, which passes the remembered-PIN flag
             // on to both panels.
-            if (Program.PINState == EnumPINState.PIN_STAT_REMEMBER)
+            if (Program.PINState == Program.ePINState.eStLogin)
             {
                 optSavePIN.Checked = true;
             }
@@ -218,12 +218,12 @@ namespace TALRANIA.Net.FormChild
             SDatas.Clear();
 
             SDatas.SubscribeStock(StockCodeA);
-            SDatas.SubscribeField(EnumQuoteFieldIdCode.QUOTE_FID_STK_CODE);
-            SDatas.SubscribeField(EnumQuoteFieldIdCode.QUOTE_FID_STK_STATUS);
-            SDatas.SubscribeField(EnumQuoteFieldIdCode.QUOTE_FID_BID_PRICE);
-            SDatas.SubscribeField(EnumQuoteFieldIdCode.QUOTE_FID_BID_SHARE);
-            SDatas.SubscribeField(EnumQuoteFieldIdCode.QUOTE_FID_OFFER_PRICE);
-            SDatas.SubscribeField(EnumQuoteFieldIdCode.QUOTE_FID_OFFER_SHARE);
+            SDatas.SubscribeField(EnumQuoteFieldIdCode.Code);
+            SDatas.SubscribeField(EnumQuoteFieldIdCode.Status);
+            SDatas.SubscribeField(EnumQuoteFieldIdCode.BidPrice);
+            SDatas.SubscribeField(EnumQuoteFieldIdCode.BidVolume);
+            SDatas.SubscribeField(EnumQuoteFieldIdCode.OfferPrice);
+            SDatas.SubscribeField(EnumQuoteFieldIdCode.OfferVolume);
             Program.IqpInfoComm.ClientSocket.SendDataIqp(Encoding.UTF8.GetBytes(DDProt.CreateFrame(SDatas)));
         }
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using TALRANIA.Net.CustomizedControl;
-using TALRANIA.Net.Class;
 using TALRANIA.Net.Data;
 using System.Linq;
 
@@ -75,12 +74,12 @@ namespace TALRANIA.Net.FormChild
             // are sent.
             cFields.Clear();
             cFields.SubscribeStock(StockCodeA);
-            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.fi_LONGNAME);
-            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.fi_YESTERDAY);
-            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.fi_BIDPRICE);
-            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.fi_ASKPRICE);
-            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.fi_BIDSIZE);
-            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.fi_ASKSIZE);
+            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.Name);
+            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.PreviousPrice);
+            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.BidPrice);
+            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.OfferPrice);
+            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.BidVolume);
+            cFields.SubscribeField(ProtocolFraming.IqpFraming.EnumQuoteFieldIdCode.OfferVolume);
 
             Program.IqpInfoComm.ClientSocket.SendDataIqp(System.Text.Encoding.UTF8.GetBytes(iqpMainFrame.CreateFrame(cFields)));
 
@@ -142,7 +141,7 @@ namespace TALRANIA.Net.FormChild
 
             // With AlwaysValidate the box starts checked, and its CheckedChanged handler passes
             // that setting to every order control.
-            if (Program.PINState == EnumValidatePin.AlwaysValidate)
+            if (Program.PINState == Program.ePINState.eStLogin)
                 optSavePIN.Checked = true; 
         }
 

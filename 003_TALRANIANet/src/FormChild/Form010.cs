@@ -34,7 +34,7 @@ namespace TALRANIA.Net.FormChild
 			Program.DSetTALRANIA.CommonClipBoard.OnClipboardChanged +=  new EventHandler<ClipboardChangeEArgs>(this.CommonClipBoard_OnClipboardChanged);
             this.orderSell1.OnPINCheck += this.orderSell1_OnPINCheck;
             this.orderSell1.OnSellSendClick += this.orderSell1_OnSellSendClick;
-            if (Program.PINState == global::TALRANIA.Net.Properties.ConfigSettings.EnumPINState.Save)
+            if (Program.PINState == Program.ePINState.eStLogin)
             {
                  this.optSavePIN.Checked = true;
             }

@@ -51,7 +51,7 @@ namespace TALRANIA.Net.FormChild
             Program.DSetTALRANIA.CommonClipBoard.OnClipboardChanged += new EventHandler<TALRANIA.Net.Data.ClipboardChangeEArgs>(CommonClipBoard_OnClipboardChanged);
 
             // Setting Checked raises CheckedChanged, which copies the flag into the order control.
-            if (Program.PINState == EnumPINState.PIN_STAT_REMEMBER)
+            if (Program.PINState == Program.ePINState.eStLogin)
             {
                 optSavePIN.Checked = true;
             }
@@ -147,8 +147,8 @@ namespace TALRANIA.Net.FormChild
         {
 
 
-            // The All function key submits the buy order.
-            if (Program.GetTag(sender) == (int)EnumFormFuncKey.All)
+            // The Buy command (tag 9, as in Form009) submits the buy order.
+            if (Program.GetTag(sender) == 9)
             {
 
                 orderBuyArms1.BtnAddOrderRGBuyClick(sender, e);

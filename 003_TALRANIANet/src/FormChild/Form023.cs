@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using TALRANIA.Net.Data;
-using TALRANIA.Net.Entity;
 
 namespace TALRANIA.Net.FormChild
 {
@@ -24,7 +23,7 @@ namespace TALRANIA.Net.FormChild
             Program.DSetTALRANIA.CommonClipBoard.OnClipboardChanged += new EventHandler<ClipboardChangeEArgs>(CommonClipBoard_OnClipboardChanged);
             orderSellArms1.OnPINCheck += orderSell1_OnPINCheck;
             // Setting Checked raises CheckedChanged, which passes the flag to the order control.
-            if (Program.PINState == Util.EnumPINAddOnConfig.AskForFirst)
+            if (Program.PINState == Program.ePINState.eStLogin)
                 optSavePIN.Checked = true;
         }
 

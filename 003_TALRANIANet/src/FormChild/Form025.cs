@@ -164,7 +164,7 @@ namespace TALRANIA.Net.FormChild
             orderSellPortfolio.OnPINCheck += orderSell1_OnPINCheck;
             // A saved PIN state only ticks the box; through its change handler that also sets
             // BolSavePIN on the order control.
-            if (Program.PINState == EnumPinState.Save)
+            if (Program.PINState == Program.ePINState.eStLogin)
             {
                 optSavePIN.Checked = true;
             }

@@ -2,7 +2,7 @@ namespace TALRANIA.Net.FormChild
 {
     using Janus.Windows.GridEX;
     using TALRANIA.Net.Data;
-    using TALRANIA.Net.Data.S21DSet;
+    using static TALRANIA.Net.Data.S21DSet;
     using TALRANIA.ProtocolFraming.RemoteTrading;
     using System;
     using System.Collections.Generic;

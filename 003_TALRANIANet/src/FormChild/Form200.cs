@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using TALRANIA.Net.Data;
-using TALRANIA.Net.Class;
 using Janus.Windows.GridEX;
 using System.Collections.Generic;
 using System.Drawing;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TALRANIA.Net.Properties;
-using TALRANIA.Net.Classes;
 using System.Xml.Serialization;
 using System.IO;
 using TALRANIA.ProtocolFraming.MIFrame;

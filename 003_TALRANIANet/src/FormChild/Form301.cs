@@ -61,8 +61,29 @@ namespace TALRANIA.Net.FormChild
 			this.RequestData();
 		}
 
+        /// <summary>
+        /// Asks for today's buy and sell totals of every broker in the picked stock, as Form300
+        /// does for one broker's stocks.
+        /// </summary>
         private void RequestData()
         {
+            if (string.Empty == this.cboStockID.Text)
+            {
+                MessageBox.Show("Please select StockID", "Alert :", MessageBoxButtons.OK);
+                this.cboStockID.Focus();
+                return;
+            }
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
+            string postData = "{\"stockId\": \"" + cboStockID.Text + "\",\"type\": \"FD\",\"dateFrom\": \"" + today
+                + "\",\"dateTo\": \"" + today + "\",\"version\": \"0\"}";
+            Intraday.HttpWebRequestState<Intraday.TradeSummary[]> st = new Intraday.HttpWebRequestState<Intraday.TradeSummary[]>();
+            st.StartRequestJson(Intraday.Server + "TradeSummaryByStock", Result, "POST", postData);
+        }
+
+        void Result(Intraday.TradeSummary[] dt)
+        {
+            if (dt != null)
+                this.theGrid.DataSource = dt;
         }
 
 		private void cboStockID_SelectedIndexChanged(object sender, System.EventArgs e)

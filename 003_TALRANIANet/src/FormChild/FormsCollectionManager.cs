@@ -50,7 +50,7 @@ namespace TALRANIA.Net.FormChild
 					{
 						frmContainer.SetData("StockId", ((Form600)frm).StockId);
 					}
-					layout.SetData(frmContainer.LayoutId, frmContainer.Data);
+					layout.SetData(frmContainer.LayoutId, (string)frmContainer.Data);
 				}
 			}
 			_RepManager.CheckInLayout(layout);
@@ -61,7 +61,7 @@ namespace TALRANIA.Net.FormChild
 
 			// Entries are keyed by full type name, so each entry restores into the first tracked
 			// form of that type, or into a newly created one.
-			LayoutControl layout = new LayoutControl(_RepManager.CheckoutLayout(this._Name).Data, this._Name);
+			LayoutControl layout = new LayoutControl((string)_RepManager.CheckoutLayout(this._Name).Data, this._Name);
 
 				string[] formNameList = layout.GetNameList();
 				for (int i = 0; i < formNameList.Length; i++)
@@ -452,7 +452,7 @@ namespace TALRANIA.Net.FormChild
 		/// </summary>
 		void frmXXX_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			LayoutControl layout = new LayoutControl(_RepManager.CheckoutLayout(this._Name).Data, this._Name);
+			LayoutControl layout = new LayoutControl((string)_RepManager.CheckoutLayout(this._Name).Data, this._Name);
 
 			layout.RemoveData(sender.GetType().ToString());
 			mArrayForm.Remove(sender);

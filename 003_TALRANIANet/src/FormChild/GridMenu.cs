@@ -11,9 +11,7 @@ using System.Data.SqlClient;
 
 using TALRANIA.LayoutTools;
 using TALRANIA.StringTicker;
-using TALRANIA.BasicUtility;
 using TALRANIA.Net.Communication;
-using TALRANIA.Net.Client;
 using TALRANIA.Net.Common;
 using TALRANIA.Net.Data;
 

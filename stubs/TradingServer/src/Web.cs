@@ -1,6 +1,6 @@
-// Stand-in for the intraday web server (TradeSummaryByStock, MinuteOHLCList, OrderListByPage,
-// GetOHLCDaily, RegionalCurrency; JSON POST) and the watchlist service (getWatchlist, setwatchlist;
-// GET), which can't be had. Answers are computed from the day's trades and orders and the OHLC
+// Stand-in for the intraday web server (TradeSummaryByStock, TradeList, TotalTradeAtPrice,
+// MarketSummary, MinuteOHLCList, OrderListByPage, GetOHLCDaily, RegionalCurrency; JSON POST;
+// OrderTracking2, GET) and the watchlist service (getWatchlist, setwatchlist; GET), which can't be had. Answers are computed from the day's trades and orders and the OHLC
 // history. Endpoints are matched by the last path segment, case-insensitively.
 using System;
 using System.Collections.Generic;
@@ -66,19 +66,64 @@ namespace TradingServer
                 {
                     case "tradesummarybystock":
                         {
-                            string broker = arg("brokerId");
-                            var sides = today < date("dateFrom") || today > date("dateTo") || broker != settings.Get("BrokerId") ? new Trade[0] : trades.ToArray();
-                            text = json.Serialize(sides.GroupBy(t => t.StockId).Select(g =>
+                            // For a broker one row per stock; for a stock (no broker) one row per broker.
+                            string broker = arg("brokerId"), stock = arg("stockId"), own = settings.Get("BrokerId");
+                            bool perBroker = broker == "" && stock != "";
+                            var sides = DayTrades(date("dateFrom"), date("dateTo"), stock, broker);
+                            text = json.Serialize(sides.GroupBy(t => perBroker ? own : t.StockId).Select(g =>
                             {
-                                double bv = g.Sum(t => t.Volume), bval = g.Sum(t => t.Volume * t.Price), lot = stocks[g.Key].Lot;
+                                double bv = g.Sum(t => t.Volume), bval = g.Sum(t => t.Volume * t.Price), lot = stocks[g.First().StockId].Lot;
                                 return new Dictionary<string, object>
                                 {
-                                    { "Stamp", today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) }, { "BrokerCode", broker }, { "SecurityCode", g.Key }, { "Type", arg("type") },
+                                    { "Stamp", today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) }, { "BrokerCode", perBroker ? own : broker }, { "SecurityCode", perBroker ? "" : g.Key }, { "Type", arg("type") },
                                     { "BuyFrequency", g.Count() }, { "BuyVolume", bv }, { "BuyValue", bval }, { "BuyAverage", bval / bv }, { "BuyLot", bv / lot },
                                     { "SellFrequency", g.Count() }, { "SellVolume", bv }, { "SellValue", bval }, { "SellAverage", bval / bv }, { "SellLot", bv / lot },
                                     { "NetVolume", 0 }, { "NetValue", 0 }, { "NetAverage", 0 }, { "NetLot", 0 }, { "BuyBoard", "RG" }, { "SellBoard", "RG" }
                                 };
                             }).ToList());
+                            break;
+                        }
+                    case "tradelist":
+                        text = json.Serialize(DayTrades(date("dateFrom"), date("dateTo"), arg("stockId"), arg("brokerId")).Select(t => new Dictionary<string, object>
+                        {
+                            { "StockId", t.StockId }, { "BoardId", t.BoardId }, { "TradeTime", t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture) }, { "TradeNumber", t.Id },
+                            { "Price", t.Price }, { "Volume", t.Volume }, { "Lot", t.Lot }, { "Buyer", settings.Get("BrokerId") }, { "Seller", settings.Get("BrokerId") },
+                            { "BuyerType", t.Buy.InvestorType }, { "SellerType", t.Sell.InvestorType }, { "BuyerOrderNumber", t.Buy.MarketOrderId }, { "SellerOrderNumber", t.Sell.MarketOrderId },
+                            { "Change", t.Price - stocks[t.StockId].Prev }, { "Close", stocks[t.StockId].Prev }
+                        }).ToList());
+                        break;
+                    case "totaltradeatprice":
+                        // A trade counts as bought when the buyer's order took the offer, as sold when the seller's took the bid.
+                        text = json.Serialize(DayTrades(date("dateFrom"), date("dateTo"), arg("stockId"), "").GroupBy(t => t.Price).OrderByDescending(g => g.Key).Select(g => new Dictionary<string, object>
+                        {
+                            { "Price", g.Key }, { "BuyFrequency", g.Count(t => t.Aggressor == "B") }, { "BuyVolume", g.Where(t => t.Aggressor == "B").Sum(t => t.Volume) },
+                            { "BuyValue", g.Where(t => t.Aggressor == "B").Sum(t => t.Volume * t.Price) }, { "SellFrequency", g.Count(t => t.Aggressor != "B") },
+                            { "SellVolume", g.Where(t => t.Aggressor != "B").Sum(t => t.Volume) }, { "SellValue", g.Where(t => t.Aggressor != "B").Sum(t => t.Volume * t.Price) },
+                            { "Volume", g.Sum(t => t.Volume) }, { "Close", stocks[g.First().StockId].Prev }
+                        }).ToList());
+                        break;
+                    case "marketsummary":
+                        text = json.Serialize(boards.Select(b => new { b, day = trades.Where(t => t.BoardId == b["BoardId"]).ToList() }).Select(x => new Dictionary<string, object>
+                        {
+                            { "BoardCode", x.b["BoardId"] }, { "BoardName", x.b["BoardName"] }, { "Frequency", x.day.Count }, { "Volume", x.day.Sum(t => t.Volume) }, { "Value", x.day.Sum(t => t.Volume * t.Price) }
+                        }).ToList());
+                        break;
+                    case "ordertracking2":
+                        {
+                            // The queue at the price of the order named, or at the stock, side and price given, in time priority.
+                            Order named = orders.FirstOrDefault(o => o.MarketOrderId != "" && o.MarketOrderId == arg("marketOrderID"));
+                            string stock = named != null ? named.StockId : arg("stock"), side = named != null ? named.BuySell : arg("side");
+                            double price = named != null ? named.Price : Num(arg("price"));
+                            List<Order> queue = orders.Where(o => o.Resting && o.StockId == stock && o.BuySell == side && o.Price == price).OrderBy(o => o.Seq).ToList();
+                            text = json.Serialize(new Dictionary<string, object>
+                            {
+                                { "stockID", stock }, { "side", side }, { "price", price }, { "cumOrds", queue.Count }, { "cumVol", queue.Sum(o => o.Left * o.LotSize) },
+                                { "cumVal", queue.Sum(o => o.Left * o.LotSize * o.Price) }, { "data", queue.Select((o, i) => new Dictionary<string, object>
+                                {
+                                    { "orderID", o.MarketOrderId }, { "volume", o.Lot * o.LotSize }, { "outstanding", o.Left * o.LotSize }, { "index", i + 1 }, { "orderTime", o.EntryTime },
+                                    { "investorType", o.InvestorType }, { "linkedOrderNumber", "" }
+                                }).ToList() }
+                            });
                             break;
                         }
                     case "minuteohlclist":
@@ -148,6 +193,16 @@ namespace TradingServer
             ctx.Response.ContentLength64 = bytes.Length;
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();
+        }
+
+        /// <summary>
+        /// Today's trades when the range holds today, narrowed to a stock and to a broker (every
+        /// trade is the stand-in broker's on both sides); empty names match all.
+        /// </summary>
+        private List<Trade> DayTrades(DateTime from, DateTime to, string stock, string broker)
+        {
+            bool none = DateTime.Today < from || DateTime.Today > to || (broker != "" && broker != settings.Get("BrokerId"));
+            return none ? new List<Trade>() : trades.Where(t => stock == "" || t.StockId == stock).ToList();
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using STOCKCHARTXLib;
-using TALRANIA.Net.Messaging;
 using AxSTOCKCHARTXLib;
 
 namespace TALRANIA.Net.CustomizedControl.StockChartX
@@ -473,7 +472,6 @@ namespace TALRANIA.Net.CustomizedControl.StockChartX
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IntradayChart));
             this.chart1 = new AxSTOCKCHARTXLib.AxStockChartX();
             ((System.ComponentModel.ISupportInitialize)(this.chart1)).BeginInit();
             this.SuspendLayout();
@@ -484,7 +482,6 @@ namespace TALRANIA.Net.CustomizedControl.StockChartX
             this.chart1.Enabled = true;
             this.chart1.Location = new System.Drawing.Point(0, 0);
             this.chart1.Name = "chart1";
-            this.chart1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("chart1.OcxState")));
             this.chart1.Size = new System.Drawing.Size(150, 150);
             this.chart1.TabIndex = 13;
             // 

@@ -1,0 +1,9 @@
+namespace TALRANIA.Net.FormChild
+{
+    public class Form819 : WebPageForm
+    {
+        public Form819() : base("iqplus_dvden", "Corporate Action - Dividend")
+        {
+        }
+    }
+}

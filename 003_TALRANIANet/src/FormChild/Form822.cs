@@ -1,0 +1,9 @@
+namespace TALRANIA.Net.FormChild
+{
+    public class Form822 : WebPageForm
+    {
+        public Form822() : base("iqplus_split", "Corporate Action - Stock Split")
+        {
+        }
+    }
+}

@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using TALRANIA.Net.Communication;
+using TALRANIA.Net.Data;
+using TALRANIA.ProtocolFraming;
+using TALRANIA.ProtocolFraming.IqpFraming;
+using TALRANIA.ProtocolFraming.RemoteTrading;
+using TALRANIA.SecureMultiSocket;
+using Xunit;
+
+namespace TALRANIA.Tests
+{
+    // Issue 7: S21DSet joined to 006's communication classes as Program joins them (DataQueue),
+    // fed with frames made by 001's framers.
+    public class DataSetTests
+    {
+        private readonly S21DSet dset = new S21DSet();
+        private readonly RTCommunication rt = new RTCommunication();
+        private readonly IqpCommunication iqp = new IqpCommunication();
+
+        public DataSetTests()
+        {
+            dset.InitHelper();
+            SecureClientSocket socket = new SecureClientSocket(1, false, false);
+            rt.Initialize(socket);
+            rt.DataQueue = dset;
+            iqp.Initialize(socket);
+            iqp.DataQueue = dset;
+        }
+
+        private void Rt(params RTData[] frames)
+        {
+            foreach (RTData frame in frames)
+                foreach (byte b in new RemoteTradingFraming().CreateFrame(frame, 0))
+                    rt.RTFraming.ProcessStream((char)b);
+            dset.ProcessCommandRT();
+        }
+
+        private void Iqp(IFramingData frame)
+        {
+            foreach (byte b in Encoding.UTF8.GetBytes(new IqpProtocolFraming().CreateFrame(frame)))
+                iqp.IQPlusFraming.ProcessStream((char)b);
+        }
+
+        private static RTAllOrderData Order(string id, string status, string count)
+        {
+            return new RTAllOrderData { OrderId = id, StockId = "BBCA", BuySell = "B", OrderStatus = status, EntryBy = "DEMO", RecordCount = count };
+        }
+
+        [Fact]
+        public void AllStockReplyFillsStock()
+        {
+            Rt(new RTAllStockData { StockId = "BBCA", StockName = "Bank", LotInShare = "100", ClosePrice = "9000", Remarks2 = "LQ45:E", RecordRowNumber = "1", RecordCount = "2" });
+
+            S21DSet.StockRow row = dset.Stock.FindByStockID("BBCA");
+            Assert.Equal(100, row.Lot);
+            Assert.Equal("LQ45", row.SectorID);
+            Assert.Equal("E", row.Notifikasi);
+            Assert.Equal(1, dset.ProgressSendStock);
+            Assert.Equal(2, dset.TotalSendStock);
+        }
+
+        [Fact]
+        public void ShippedStockXmlLoadsIntoStock()
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../007_TALRANIANetNonExecutableUpdate/Payload/Temps/Stock.XML");
+
+            ((DataTable)dset.Stock).ReadXml(path);
+
+            Assert.Equal(100, dset.Stock.FindByStockID("BANK").Lot);
+        }
+
+        [Fact]
+        public void AllOrderReplyFillsOrderAndRaisesLastOnTheLastFrame()
+        {
+            int last = 0;
+            dset.OnAllOrderLastData += (s, e) => last += dset.Order.Count;
+
+            Rt(Order("1", "O", "2"));
+            Rt(Order("2", "M", "2"));
+
+            Assert.Equal(2, last);
+            Assert.Equal("M", S21DSet.Helper.Order.GetSingleByOrderID("2").OrderStatus);
+        }
+
+        [Fact]
+        public void OrderChangedReplyUpdatesStatus()
+        {
+            string note = null;
+            dset.OnRTOrderChangedData += (s, e) => note = e.Note;
+
+            Rt(Order("7", "O", "1"), new RTOrderChangedData { OrderId = "7", OrderStatus = "W", Note = "withdrawn" });
+
+            Assert.Equal("W", S21DSet.Helper.Order.GetSingleByOrderID("7").OrderStatus);
+            Assert.Equal("withdrawn", note);
+        }
+
+        [Fact]
+        public void SentOrderTakesTheServerOrderIdFromTheSaveReply()
+        {
+            dset.AddDataOrder(new RTOrderSaveDataRequest { OrderId = "0", ClientOrderId = "555", StockId = "BBCA", OrderLot = "2", OrderStatus = "o" });
+
+            Rt(new RTOrderSaveData { OrderId = "31", ClientOrderId = "555" });
+
+            Assert.Equal(200, S21DSet.Helper.Order.GetSingleByOrderID("31").OrderVolume);
+        }
+
+        [Fact]
+        public void LogOnRepliesRaiseAcceptedAndDeniedWithReason()
+        {
+            bool accepted = false;
+            string reason = null;
+            dset.OnLoginData += (s, e) => accepted = true;
+            dset.OnLoginDenied += (s, e) => reason = e.Data.Reason;
+
+            Rt(new RTLogOnAcceptedData { UserId = "DEMO" }, new RTLogOnDeniedData { UserId = "X", Reason = "bad password" });
+
+            Assert.True(accepted);
+            Assert.Equal("bad password", reason);
+        }
+
+        private static QuoteFrameData Quote(string code, EnumQuoteFieldIdCode field, string value)
+        {
+            QuoteFrameData quote = new QuoteFrameData();
+            quote.QuoteData.Add(new QuoteUnitData("0", code));
+            quote.QuoteData.Add(new QuoteUnitData(((int)field).ToString(), value));
+            return quote;
+        }
+
+        [Fact]
+        public void QuoteFrameUpdatesQuoteAndRaisesItsEvents()
+        {
+            List<string> codes = null;
+            string composite = null;
+            dset.OnQuoteDataChanged += (s, e) => codes = e.CodeList;
+            dset.OnQuoteCompositeData += (s, e) => composite = e.Last;
+
+            Iqp(Quote("BBCA", EnumQuoteFieldIdCode.LastTradedPrice, "9100"));
+            Iqp(Quote("COMPOSITE", EnumQuoteFieldIdCode.LastIndex, "7000.5"));
+            dset.ProcessQueueQuote();
+
+            Assert.Equal(9100, dset.Quote.FindByCode("BBCA").LastTradedPrice);
+            Assert.Equal(new[] { "BBCA", "COMPOSITE" }, codes);
+            Assert.Equal(7000.5, double.Parse(composite, System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void Top20FrameRaisesTwentyRows()
+        {
+            Top20DataEventArgs args = null;
+            dset.OnTop20DataChanged += (s, e) => args = e;
+            Top20FrameData top = new Top20FrameData();
+            top.Clear();
+            top.Top20Type = "A";
+            top.Top1 = "BBCA";
+
+            Iqp(top);
+            dset.ProcessQueueTop20();
+
+            Assert.Equal("A", args.Top20Type);
+            Assert.Equal(20, args.Top20DataRows.Count());
+            Assert.Equal("BBCA", args.Top20DataRows.First(r => r.Rank == 1).StockCode);
+        }
+
+        [Fact]
+        public void LiveTradesOnTheWorkerPathReachQueueTrade()
+        {
+            lock (S21DSet.QueueTrade)
+                S21DSet.QueueTrade.Clear();
+            TradeFrameData trade = new TradeFrameData();
+            trade.Clear();
+            trade.Code = "TLKM";
+            trade.TradeData.Price = "3500";
+
+            Iqp(trade);
+            Thread worker = new Thread(dset.ProcessQueueTrade);
+            worker.Start();
+
+            Assert.True(worker.Join(5000));
+
+            lock (S21DSet.QueueTrade)
+                Assert.Equal("TLKM", S21DSet.QueueTrade.Dequeue().Code);
+        }
+
+        [Fact]
+        public void LiveOrdersAreRaisedOnTheWorkerPath()
+        {
+            OrderFrameData[] raised = null;
+            dset.OnOneDataLiveOrder += (s, e) => raised = e.FrameOrderData;
+            OrderFrameData order = new OrderFrameData();
+            order.Clear();
+            order.Code = "ASII";
+
+            Iqp(order);
+            dset.ProcessQueueTrade();
+
+            Assert.Equal("ASII", Assert.Single(raised).Code);
+        }
+
+        [Fact]
+        public void ClipboardRaisesOnSetAndGivesEmptyForUnset()
+        {
+            ClipboardChangeEArgs args = null;
+            dset.CommonClipBoard.OnClipboardChanged += (s, e) => args = e;
+
+            dset.CommonClipBoard.Set(EnumClipboardName.StockCode, "BBCA");
+
+            Assert.Equal(EnumClipboardName.StockCode, args.Code);
+            Assert.Equal("BBCA", args.Value);
+            Assert.Equal("", dset.CommonClipBoard.Get(EnumClipboardName.IsUpdateToText));
+        }
+
+        [Fact]
+        public void LotSizeOfUnknownStockIsNeverZero()
+        {
+            Assert.NotEqual(0, dset.getLotSize("NONE"));
+        }
+    }
+}
