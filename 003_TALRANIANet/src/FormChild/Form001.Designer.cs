@@ -122,12 +122,12 @@ namespace TALRANIA.Net.FormChild
 
         #endregion
 
-        private System.Windows.Forms.Label lblOld;
-        private System.Windows.Forms.TextBox txtOld;
-        private System.Windows.Forms.Label lblNew;
-        private System.Windows.Forms.TextBox txtNew;
-        private System.Windows.Forms.Label lblConfirm;
-        private System.Windows.Forms.TextBox txtConfirm;
+        protected System.Windows.Forms.Label lblOld;
+        protected System.Windows.Forms.TextBox txtOld;
+        protected System.Windows.Forms.Label lblNew;
+        protected System.Windows.Forms.TextBox txtNew;
+        protected System.Windows.Forms.Label lblConfirm;
+        protected System.Windows.Forms.TextBox txtConfirm;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }

@@ -18,18 +18,25 @@ namespace TALRANIA.Net.FormChild
         {
             if (txtNew.Text == "" || txtNew.Text != txtConfirm.Text)
             {
-                MessageBox.Show("The new password and its confirmation must be the same and not empty");
+                MessageBox.Show(lblNew.Text + " and its confirmation must be the same and not empty");
                 return;
             }
+            Send();
+            Close();
+        }
+
+        /// <summary>
+        /// The server's answer comes back as a message, which FormMain shows only while the flag
+        /// of the change is set.
+        /// </summary>
+        protected virtual void Send()
+        {
             RTChangePasswordDataRequest request = new RTChangePasswordDataRequest();
             request.UserId = Program.DSetTALRANIA.LoginData.UserId;
             request.OldPassword = txtOld.Text;
             request.NewPassword = txtNew.Text;
-            // The server's answer comes back as a message, which FormMain shows only while this
-            // flag is set.
             Program.isChangePass = true;
             Program.RTradeComm.ClientSocket.SendDataRT(new RemoteTradingFraming().CreateFrame(request, 0));
-            Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

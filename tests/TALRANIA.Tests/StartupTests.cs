@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TALRANIA.Net;
+using TALRANIA.ProtocolFraming;
+using TALRANIA.ProtocolFraming.RemoteTrading;
+using Xunit;
+
+namespace TALRANIA.Tests
+{
+    // Program's start path as Main runs it: loadStaticObjects, Reconnect, the log-on window, and
+    // the server list it keeps. The servers are loopback listeners on 127.0.0.2 (the market port
+    // is fixed at 444 by Reconnect) that read and answer the RT frames themselves.
+    public class StartupTests
+    {
+        private static readonly BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Static;
+
+        private class FakeServer
+        {
+            public readonly List<RTData> Frames = new List<RTData>();
+            public NetworkStream Stream;
+
+            public FakeServer(TcpListener listener)
+            {
+                new Thread(() =>
+                {
+                    Stream = listener.AcceptTcpClient().GetStream();
+                    RemoteTradingFraming framing = new RemoteTradingFraming();
+                    framing.InitStateMachine();
+                    framing.OnNewFrame += (s, e) => { lock (Frames) Frames.Add((RTData)e.Data); };
+                    byte[] header = new byte[5];
+                    while (Read(header))
+                    {
+                        byte[] payload = new byte[(header[1] << 24) | (header[2] << 16) | (header[3] << 8) | header[4]];
+                        Read(payload);
+                        if (header[0] == 2)
+                            foreach (byte b in payload)
+                                framing.ProcessStream((char)b);
+                    }
+                }) { IsBackground = true }.Start();
+            }
+
+            private bool Read(byte[] buffer)
+            {
+                for (int offset = 0, read; offset < buffer.Length; offset += read)
+                    if ((read = Stream.Read(buffer, offset, buffer.Length - offset)) <= 0)
+                        return false;
+                return true;
+            }
+
+            public void Reply(RTData data)
+            {
+                byte[] frame = new RemoteTradingFraming().CreateFrame(data, 0);
+                Stream.Write(new byte[] { 2, 0, 0, (byte)(frame.Length >> 8), (byte)frame.Length }, 0, 5);
+                Stream.Write(frame, 0, frame.Length);
+            }
+
+            public List<string> Types()
+            {
+                lock (Frames)
+                    return Frames.ConvertAll(f => f.PacketType);
+            }
+        }
+
+        private static TcpListener Listen(int port)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Parse("127.0.0.2"), port);
+            listener.Start();
+            return listener;
+        }
+
+        private static bool Until(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                Program.DSetTALRANIA.ProcessCommandRT();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        [Fact]
+        public void StartConnectsAsksForBoardsAndStocksThenLogsOnByTheServersReply()
+        {
+            Exception failure = null;
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    TcpListener market = Listen(444), trading = Listen(0);
+                    new FakeServer(market);
+                    FakeServer server = new FakeServer(trading);
+                    Program.TempsPath = Program.LayoutsPath = System.IO.Path.GetTempPath() + "startup-" + Guid.NewGuid().ToString("N") + "/";
+                    typeof(Program).GetMethod("loadStaticObjects", Hidden).Invoke(null, null);
+                    Program.servers = new[] { "127.0.0.2" };
+                    Program.ports = new[] { ((IPEndPoint)trading.LocalEndpoint).Port };
+                    Program.Reconnect();
+
+                    Assert.True(Until(() => Program.AllComm.Connected && server.Types().Count >= 2));
+                    Assert.Equal(new[] { "33", "34" }, server.Types());
+
+                    Program.ProgramState = Program.eProgramState.eStLogin;
+                    FormLogOn logOn = new FormLogOn();
+                    logOn.Show();
+                    logOn.txtUserId.Text = "U1";
+                    logOn.btnLogOn.PerformClick();
+                    Assert.False(Until(() => server.Types().Count > 2));
+                    Assert.NotEqual("", logOn.lblStatus.Text);
+
+                    logOn.txtPassword.Text = "bad";
+                    logOn.btnLogOn.PerformClick();
+                    Assert.True(Until(() => server.Types().Count == 3));
+                    RTLogOnData sent = new RTLogOnData(server.Frames[2]);
+                    Assert.Equal("bad", sent.Password);
+                    server.Reply(new RTLogOnDeniedData { UserId = "U1", Reason = "Invalid password" });
+                    Assert.True(Until(() => logOn.lblStatus.Text == "Invalid password"));
+                    Assert.Equal(Program.eProgramState.eStLogin, Program.ProgramState);
+
+                    logOn.txtPassword.Text = "good";
+                    logOn.btnLogOn.PerformClick();
+                    Assert.True(Until(() => server.Types().Count == 4));
+                    server.Reply(new RTLogOnAcceptedData { UserId = "U1", Reason = "OK" });
+                    Assert.True(Until(() => Program.ProgramState == Program.eProgramState.eStRun));
+                    Assert.Equal("U1", Program.DSetTALRANIA.LoginData.UserId);
+                    Assert.Equal("good", Program.DSetTALRANIA.LoginData.Password);
+                    logOn.Dispose();
+                    market.Stop();
+                    trading.Stop();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(30000));
+            if (failure != null)
+                throw new Exception("start path failed", failure);
+        }
+
+        [Fact]
+        public void PromoteServerPriorityMovesTheAnsweringServerFirst()
+        {
+            typeof(Program).GetField("sServers", Hidden).SetValue(null, new[] { "A", "B", "C" });
+            TALRANIA.Net.Properties.Settings.Default.ServerAddress = "A;B;C";
+            TALRANIA.Net.Properties.Settings.Default.ServerPort = "1;2;3";
+
+            typeof(Program).GetMethod("promoteServerPriority", Hidden).Invoke(null, new object[] { "C", 3 });
+
+            Assert.Equal("C;A;B", TALRANIA.Net.Properties.Settings.Default.ServerAddress);
+            Assert.Equal("3;1;2", TALRANIA.Net.Properties.Settings.Default.ServerPort);
+        }
+    }
+}
