@@ -16,9 +16,9 @@ namespace TALRANIA.Net.NonExecutableUpdate
         /// Personal resolves to the user's Documents folder, so these paths are per user, while
         /// CopyFolder is shared by the install.
         /// </summary>
-        private static string DynamicFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\OnlineTrading\\iTrade\\";
-        private static string LayoutsPath = DynamicFolder + "Layouts\\";
-        private static string TempsPath = DynamicFolder + "Temps\\";
+        private static string DynamicFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "OnlineTrading" + Path.DirectorySeparatorChar + "iTrade" + Path.DirectorySeparatorChar;
+        private static string LayoutsPath = DynamicFolder + "Layouts" + Path.DirectorySeparatorChar;
+        private static string TempsPath = DynamicFolder + "Temps" + Path.DirectorySeparatorChar;
         /// <summary>
         /// CopyFolder is still null when this initializer runs, and concatenating null adds
         /// nothing, so fileCheck holds only the bare file name. Callers must prefix CopyFolder
@@ -35,7 +35,7 @@ namespace TALRANIA.Net.NonExecutableUpdate
         {
             // The caller passes the folder without a trailing backslash. Every path below is built
             // by plain concatenation onto it.
-            CopyFolder = _copyFolder + "\\";
+            CopyFolder = _copyFolder + Path.DirectorySeparatorChar;
             // The marker is written only as the last step of Execute. Any exception that escapes
             // before that point leaves the update to repeat on the next run.
             if (checkUpdateStatus(CopyFolder + fileCheck, lineChecker))
