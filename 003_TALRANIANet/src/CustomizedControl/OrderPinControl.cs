@@ -5,14 +5,21 @@ using TALRANIA.Net.Data;
 namespace TALRANIA.Net.CustomizedControl
 {
     /// <summary>
-    /// Base of the new-order and withdraw controls. It holds the PIN typed in the host and, when a
-    /// send needs a PIN log-in first, requests it and sends again once it is accepted.
+    /// Base of the new-order, smart-order and withdraw controls. It holds the PIN typed in the
+    /// host and, when a send needs a PIN log-in first, requests it and sends again once accepted.
     /// </summary>
     public class OrderPinControl : UserControl
     {
         private string strPinNumber = "";
         private bool bolSavePIN;
         private bool LoginPin;
+        // The smart orders go out without waiting for the portfolio.
+        protected bool needPortfolio = true;
+
+        /// <summary>
+        /// Raised when a send waits for the PIN, so the host can focus its PIN box.
+        /// </summary>
+        public event EventHandler<EventArgs> OnPINCheck;
 
         public string txtPinInput
         {
@@ -40,12 +47,13 @@ namespace TALRANIA.Net.CustomizedControl
 
         /// <summary>
         /// False, with the reason said, while the connection or the portfolio is missing. Without
-        /// a PIN log-in it requests the PIN and is false; the accepted reply then calls Resend.
+        /// a PIN log-in it raises OnPINCheck, requests the PIN and is false; the accepted reply
+        /// then calls Resend.
         /// </summary>
         protected bool CanSend()
         {
             string why = Program._boolConnectionLost ? "Connection Lost, Please wait after Connection established to send order"
-                : !Program._CPorfolioLoaded ? "Porfolio data not loaded, Please wait..."
+                : needPortfolio && !Program._CPorfolioLoaded ? "Porfolio data not loaded, Please wait..."
                 : null;
             if (why != null)
             {
@@ -54,6 +62,8 @@ namespace TALRANIA.Net.CustomizedControl
             }
             if (Program.PINState == Program.ePINState.eStLogin)
                 return true;
+            if (OnPINCheck != null)
+                OnPINCheck(this, EventArgs.Empty);
             if (Program.AppFrmMain.RequestLoginPIN(strPinNumber))
                 LoginPin = true;
             return false;

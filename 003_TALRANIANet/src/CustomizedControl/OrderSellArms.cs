@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using TALRANIA.Net.Data;
-using TALRANIA.ProtocolFraming.RemoteTrading;
 
 namespace TALRANIA.Net.CustomizedControl
 {
@@ -12,7 +11,7 @@ namespace TALRANIA.Net.CustomizedControl
     /// sent as one CreateBot request on the ARM channel. This class is the sell side;
     /// OrderBuyArms and OrderSellPortfolio change the side or the stock list and keep the rest.
     /// </summary>
-    public partial class OrderSellArms : UserControl
+    public partial class OrderSellArms : OrderPinControl
     {
         // Quote field codes of the rule choices, in cboRuleField's order: Last Trade Price, Best
         // Bid, Best Offer (FormMain.parsingCode reads them back).
@@ -21,22 +20,16 @@ namespace TALRANIA.Net.CustomizedControl
         protected string side = "S";
         // Sent as the bot name; "name@group" puts the bot in a group of the bot list.
         protected string botName = "SmartSell";
-        private string strPinNumber = "";
-        private bool bolSavePIN;
-        private bool LoginPin;
 
         /// <summary>
         /// Raised after the CreateBot request has been sent.
         /// </summary>
         public event EventHandler<EventArgs> OnSellSendClick;
-        /// <summary>
-        /// Raised when a send waits for the PIN, so the host can focus its PIN box.
-        /// </summary>
-        public event EventHandler<EventArgs> OnPINCheck;
 
         public OrderSellArms()
         {
             InitializeComponent();
+            needPortfolio = false;
         }
 
         public string StockId
@@ -51,18 +44,6 @@ namespace TALRANIA.Net.CustomizedControl
             set { txtPrice.Text = value; }
         }
 
-        public string txtPinInput
-        {
-            get { return strPinNumber; }
-            set { strPinNumber = value; }
-        }
-
-        public bool BolSavePIN
-        {
-            get { return bolSavePIN; }
-            set { bolSavePIN = value; }
-        }
-
         private void OrderSellArms_Load(object sender, EventArgs e)
         {
             if (DesignMode)
@@ -70,8 +51,7 @@ namespace TALRANIA.Net.CustomizedControl
             cboClientID.DataSource = Program.DSetTALRANIA.Client;
             cboClientID.DisplayMember = "ClientID";
             FillStocks();
-            Program.DSetTALRANIA.OnLogPinAccepted += DSetTALRANIA_OnLogPinAccepted;
-            Program.DSetTALRANIA.OnLogPinDenied += DSetTALRANIA_OnLogPinDenied;
+            AttachPinEvents();
         }
 
         /// <summary>
@@ -93,29 +73,17 @@ namespace TALRANIA.Net.CustomizedControl
 
         public void DestroyEvents()
         {
-            Program.DSetTALRANIA.OnLogPinAccepted -= DSetTALRANIA_OnLogPinAccepted;
-            Program.DSetTALRANIA.OnLogPinDenied -= DSetTALRANIA_OnLogPinDenied;
+            DetachPinEvents();
         }
 
-        private void DSetTALRANIA_OnLogPinDenied(object sender, RTLogOnPinDeniedEventArgs e)
+        protected override void Resend()
         {
-            if (Program.DSetTALRANIA.LoginData.UserId.ToUpper() == e.Data.UserId.ToUpper() && LoginPin)
-            {
-                LoginPin = false;
-                lblStatus.Text = e.Data.Reason;
-            }
+            BtnAddOrderRGSellClick(this, new EventArgs());
         }
 
-        /// <summary>
-        /// Sends the request that waited for the PIN, once, and only for a request made here.
-        /// </summary>
-        private void DSetTALRANIA_OnLogPinAccepted(object sender, RTLogOnPinEventArgs e)
+        protected override void Say(string message)
         {
-            if (Program.DSetTALRANIA.LoginData.UserId.ToUpper() == e.Data.UserId.ToUpper() && LoginPin)
-            {
-                LoginPin = false;
-                BtnAddOrderRGSellClick(sender, new EventArgs());
-            }
+            lblStatus.Text = message;
         }
 
         /// <summary>
@@ -126,20 +94,8 @@ namespace TALRANIA.Net.CustomizedControl
         /// </summary>
         public void BtnAddOrderRGSellClick(object sender, EventArgs e)
         {
-            if (Program._boolConnectionLost)
-            {
-                lblStatus.Text = "Connection Lost, Please wait after Connection established to send order";
+            if (!CanSend())
                 return;
-            }
-            // Without a PIN log-in the PIN is requested, and the accepted reply sends again.
-            if (Program.PINState != Program.ePINState.eStLogin)
-            {
-                if (OnPINCheck != null)
-                    OnPINCheck(this, e);
-                if (Program.AppFrmMain.RequestLoginPIN(strPinNumber))
-                    LoginPin = true;
-                return;
-            }
             FormMain main = Program.AppFrmMain;
             string stockId = cboStockIDS.Text.Trim().ToUpper();
             string clientId = cboClientID.Text;

@@ -21,10 +21,6 @@ namespace TALRANIA.Net.CustomizedControl
         /// </summary>
         public event EventHandler<EventArgs> OnSellSendClick;
         public event EventHandler<EventArgs> OnTextPriceKeyPress;
-        /// <summary>
-        /// Raised when a send waits for the PIN, so the host can focus its PIN box.
-        /// </summary>
-        public event EventHandler<EventArgs> OnPINCheck;
 
         public OrderSellMini()
         {
@@ -110,8 +106,6 @@ namespace TALRANIA.Net.CustomizedControl
         /// </summary>
         public void BtnAddOrderRGSellClick(object sender, EventArgs e)
         {
-            if (Program.PINState != Program.ePINState.eStLogin && OnPINCheck != null)
-                OnPINCheck(this, e);
             if (!CanSend())
                 return;
             FormMain main = Program.AppFrmMain;
