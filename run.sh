@@ -16,6 +16,12 @@ sed -i -e 's#<value>203.0.113.22;203.0.113.109</value>#<value>127.0.0.1</value>#
        -e 's#https://m2.trading.example/Intraday/#http://127.0.0.1:7777/Intraday/#' \
        -e 's#https://watchlist.example/Watchlist/WatchlistService.svc/#http://127.0.0.1:7777/Watchlist/#' \
        run/TALRANIA.Net.exe.config
+# Mono reads user-scoped settings only from the user.config it keeps per exe path, not from the
+# exe's .config, so the server list is put there too.
+U=${XDG_DATA_HOME:-$HOME/.local/share}/TALRANIA/TALRANIA.Net.exe_Url_$(printf 'file://%s' "$PWD/run/TALRANIA.Net.exe" | sha1sum | cut -c1-40)
+mkdir -p "$U"
+[ -f "$U/user.config" ] || echo '<configuration><userSettings><TALRANIA.Net.Properties.Settings></TALRANIA.Net.Properties.Settings></userSettings></configuration>' > "$U/user.config"
+grep -q ServerDomains "$U/user.config" || sed -i 's#<TALRANIA.Net.Properties.Settings>#&<setting name="ServerDomains" serializeAs="String"><value>127.0.0.1</value></setting><setting name="ServerDomainPorts" serializeAs="String"><value>5443</value></setting>#' "$U/user.config"
 mono "$SERVER" 5443 444 7777 &
 SERVER_PID=$!
 trap 'kill $SERVER_PID 2>/dev/null' EXIT

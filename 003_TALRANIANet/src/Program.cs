@@ -884,9 +884,10 @@ namespace TALRANIA.Net
         {
             {
                 // The market socket always uses port 444, while the trading socket takes its port
-                // from the server list.
-                AllComm.Connect(servers[idxServer], 444);
+                // from the server list. The trading socket is connecting first, so the requests
+                // that the market socket's OnConnected sends on it wait for it and are not lost.
                 AllCommTrd.Connect(servers[idxServer], ports[idxServer]);
+                AllComm.Connect(servers[idxServer], 444);
             }
         }
 

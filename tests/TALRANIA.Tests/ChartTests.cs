@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,6 +9,7 @@ using TALRANIA.Net;
 using TALRANIA.Net.CustomizedControl;
 using TALRANIA.Net.CustomizedControl.StockChartX;
 using Xunit;
+using static TALRANIA.Tests.TestProgram;
 
 namespace TALRANIA.Tests
 {
@@ -35,7 +35,6 @@ namespace TALRANIA.Tests
 
         private static S21Chart NewChart()
         {
-            Program.LayoutsPath = Path.Combine(Path.GetTempPath(), "charttests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             return new S21Chart { Size = new Size(800, 500) };
         }
 
@@ -78,87 +77,102 @@ namespace TALRANIA.Tests
         [Fact]
         public void S21ChartDrawsDailyBarsWithVolumePanelAndScaleFromData()
         {
-            S21Chart chart = NewChart();
-            S21ChartData data = Daily("TLKM", 30);
-            chart.SetNewChartData(data);
+            OnUiThread(() =>
+            {
+                S21Chart chart = NewChart();
+                S21ChartData data = Daily("TLKM", 30);
+                chart.SetNewChartData(data);
 
-            AxStockChartX scx = ChartOf(chart);
-            Assert.Equal(0, scx.GetPanelBySeriesName("TLKM.close"));
-            Assert.Equal(1, scx.GetPanelBySeriesName("TLKM.volume"));
-            Assert.Equal(30, scx.RecordCount);
-            Assert.Equal(30.0, scx.GetValue("TLKM.volume", 29), 6);
-            double max = data.Bars.Max(b => b.High), min = data.Bars.Min(b => b.Low), off = (max - min) / 10;
-            Assert.Equal(scx.get_PanelY1(0), scx.GetYPixel(0, max + off));
-            Assert.Equal(scx.get_PanelY2(0), scx.GetYPixel(0, min - off));
+                AxStockChartX scx = ChartOf(chart);
+                Assert.Equal(0, scx.GetPanelBySeriesName("TLKM.close"));
+                Assert.Equal(1, scx.GetPanelBySeriesName("TLKM.volume"));
+                Assert.Equal(30, scx.RecordCount);
+                Assert.Equal(30.0, scx.GetValue("TLKM.volume", 29), 6);
+                double max = data.Bars.Max(b => b.High), min = data.Bars.Min(b => b.Low), off = (max - min) / 10;
+                Assert.Equal(scx.get_PanelY1(0), scx.GetYPixel(0, max + off));
+                Assert.Equal(scx.get_PanelY2(0), scx.GetYPixel(0, min - off));
+            });
         }
 
         [Fact]
         public void IndicatorAddedByItsNameGetsANewPanelAndDeleteRemovesIt()
         {
-            AxStockChartX scx = new AxStockChartX { Size = new Size(800, 500) };
-            StockChartXMgr mgr = new StockChartXMgr(scx);
-            mgr.AddOHLC(0, "TLKM", Bars(Daily("TLKM", 30)), StockChartXMgr.ChartCompression.Daily);
-            int panels = scx.PanelCount;
+            OnUiThread(() =>
+            {
+                AxStockChartX scx = new AxStockChartX { Size = new Size(800, 500) };
+                StockChartXMgr mgr = new StockChartXMgr(scx);
+                mgr.AddOHLC(0, "TLKM", Bars(Daily("TLKM", 30)), StockChartXMgr.ChartCompression.Daily);
+                int panels = scx.PanelCount;
 
-            string name = null;
-            WithDialogOk(() => name = mgr.AddIndicator(mgr.GetOHLCs()[0], "Relative Strength Index"));
-            Assert.Equal("Relative Strength Index", name);
-            Assert.Equal(panels, scx.GetPanelBySeriesName(name));
+                string name = null;
+                WithDialogOk(() => name = mgr.AddIndicator(mgr.GetOHLCs()[0], "Relative Strength Index"));
+                Assert.Equal("Relative Strength Index", name);
+                Assert.Equal(panels, scx.GetPanelBySeriesName(name));
 
-            mgr.DeleteIndicator((SCXDrawIndicator)mgr.GetDrawByName(name));
-            Assert.Equal(-1, scx.GetPanelBySeriesName(name));
-            Assert.Null(mgr.GetDrawByName(name));
+                mgr.DeleteIndicator((SCXDrawIndicator)mgr.GetDrawByName(name));
+                Assert.Equal(-1, scx.GetPanelBySeriesName(name));
+                Assert.Null(mgr.GetDrawByName(name));
+            });
         }
 
         [Fact]
         public void WeeklyCompressionRollsDailyBarsIntoWeeks()
         {
-            AxStockChartX scx = new AxStockChartX { Size = new Size(800, 500) };
-            StockChartXMgr mgr = new StockChartXMgr(scx);
-            mgr.AddOHLC(0, "TLKM", Bars(Daily("TLKM", 14)), StockChartXMgr.ChartCompression.Weekly);
-            Assert.Equal(2, scx.RecordCount);
-            Assert.Equal(new DateTime(2024, 1, 8), BarData.FromJulianDate(scx.GetJDate("TLKM.close", 1)));
+            OnUiThread(() =>
+            {
+                AxStockChartX scx = new AxStockChartX { Size = new Size(800, 500) };
+                StockChartXMgr mgr = new StockChartXMgr(scx);
+                mgr.AddOHLC(0, "TLKM", Bars(Daily("TLKM", 14)), StockChartXMgr.ChartCompression.Weekly);
+                Assert.Equal(2, scx.RecordCount);
+                Assert.Equal(new DateTime(2024, 1, 8), BarData.FromJulianDate(scx.GetJDate("TLKM.close", 1)));
+            });
         }
 
         [Fact]
         public void SavedIndicatorTemplateLoadsBackTheSameIndicators()
         {
-            S21Chart first = NewChart();
-            first.SetNewChartData(Daily("TLKM", 30));
-            ClickMenu(first, "Relative Strength Index");
-            ClickMenu(first, "Bollinger Bands");
-            first.SaveLayoutTemplate();
-            string[] expected = SeriesNames(ChartOf(first));
-            Assert.Contains("Bollinger Bands Top", expected);
+            OnUiThread(() =>
+            {
+                S21Chart first = NewChart();
+                first.SetNewChartData(Daily("TLKM", 30));
+                ClickMenu(first, "Relative Strength Index");
+                ClickMenu(first, "Bollinger Bands");
+                first.SaveLayoutTemplate();
+                string[] expected = SeriesNames(ChartOf(first));
+                Assert.Contains("Bollinger Bands Top", expected);
 
-            S21Chart second = new S21Chart();
-            second.SetNewChartData(Daily("TLKM", 30));
-            Assert.Equal(expected, SeriesNames(ChartOf(second)));
+                S21Chart second = new S21Chart();
+                second.SetNewChartData(Daily("TLKM", 30));
+                Assert.Equal(expected, SeriesNames(ChartOf(second)));
+            });
         }
 
         [Fact]
         public void IntradayChartPadsTheSessionAndLabelsTheLastPrice()
         {
-            IntradayChart chart = new IntradayChart { Size = new Size(600, 400) };
-            S21ChartData data = new S21ChartData { StockId = "TLKM", PrevClose = 100 };
-            DateTime open = DateTime.Today.AddHours(9);
-            for (int i = 0; i < 10; i++)
-                data.Bars.Add(new S21ChartData.Bar { Stamp = open.AddMinutes(i), Open = 100, High = 101 + i, Low = 99, Close = 100 + i });
-            DateTime end = DateTime.Today.AddHours(DateTime.Now > DateTime.Today.AddHours(12) ? 16.25 : 12);
-            chart.SetChartData(data);
+            OnUiThread(() =>
+            {
+                IntradayChart chart = new IntradayChart { Size = new Size(600, 400) };
+                S21ChartData data = new S21ChartData { StockId = "TLKM", PrevClose = 100 };
+                DateTime open = DateTime.Today.AddHours(9);
+                for (int i = 0; i < 10; i++)
+                    data.Bars.Add(new S21ChartData.Bar { Stamp = open.AddMinutes(i), Open = 100, High = 101 + i, Low = 99, Close = 100 + i });
+                DateTime end = DateTime.Today.AddHours(DateTime.Now > DateTime.Today.AddHours(12) ? 16.25 : 12);
+                chart.SetChartData(data);
 
-            AxStockChartX scx = ChartOf(chart);
-            Assert.Equal(10 + (int)(end - open.AddMinutes(9)).TotalMinutes, scx.RecordCount);
-            Assert.Equal(109, scx.GetValue("TLKM", 9));
-            Assert.Equal(-987654321, scx.GetValue("TLKM", 10));
+                AxStockChartX scx = ChartOf(chart);
+                Assert.Equal(10 + (int)(end - open.AddMinutes(9)).TotalMinutes, scx.RecordCount);
+                Assert.Equal(109, scx.GetValue("TLKM", 9));
+                Assert.Equal(-987654321, scx.GetValue("TLKM", 10));
 
-            // The label is the stand-in's only static text.
-            object label = ((IList)typeof(AxStockChartX).GetField("texts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scx))[0];
-            Func<string, object> field = n => label.GetType().GetField(n).GetValue(label);
-            Assert.Equal(109.ToString("N2"), field("Value"));
-            Assert.Equal(Color.Lime.ToArgb(), ((Color)field("Color")).ToArgb());
-            Assert.Equal(scx.GetXPixel(9), field("X"));
-            Assert.Equal(Math.Min(scx.GetYPixel(0, 109) + 15, scx.get_PanelY2(0) - 15), field("Y"));
+                // The label is the stand-in's only static text.
+                object label = ((IList)typeof(AxStockChartX).GetField("texts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scx))[0];
+                Func<string, object> field = n => label.GetType().GetField(n).GetValue(label);
+                Assert.Equal(109.ToString("N2"), field("Value"));
+                Assert.Equal(Color.Lime.ToArgb(), ((Color)field("Color")).ToArgb());
+                Assert.Equal(scx.GetXPixel(9), field("X"));
+                Assert.Equal(Math.Min(scx.GetYPixel(0, 109) + 15, scx.get_PanelY2(0) - 15), field("Y"));
+            });
         }
     }
 }

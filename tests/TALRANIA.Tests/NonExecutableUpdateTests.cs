@@ -26,6 +26,8 @@ namespace TALRANIA.Tests
             string programsFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/OnlineTrading/iTrade/Layouts/";
             Assert.Equal(programsFolder.Replace('/', Path.DirectorySeparatorChar), layoutsPath.GetValue(null));
             layoutsPath.SetValue(null, userLayouts);
+            // Execute also deletes the user's same-named Temps files (saved workspaces): not the real ones.
+            typeof(Update).GetField("TempsPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, NewFolder() + Path.DirectorySeparatorChar);
             File.WriteAllText(userLayouts + "AllOrder.gxl", "stale");
             File.WriteAllText(Path.Combine(exe, "HtmlAgilityPack.dll"), "mine");
 

@@ -9,6 +9,7 @@ using TALRANIA.Net;
 using TALRANIA.ProtocolFraming;
 using TALRANIA.ProtocolFraming.RemoteTrading;
 using Xunit;
+using static TALRANIA.Tests.TestProgram;
 
 namespace TALRANIA.Tests
 {
@@ -28,35 +29,29 @@ namespace TALRANIA.Tests
             {
                 new Thread(() =>
                 {
-                    Stream = listener.AcceptTcpClient().GetStream();
                     RemoteTradingFraming framing = new RemoteTradingFraming();
                     framing.InitStateMachine();
                     framing.OnNewFrame += (s, e) => { lock (Frames) Frames.Add((RTData)e.Data); };
-                    byte[] header = new byte[5];
-                    while (Read(header))
+                    try
                     {
-                        byte[] payload = new byte[(header[1] << 24) | (header[2] << 16) | (header[3] << 8) | header[4]];
-                        Read(payload);
-                        if (header[0] == 2)
-                            foreach (byte b in payload)
-                                framing.ProcessStream((char)b);
+                        Stream = listener.AcceptTcpClient().GetStream();
+                        for (byte channel; ; )
+                        {
+                            byte[] payload = Next(Stream, out channel);
+                            if (channel == 2)
+                                foreach (byte b in payload)
+                                    framing.ProcessStream((char)b);
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }) { IsBackground = true }.Start();
             }
 
-            private bool Read(byte[] buffer)
-            {
-                for (int offset = 0, read; offset < buffer.Length; offset += read)
-                    if ((read = Stream.Read(buffer, offset, buffer.Length - offset)) <= 0)
-                        return false;
-                return true;
-            }
-
             public void Reply(RTData data)
             {
-                byte[] frame = new RemoteTradingFraming().CreateFrame(data, 0);
-                Stream.Write(new byte[] { 2, 0, 0, (byte)(frame.Length >> 8), (byte)frame.Length }, 0, 5);
-                Stream.Write(frame, 0, frame.Length);
+                Send(Stream, 2, new RemoteTradingFraming().CreateFrame(data, 0));
             }
 
             public List<string> Types()
@@ -73,75 +68,51 @@ namespace TALRANIA.Tests
             return listener;
         }
 
-        private static bool Until(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Application.DoEvents();
-                Program.DSetTALRANIA.ProcessCommandRT();
-                Thread.Sleep(10);
-            }
-            return done();
-        }
-
         [Fact]
         public void StartConnectsAsksForBoardsAndStocksThenLogsOnByTheServersReply()
         {
-            Exception failure = null;
-            Thread ui = new Thread(() =>
+            OnUiThread(() =>
             {
-                try
-                {
-                    TcpListener market = Listen(444), trading = Listen(0);
-                    new FakeServer(market);
-                    FakeServer server = new FakeServer(trading);
-                    Program.TempsPath = Program.LayoutsPath = System.IO.Path.GetTempPath() + "startup-" + Guid.NewGuid().ToString("N") + "/";
-                    typeof(Program).GetMethod("loadStaticObjects", Hidden).Invoke(null, null);
-                    Program.servers = new[] { "127.0.0.2" };
-                    Program.ports = new[] { ((IPEndPoint)trading.LocalEndpoint).Port };
-                    Program.Reconnect();
+                TcpListener market = Listen(444), trading = Listen(0);
+                new FakeServer(market);
+                FakeServer server = new FakeServer(trading);
+                Program.TempsPath = Program.LayoutsPath = System.IO.Path.GetTempPath() + "startup-" + Guid.NewGuid().ToString("N") + "/";
+                typeof(Program).GetMethod("loadStaticObjects", Hidden).Invoke(null, null);
+                Program.servers = new[] { "127.0.0.2" };
+                Program.ports = new[] { ((IPEndPoint)trading.LocalEndpoint).Port };
+                Program.Reconnect();
 
-                    Assert.True(Until(() => Program.AllComm.Connected && server.Types().Count >= 2));
-                    Assert.Equal(new[] { "33", "34" }, server.Types());
+                Assert.True(Until(() => Program.AllComm.Connected && server.Types().Count >= 2));
+                Assert.Equal(new[] { "33", "34" }, server.Types());
 
-                    Program.ProgramState = Program.eProgramState.eStLogin;
-                    FormLogOn logOn = new FormLogOn();
-                    logOn.Show();
-                    logOn.txtUserId.Text = "U1";
-                    logOn.btnLogOn.PerformClick();
-                    Assert.False(Until(() => server.Types().Count > 2));
-                    Assert.NotEqual("", logOn.lblStatus.Text);
+                Program.ProgramState = Program.eProgramState.eStLogin;
+                FormLogOn logOn = new FormLogOn();
+                logOn.Show();
+                logOn.txtUserId.Text = "U1";
+                logOn.btnLogOn.PerformClick();
+                Assert.False(Until(() => server.Types().Count > 2));
+                Assert.NotEqual("", logOn.lblStatus.Text);
 
-                    logOn.txtPassword.Text = "bad";
-                    logOn.btnLogOn.PerformClick();
-                    Assert.True(Until(() => server.Types().Count == 3));
-                    RTLogOnData sent = new RTLogOnData(server.Frames[2]);
-                    Assert.Equal("bad", sent.Password);
-                    server.Reply(new RTLogOnDeniedData { UserId = "U1", Reason = "Invalid password" });
-                    Assert.True(Until(() => logOn.lblStatus.Text == "Invalid password"));
-                    Assert.Equal(Program.eProgramState.eStLogin, Program.ProgramState);
+                logOn.txtPassword.Text = "bad";
+                logOn.btnLogOn.PerformClick();
+                Assert.True(Until(() => server.Types().Count == 3));
+                RTLogOnData sent = new RTLogOnData(server.Frames[2]);
+                Assert.Equal("bad", sent.Password);
+                server.Reply(new RTLogOnDeniedData { UserId = "U1", Reason = "Invalid password" });
+                Assert.True(Until(() => logOn.lblStatus.Text == "Invalid password"));
+                Assert.Equal(Program.eProgramState.eStLogin, Program.ProgramState);
 
-                    logOn.txtPassword.Text = "good";
-                    logOn.btnLogOn.PerformClick();
-                    Assert.True(Until(() => server.Types().Count == 4));
-                    server.Reply(new RTLogOnAcceptedData { UserId = "U1", Reason = "OK" });
-                    Assert.True(Until(() => Program.ProgramState == Program.eProgramState.eStRun));
-                    Assert.Equal("U1", Program.DSetTALRANIA.LoginData.UserId);
-                    Assert.Equal("good", Program.DSetTALRANIA.LoginData.Password);
-                    logOn.Dispose();
-                    market.Stop();
-                    trading.Stop();
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(ui.Join(30000));
-            if (failure != null)
-                throw new Exception("start path failed", failure);
+                logOn.txtPassword.Text = "good";
+                logOn.btnLogOn.PerformClick();
+                Assert.True(Until(() => server.Types().Count == 4));
+                server.Reply(new RTLogOnAcceptedData { UserId = "U1", Reason = "OK" });
+                Assert.True(Until(() => Program.ProgramState == Program.eProgramState.eStRun));
+                Assert.Equal("U1", Program.DSetTALRANIA.LoginData.UserId);
+                Assert.Equal("good", Program.DSetTALRANIA.LoginData.Password);
+                logOn.Dispose();
+                market.Stop();
+                trading.Stop();
+            }, 30);
         }
 
         [Fact]

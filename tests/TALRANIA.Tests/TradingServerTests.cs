@@ -142,7 +142,7 @@ namespace TALRANIA.Tests
             Order("C002", "B", "9,050", "2");
             TradeFrameData trade = Wait<TradeFrameData>(t => t.Code == "BBCA");
             Assert.Equal("9025", trade.TradeData.Price);
-            Assert.Equal("2", trade.TradeData.Volume);
+            Assert.Equal("200", trade.TradeData.Volume);
             mi.RequestAllRTTradeData("DEMO");
             Assert.True(SpinWait.SpinUntil(() => All<MIData>(d => d.PacketType == "11").Count == 2, 5000));
             var sides = All<MIData>(d => d.PacketType == "11").Select(d => new MIDataAllRTTrade(d)).ToList();

@@ -14,6 +14,7 @@ namespace TALRANIA.Net.CustomizedControl
         private string lastStockId;
         private double lotSize;
         private string currentOrderID;
+        private bool selectingPrice;
         private string strPinNumber = "";
         private bool bolSavePIN = false;
         private bool LoginPin = false;
@@ -248,8 +249,11 @@ namespace TALRANIA.Net.CustomizedControl
             S21DSet.OrderRow order = TALRANIA.Net.Data.S21DSet.Helper.Order.GetSingleByOrderID(currentOrderID);
             if (order == null) return;
             if (!order.EntryBy.Contains(Program.DSetTALRANIA.LoginData.UserId)) return;
-            if (order.BuySell != side) return;
+            if (order.BuySell != side || selectingPrice) return;
+            // Under Mono, Select raises the panel's Enter again; the flag stops the recursion.
+            selectingPrice = true;
             txtPriceAS.Select();
+            selectingPrice = false;
         }
 
         public void BtnAmmendSClick(object sender, System.EventArgs e)

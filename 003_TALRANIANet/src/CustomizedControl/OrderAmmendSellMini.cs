@@ -41,6 +41,7 @@ namespace TALRANIA.Net.CustomizedControl
         private string strPinNumber = "";
         protected string side = "S";
         private string currentOrderID;
+        private bool selectingPrice;
         private double lotSize;
         private bool bolSavePIN;
         private RemoteTradingFraming _RTframing = new RemoteTradingFraming();
@@ -165,10 +166,13 @@ namespace TALRANIA.Net.CustomizedControl
             if (!order.EntryBy.Contains(Program.DSetTALRANIA.LoginData.UserId) && !order.EntryBy.Contains("TRADER01"))
                 return;
 
-            if (order.BuySell != side)
+            if (order.BuySell != side || selectingPrice)
                 return;
 
+            // Under Mono, Select raises the panel's Enter again; the flag stops the recursion.
+            selectingPrice = true;
             this.txtPriceAS.Select();
+            selectingPrice = false;
         }
 
         #endregion

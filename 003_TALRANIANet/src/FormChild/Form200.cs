@@ -158,9 +158,10 @@ namespace TALRANIA.Net.FormChild
 
         /// <summary>
         /// Clears the shared order selection so other windows do not act on an order from a closed
-        /// list. Then it saves the grid layout; a save failure is ignored.
+        /// list. Then it saves the grid layout; a save failure is ignored. It runs on FormClosing
+        /// because under Mono the grid has dropped its columns by FormClosed.
         /// </summary>
-        private void Form200_FormClosed(object sender, FormClosedEventArgs e)
+        private void Form200_FormClosed(object sender, FormClosingEventArgs e)
         {
             Program.BuySell = "";
             Program.OrderId = "";

@@ -296,10 +296,9 @@ namespace TALRANIA.Net.FormChild
 				}
 				case S21FormCategories.IsOrderType:
 				{
-					// frm is fetched before the calls below. These calls close and untrack the
-					// listed types, and Form020 is among them although its table category is
-					// Singleton.
-					frm = get_form(formName, 0);
+					// These calls close and untrack the listed types, and Form020 is among them
+					// although its table category is Singleton; frm is fetched after them, so a
+					// closed form is never shown again.
 					//hapus form/child lainya yg termasuk dlm catagories Order Window
 					HideForm(typeof(Form009).ToString());
 					HideForm(typeof(Form010).ToString());
@@ -311,6 +310,7 @@ namespace TALRANIA.Net.FormChild
 					HideForm(typeof(Form023).ToString());
 					HideForm(typeof(Form024).ToString());
 					HideForm(typeof(Form025).ToString());
+					frm = get_form(formName, 0);
 					break;
 				}
 				default:

@@ -329,8 +329,8 @@ namespace TradingServer
                 OrderFrameData f = new OrderFrameData { Status = "0", Code = o.StockId };
                 f.OrderData = new OrderUnitData
                 {
-                    Time = o.LastUpdate, OrderCommand = o.BuySell, OrderNumber = o.MarketOrderId, Price = Str(o.Price), Volume = Str(o.Lot),
-                    Broker = settings.Get("BrokerId"), Balance = Str(o.Left), Investor = o.InvestorType
+                    Time = o.LastUpdate.Replace(":", ""), OrderCommand = o.BuySell, OrderNumber = o.MarketOrderId, Price = Str(o.Price), Volume = Str(o.Lot * o.LotSize),
+                    Broker = settings.Get("BrokerId"), Balance = Str(o.Left * o.LotSize), Investor = o.InvestorType
                 };
                 c.Send(1, c.Iqp.CreateFrame(f, 0));
             }
@@ -366,8 +366,8 @@ namespace TradingServer
                     TradeFrameData f = new TradeFrameData { Status = "0", Code = t.StockId };
                     f.TradeData = new TradeUnitData
                     {
-                        Date = t.Time.ToString("yyyyMMdd", CultureInfo.InvariantCulture), Time = Now(), TradeNumber = t.Id.ToString(CultureInfo.InvariantCulture),
-                        TradeCommand = t.Aggressor, Price = Str(t.Price), Volume = Str(t.Lot), Buyer = settings.Get("BrokerId"), BuyerType = t.Buy.InvestorType,
+                        Date = t.Time.ToString("yyyyMMdd", CultureInfo.InvariantCulture), Time = Now().Replace(":", ""), TradeNumber = t.Id.ToString(CultureInfo.InvariantCulture),
+                        TradeCommand = t.Aggressor, Price = Str(t.Price), Volume = Str(t.Volume), Buyer = settings.Get("BrokerId"), BuyerType = t.Buy.InvestorType,
                         Seller = settings.Get("BrokerId"), SellerType = t.Sell.InvestorType, Change = Str(t.Price - s.Prev), AveragePrice = Str(Math.Round(s.Value / s.Volume, 2))
                     };
                     c.Send(1, c.Iqp.CreateFrame(f, 0));

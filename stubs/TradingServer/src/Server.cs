@@ -295,12 +295,13 @@ namespace TradingServer
                 SendRt(c, new RTCheckConnectData { Message = c.User == null ? "Not logged on" : "Connected", vSeq = r.vSeq });
                 return;
             }
-            if (c.User == null)
+            // The board and stock lists are asked for as soon as the client connects, before log-on.
+            if (c.User == null && type != (int)EnumRemoteTradingFrame.AllBoard && type != (int)EnumRemoteTradingFrame.AllStock)
             {
                 SendRt(c, new RTMessageData { From = "SERVER", To = "", Message = "Not logged on" });
                 return;
             }
-            User user = users[c.User];
+            User user = c.User == null ? null : users[c.User];
             switch ((EnumRemoteTradingFrame)type)
             {
                 case EnumRemoteTradingFrame.LogOnPin:
