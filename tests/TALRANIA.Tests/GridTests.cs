@@ -189,6 +189,69 @@ namespace TALRANIA.Tests
             });
         }
 
+        // Clicks a cell as the mouse does.
+        private class ClickGrid : GridEX
+        {
+            public void Click(int row, string key)
+            {
+                Rectangle r = GetCellDisplayRectangle(Columns[key].Index, row, false);
+                var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+                OnMouseDown(e);
+                OnMouseClick(e);
+                OnMouseUp(e);
+            }
+        }
+
+        [Fact]
+        public void TickingTwoBoundRowsAsForm200DoesKeepsEachRowsData()
+        {
+            OnUiThread(() =>
+            {
+                DataTable t = Orders();
+                t.Columns.Add("Selected", typeof(bool));
+                var grid = new ClickGrid { Dock = DockStyle.Fill };
+                var form = new Form { Width = 400, Height = 300 };
+                form.Controls.Add(grid);
+                form.Show();
+                Load(grid, "<GridEXLayoutData><Column Key=\"Selected\" Edit=\"True\" CheckBox=\"True\" /><Column Key=\"OrderID\" /><Column Key=\"StockID\" /></GridEXLayoutData>");
+                grid.DataSource = new BindingSource { DataSource = t };
+                int clicked = 0;
+                // Form200's CellValueChanged: commit, then back to the row under the mouse.
+                grid.CellValueChanged += (s, e) =>
+                {
+                    grid.UpdateData();
+                    grid.Row = clicked;
+                };
+                foreach (int k in new[] { 0, 1 })
+                    grid.Click(clicked = k, "Selected");
+                Assert.Equal(new object[] { 1, "B", "AAA", true }, t.Rows[0].ItemArray);
+                Assert.Equal(new object[] { 2, "S", "BBB", true }, t.Rows[1].ItemArray);
+            });
+        }
+
+        [Fact]
+        public void UnboundRowsSetLowerThanTheTextStillShowIt()
+        {
+            OnUiThread(() =>
+            {
+                GridEX grid = ShowGrid("Form700").GridEXObject;
+                Load(grid, "<GridEXLayoutData><Column Key=\"Code\" /></GridEXLayoutData>");
+                grid.RootTable.RowHeight = 16;
+                grid.AddItem().Cells["Code"].Value = "WWWWWWWW";
+                grid.ClearSelection();
+                Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["Code"].Index, 0, false);
+                var shot = new Bitmap(grid.Width, grid.Height);
+                grid.DrawToBitmap(shot, new Rectangle(0, 0, grid.Width, grid.Height));
+                int dark = 0;
+                for (int x = cell.Left + 2; x < cell.Right - 2; x++)
+                {
+                    for (int y = cell.Top + 2; y < cell.Bottom - 2; y++)
+                        dark += shot.GetPixel(x, y).GetBrightness() < 0.5f ? 1 : 0;
+                }
+                Assert.True(dark > 0, "the row shows no text");
+            });
+        }
+
         [Fact]
         public void FileRepositoryManagerChecksAGridEXAdvInAndOut()
         {

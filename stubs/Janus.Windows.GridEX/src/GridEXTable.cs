@@ -69,6 +69,8 @@ namespace Janus.Windows.GridEX
                 rowHeight = value;
                 if (value <= 0)
                     return;
+                // Mono's cells draw no text in a row less than 4 pixels higher than the text.
+                value = Math.Max(value, TextRenderer.MeasureText("X", grid.Font).Height + 4);
                 grid.RowTemplate.Height = value;
                 foreach (DataGridViewRow r in grid.Rows)
                     r.Height = value;
