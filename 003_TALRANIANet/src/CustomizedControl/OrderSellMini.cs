@@ -197,13 +197,13 @@ namespace TALRANIA.Net.CustomizedControl
         }
 
         /// <summary>
-        /// A price is valid when it is a whole number of ticks of the PriceFraksi band holding it.
-        /// A price outside every band is left to the server.
+        /// A price is valid when it is a whole number of ticks of its PriceFraksi band, that is when
+        /// PriceFraksi's rounding to the band leaves it as it is. A price below every band is left
+        /// to the server.
         /// </summary>
         private static bool IsOnPriceFraction(double price)
         {
-            S21DSet.PriceFraksiRow[] band = (S21DSet.PriceFraksiRow[])Program.DSetTALRANIA.PriceFraksi.Select("PriceFrom <= " + price.ToString(CultureInfo.InvariantCulture) + " and PriceTo >= " + price.ToString(CultureInfo.InvariantCulture));
-            return band.Length == 0 || band[0].Fraksi <= 0 || price % band[0].Fraksi == 0;
+            return PriceFraksi.FloorPriceFraksi(price) == price;
         }
 
         protected override void Say(string message)
