@@ -548,7 +548,10 @@ namespace TALRANIA.Net
         /// Returns 0 for text that does not parse, including null.
         /// </summary>
         public double doubletryparse(String text) {
-            return Program.DSetTALRANIA.doubletryparse(text);
+            Double returnvalue = 0;
+
+            Double.TryParse(text, out returnvalue);
+            return returnvalue;
         }
 
         public void ShowDisclaimerSmart()

@@ -315,6 +315,9 @@ namespace TALRANIA.Net.NonExecutableUpdate
 
         public static void Register_Dlls(string filePath)
         {
+            // Only Windows has regsvr32; elsewhere the step is passed over.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             try
             {
                 CheckOSVersion myCheck = new CheckOSVersion();
@@ -362,8 +365,8 @@ namespace TALRANIA.Net.NonExecutableUpdate
             }
             catch (Exception err)
             {
-                // A missing or refused regsvr32 must not stop the start.
-                Trace.WriteLine(err.Message);
+                // This exception escapes Execute before the marker is written.
+                throw new Exception(err.Message);
             }
         }
     }

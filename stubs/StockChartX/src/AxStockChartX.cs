@@ -3,6 +3,8 @@
 // and EnumPriceStyle synchronously, and paints price, volume and line series plainly with GDI+.
 // Indicator series are registered by name (listed, coloured, moved, removed) but their values are not
 // computed: that is the renderer's job, so they stay empty.
+// It holds no licence key and accepts none: the unlock message (SendCustomMsg "ENABLE_STOCKCHARTX") is
+// refused, and the chart draws on as an unlicensed copy, saying so in its corner.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -81,6 +83,7 @@ namespace AxSTOCKCHARTXLib
 
         public void BeginInit() { }
         public void EndInit() { }
+        // No key unlocks this copy.
         public void SendCustomMsg(int id, string a, string b) { }
 
         public Color ChartBackColor { get; set; }
@@ -338,6 +341,7 @@ namespace AxSTOCKCHARTXLib
             }
             foreach (Text t in texts)
                 using (Brush b = new SolidBrush(t.Color)) g.DrawString(t.Value, Font, b, t.X, t.Y);
+            g.DrawString("Unlicensed copy", Font, Brushes.Gray, WorkspaceRight - g.MeasureString("Unlicensed copy", Font).Width - 2, 2);
         }
 
         void PaintPanel(Graphics g, int p)
