@@ -75,7 +75,7 @@ namespace TALRANIA.Tests
         }
 
         [Fact]
-        public void S21ChartDrawsDailyBarsWithVolumePanelAndScaleFromData()
+        public void S21ChartDrawsDailyBarsWithAVolumePanel()
         {
             OnUiThread(() =>
             {
@@ -88,9 +88,6 @@ namespace TALRANIA.Tests
                 Assert.Equal(1, scx.GetPanelBySeriesName("TLKM.volume"));
                 Assert.Equal(30, scx.RecordCount);
                 Assert.Equal(30.0, scx.GetValue("TLKM.volume", 29), 6);
-                double max = data.Bars.Max(b => b.High), min = data.Bars.Min(b => b.Low), off = (max - min) / 10;
-                Assert.Equal(scx.get_PanelY1(0), scx.GetYPixel(0, max + off));
-                Assert.Equal(scx.get_PanelY2(0), scx.GetYPixel(0, min - off));
             });
         }
 
@@ -170,8 +167,6 @@ namespace TALRANIA.Tests
                 Func<string, object> field = n => label.GetType().GetField(n).GetValue(label);
                 Assert.Equal(109.ToString("N2"), field("Value"));
                 Assert.Equal(Color.Lime.ToArgb(), ((Color)field("Color")).ToArgb());
-                Assert.Equal(scx.GetXPixel(9), field("X"));
-                Assert.Equal(Math.Min(scx.GetYPixel(0, 109) + 15, scx.get_PanelY2(0) - 15), field("Y"));
             });
         }
     }

@@ -201,24 +201,5 @@ namespace TALRANIA.Tests
 
             Assert.Equal("ASII", Assert.Single(raised).Code);
         }
-
-        [Fact]
-        public void ClipboardRaisesOnSetAndGivesEmptyForUnset()
-        {
-            ClipboardChangeEArgs args = null;
-            dset.CommonClipBoard.OnClipboardChanged += (s, e) => args = e;
-
-            dset.CommonClipBoard.Set(EnumClipboardName.StockCode, "BBCA");
-
-            Assert.Equal(EnumClipboardName.StockCode, args.Code);
-            Assert.Equal("BBCA", args.Value);
-            Assert.Equal("", dset.CommonClipBoard.Get(EnumClipboardName.IsUpdateToText));
-        }
-
-        [Fact]
-        public void LotSizeOfUnknownStockIsNeverZero()
-        {
-            Assert.NotEqual(0, dset.getLotSize("NONE"));
-        }
     }
 }

@@ -16,8 +16,24 @@ namespace TALRANIA.Tests
 {
     // 008 SecureClientSocket against a loopback listener that speaks the envelope, and the 006
     // communication classes on top of it.
-    public class SocketTests
+    public class SocketTests : IDisposable
     {
+        private readonly TcpClient server;
+        private readonly SecureClientSocket socket;
+        private readonly NetworkStream stream;
+
+        public SocketTests()
+        {
+            socket = Open(0x0102030405060708, out server);
+            stream = server.GetStream();
+        }
+
+        public void Dispose()
+        {
+            server.Close();
+            socket.Dispose();
+        }
+
         private static SecureClientSocket Open(long clientId, out TcpClient server)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -65,58 +81,44 @@ namespace TALRANIA.Tests
         [Fact]
         public void HelloThenEachChannelReachesListenerTagged()
         {
-            TcpClient server;
-            using (SecureClientSocket socket = Open(0x0102030405060708, out server))
-            {
-                NetworkStream stream = server.GetStream();
-                Assert.Equal(new byte[] { 0, 0, 0, 0, 8, 1, 2, 3, 4, 5, 6, 7, 8 }, ReadN(stream, 13));
+            Assert.Equal(new byte[] { 0, 0, 0, 0, 8, 1, 2, 3, 4, 5, 6, 7, 8 }, ReadN(stream, 13));
 
-                socket.SendDataIqp(Encoding.UTF8.GetBytes("IQP|9|1\r\n"));
-                socket.SendDataRT(new byte[] { 0x53, 0x02, 0x03 });
-                socket.SendDataMI("M");
-                socket.SendDataArm(Encoding.UTF8.GetBytes("GetBotList\x02"));
+            socket.SendDataIqp(Encoding.UTF8.GetBytes("IQP|9|1\r\n"));
+            socket.SendDataRT(new byte[] { 0x53, 0x02, 0x03 });
+            socket.SendDataMI("M");
+            socket.SendDataArm(Encoding.UTF8.GetBytes("GetBotList\x02"));
 
-                Assert.Equal(new KeyValuePair<byte, string>(1, "IQP|9|1\r\n"), Read(stream));
-                Assert.Equal(new KeyValuePair<byte, string>(2, "S\x02\x03"), Read(stream));
-                Assert.Equal(new KeyValuePair<byte, string>(3, "M"), Read(stream));
-                Assert.Equal(new KeyValuePair<byte, string>(5, "GetBotList\x02"), Read(stream));
-                server.Close();
-            }
+            Assert.Equal(new KeyValuePair<byte, string>(1, "IQP|9|1\r\n"), Read(stream));
+            Assert.Equal(new KeyValuePair<byte, string>(2, "S\x02\x03"), Read(stream));
+            Assert.Equal(new KeyValuePair<byte, string>(3, "M"), Read(stream));
+            Assert.Equal(new KeyValuePair<byte, string>(5, "GetBotList\x02"), Read(stream));
         }
 
         [Fact]
         public void RtPayloadSplitAcrossReadsArrivesWhole()
         {
-            TcpClient server;
-            using (SecureClientSocket socket = Open(1, out server))
+            List<byte> rt = new List<byte>();
+            List<byte> iqp = new List<byte>();
+            socket.OnReceiveDataRT += (s, e) => { lock (rt) rt.AddRange(e.ReceivedData); };
+            socket.OnReceiveDataIqp += (s, e) => { lock (iqp) iqp.AddRange(e.ReceivedData); };
+
+            Write(stream, 1, "IQP|0|x\r");
+            byte[][] pieces = { new byte[] { 2, 0, 0 }, new byte[] { 0, 7, 0x53, 0x32 }, new byte[] { 0x31, 0x02, 0x39, 0x02, 0x03 } };
+            foreach (byte[] piece in pieces)
             {
-                List<byte> rt = new List<byte>();
-                List<byte> iqp = new List<byte>();
-                socket.OnReceiveDataRT += (s, e) => { lock (rt) rt.AddRange(e.ReceivedData); };
-                socket.OnReceiveDataIqp += (s, e) => { lock (iqp) iqp.AddRange(e.ReceivedData); };
-                NetworkStream stream = server.GetStream();
-
-                Write(stream, 1, "IQP|0|x\r");
-                byte[][] pieces = { new byte[] { 2, 0, 0 }, new byte[] { 0, 7, 0x53, 0x32 }, new byte[] { 0x31, 0x02, 0x39, 0x02, 0x03 } };
-                foreach (byte[] piece in pieces)
-                {
-                    stream.Write(piece, 0, piece.Length);
-                    Thread.Sleep(50);
-                }
-
-                Assert.True(SpinWait.SpinUntil(() => { lock (rt) return rt.Count >= 7; }, 5000));
+                stream.Write(piece, 0, piece.Length);
                 Thread.Sleep(50);
-                Assert.Equal(new byte[] { 0x53, 0x32, 0x31, 0x02, 0x39, 0x02, 0x03 }, rt.ToArray());
-                Assert.Equal("IQP|0|x\r", Encoding.UTF8.GetString(iqp.ToArray()));
-                server.Close();
             }
+
+            Assert.True(SpinWait.SpinUntil(() => { lock (rt) return rt.Count >= 7; }, 5000));
+            Thread.Sleep(50);
+            Assert.Equal(new byte[] { 0x53, 0x32, 0x31, 0x02, 0x39, 0x02, 0x03 }, rt.ToArray());
+            Assert.Equal("IQP|0|x\r", Encoding.UTF8.GetString(iqp.ToArray()));
         }
 
         [Fact]
         public void ListenerClosingDropsConnectedAndRaisesOnDisconnected()
         {
-            TcpClient server;
-            using (SecureClientSocket socket = Open(1, out server))
             using (ManualResetEvent disconnected = new ManualResetEvent(false))
             {
                 socket.OnDisconnected += (s, e) => disconnected.Set();
@@ -130,58 +132,44 @@ namespace TALRANIA.Tests
         [Fact]
         public void IqpAndRtRequestsReachListenerAsFramesOf001()
         {
-            TcpClient server;
-            using (SecureClientSocket socket = Open(1, out server))
-            {
-                NetworkStream stream = server.GetStream();
-                Read(stream);
-                IqpCommunication iqp = new IqpCommunication();
-                iqp.Initialize(socket);
-                RTCommunication rt = new RTCommunication();
-                rt.Initialize(socket);
+            Read(stream);
+            IqpCommunication iqp = new IqpCommunication();
+            iqp.Initialize(socket);
+            RTCommunication rt = new RTCommunication();
+            rt.Initialize(socket);
 
-                iqp.RequestTop20Data(EnumTop20Type.Top20ValueRG);
-                rt.RequestCheckConnectStatus("U1", "T1");
+            iqp.RequestTop20Data(EnumTop20Type.Top20ValueRG);
+            rt.RequestCheckConnectStatus("U1", "T1");
 
-                RequestTop20FrameData top20 = new RequestTop20FrameData();
-                top20.Top20Type = EnumTop20Type.Top20ValueRG;
-                Assert.Equal(new KeyValuePair<byte, string>(1, new IqpProtocolFraming().CreateFrame(top20)), Read(stream));
-                RTCheckConnectDataRequest check = new RTCheckConnectDataRequest();
-                check.UserId = "U1";
-                check.TerminalId = "T1";
-                string expected = Encoding.UTF8.GetString(new RemoteTradingFraming().CreateFrame(check, 0));
-                Assert.Equal(new KeyValuePair<byte, string>(2, expected), Read(stream));
-                server.Close();
-            }
+            RequestTop20FrameData top20 = new RequestTop20FrameData();
+            top20.Top20Type = EnumTop20Type.Top20ValueRG;
+            Assert.Equal(new KeyValuePair<byte, string>(1, new IqpProtocolFraming().CreateFrame(top20)), Read(stream));
+            RTCheckConnectDataRequest check = new RTCheckConnectDataRequest();
+            check.UserId = "U1";
+            check.TerminalId = "T1";
+            string expected = Encoding.UTF8.GetString(new RemoteTradingFraming().CreateFrame(check, 0));
+            Assert.Equal(new KeyValuePair<byte, string>(2, expected), Read(stream));
         }
 
         [Fact]
         public void ResendAfterReconnectSubscribesTop20AsTop20()
         {
-            TcpClient server;
-            using (SecureClientSocket socket = Open(1, out server))
-            {
-                NetworkStream stream = server.GetStream();
-                Read(stream);
-                IqpCommunication iqp = new IqpCommunication();
-                iqp.Initialize(socket);
-                iqp.ClearInterestingOnQuote();
-                iqp.InterestingOnTop20(EnumTop20Type.Top20VolumeRG);
-                Assert.Equal("IQP|8|A|1\r\n", Read(stream).Value);
+            Read(stream);
+            IqpCommunication iqp = new IqpCommunication();
+            iqp.Initialize(socket);
+            iqp.ClearInterestingOnQuote();
+            iqp.InterestingOnTop20(EnumTop20Type.Top20VolumeRG);
+            Assert.Equal("IQP|8|A|1\r\n", Read(stream).Value);
 
-                iqp.ResendAllInterestingInfo();
-                iqp.ClearInterestingOnQuote();
+            iqp.ResendAllInterestingInfo();
+            iqp.ClearInterestingOnQuote();
 
-                Assert.Equal(new KeyValuePair<byte, string>(1, "IQP|8|A|1\r\n"), Read(stream));
-                server.Close();
-            }
+            Assert.Equal(new KeyValuePair<byte, string>(1, "IQP|8|A|1\r\n"), Read(stream));
         }
 
         [Fact]
         public void AdminLogOnReplyOnRtRaisesOnLogOnReplied()
         {
-            TcpClient server;
-            using (SecureClientSocket socket = Open(1, out server))
             using (ManualResetEvent replied = new ManualResetEvent(false))
             {
                 ClientPasswordManager.Instance.Initialize(socket);
@@ -190,10 +178,9 @@ namespace TALRANIA.Tests
                 reply.UserId = "U1";
                 reply.Result = "0";
 
-                Write(server.GetStream(), 2, Encoding.UTF8.GetString(new AdministratorFraming().CreateFrame(reply, 0)));
+                Write(stream, 2, Encoding.UTF8.GetString(new AdministratorFraming().CreateFrame(reply, 0)));
 
                 Assert.True(replied.WaitOne(5000));
-                server.Close();
             }
         }
     }
