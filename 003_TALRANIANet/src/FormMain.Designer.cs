@@ -176,6 +176,7 @@ namespace TALRANIA.Net
             this.mnuitem_SelectedQuote = menuItem("mnuitem_SelectedQuote", "Favorite Stocks", "0", show);
             this.mnuitem_BestQuote = menuItem("mnuitem_BestQuote", "Order Book", "600", show);
             this.mnuItem_AdvOrderBook = menuItem("mnuItem_AdvOrderBook", "Advanced Order Book", "601", show);
+            this.mnuItem_StockFilter = menuItem("mnuItem_StockFilter", "Stock Filter", "306", show);
             this.mnuitem_AllStock = menuItem("mnuitem_AllStock", "All Stocks", "808", show);
             this.mnuitem_AllBrokers = menuItem("mnuitem_AllBrokers", "All Brokers", "805", show);
             this.mnuitemSep_Quote01 = separator("mnuitemSep_Quote01");
@@ -187,7 +188,7 @@ namespace TALRANIA.Net
             this.iDXSpecialNotationToolStripMenuItem = menuItem("iDXSpecialNotationToolStripMenuItem", "IDX Special Notation", "308", show);
             this.iDXWatchlistToolStripMenuItem = menuItem("iDXWatchlistToolStripMenuItem", "IDX Watchlist", "309", show);
             this.marketSummaryTestToolStripMenuItem = menuItem("marketSummaryTestToolStripMenuItem", "Market Summary", "833", show);
-            this.mnuQuotes = topMenu("mnuQuotes", "&Quotes", this.mnuitem_SelectedQuote, this.mnuitem_BestQuote, this.mnuItem_AdvOrderBook, this.mnuitem_AllStock, this.mnuitem_AllBrokers, this.mnuitemSep_Quote01, this.mnuitem_Index, this.mnuitem_Forex, this.iDXSpecialNotationToolStripMenuItem, this.iDXWatchlistToolStripMenuItem, this.marketSummaryTestToolStripMenuItem);
+            this.mnuQuotes = topMenu("mnuQuotes", "&Quotes", this.mnuitem_SelectedQuote, this.mnuitem_BestQuote, this.mnuItem_AdvOrderBook, this.mnuItem_StockFilter, this.mnuitem_AllStock, this.mnuitem_AllBrokers, this.mnuitemSep_Quote01, this.mnuitem_Index, this.mnuitem_Forex, this.iDXSpecialNotationToolStripMenuItem, this.iDXWatchlistToolStripMenuItem, this.marketSummaryTestToolStripMenuItem);
             // 
             // mnuIntraday
             // 
@@ -220,13 +221,19 @@ namespace TALRANIA.Net
             this.mnuitem_NetBuySellStockBroker = menuItem("mnuitem_NetBuySellStockBroker", "Net Buy Sell Stock", "303", show);
             this.mnuItem_BrokerTrxDetail = menuItem("mnuItem_BrokerTrxDetail", "Broker Transaction Detail", "304", show);
             this.mnuItem_BrokerTrxStock = menuItem("mnuItem_BrokerTrxStock", "Broker Transaction by Stock", "305", show);
-            this.intradayToolStripMenuItem = menuItem("intradayToolStripMenuItem", "Intraday", null, null, this.mnuitem_tradeListNew, this.mnuitem_tradeDonebyStock, this.mnuItem_NetBuySellBroker, this.mnuitem_NetBuySellStockBroker, this.mnuItem_BrokerTrxDetail, this.mnuItem_BrokerTrxStock);
+            this.mnuItem_VolumeByPrice = menuItem("mnuItem_VolumeByPrice", "Volume by Price", "351", show);
+            this.mnuItem_NetBuySell = menuItem("mnuItem_NetBuySell", "Net Buy Sell", "352", show);
+            this.mnuItem_NetBuySellStock = menuItem("mnuItem_NetBuySellStock", "Net Buy Sell Stock", "353", show);
+            this.mnuItem_BrokerTransactionDetail = menuItem("mnuItem_BrokerTransactionDetail", "Broker Transaction Detail", "356", show);
+            this.mnuItem_BrokerTransactionByStock = menuItem("mnuItem_BrokerTransactionByStock", "Broker Transaction by Stock", "357", show);
+            this.intradayToolStripMenuItem = menuItem("intradayToolStripMenuItem", "Intraday", null, null, this.mnuitem_tradeListNew, this.mnuitem_tradeDonebyStock, this.mnuItem_NetBuySellBroker, this.mnuitem_NetBuySellStockBroker, this.mnuItem_BrokerTrxDetail, this.mnuItem_BrokerTrxStock, this.mnuItem_VolumeByPrice, this.mnuItem_NetBuySell, this.mnuItem_NetBuySellStock, this.mnuItem_BrokerTransactionDetail, this.mnuItem_BrokerTransactionByStock);
             this.mnuIntraday = topMenu("mnuIntraday", "&Intraday", this.mnuitem_Top20, this.intradayToolStripMenuItem);
             // 
             // mnuRunning, mnuChart
             // 
             this.mnuitem_LiveTrade = menuItem("mnuitem_LiveTrade", "Running Trade", "704", show);
-            this.mnuRunning = topMenu("mnuRunning", "&Running", this.mnuitem_LiveTrade);
+            this.mnuItem_LiveOrder = menuItem("mnuItem_LiveOrder", "Live Order", "700", show);
+            this.mnuRunning = topMenu("mnuRunning", "&Running", this.mnuitem_LiveTrade, this.mnuItem_LiveOrder);
             this.mnuitem_DailyChart = menuItem("mnuitem_DailyChart", "One Day Chart", "302", show);
             this.mnuItem_StockChartX = menuItem("mnuItem_StockChartX", "Technical Chart", "398", show);
             this.mnuItem_AutoChartist = menuItem("mnuItem_AutoChartist", "AutoChartist", "831", show);
@@ -474,5 +481,13 @@ namespace TALRANIA.Net
         }
 
         #endregion
+
+        private ToolStripMenuItem mnuItem_LiveOrder;
+        private ToolStripMenuItem mnuItem_StockFilter;
+        private ToolStripMenuItem mnuItem_VolumeByPrice;
+        private ToolStripMenuItem mnuItem_NetBuySell;
+        private ToolStripMenuItem mnuItem_NetBuySellStock;
+        private ToolStripMenuItem mnuItem_BrokerTransactionDetail;
+        private ToolStripMenuItem mnuItem_BrokerTransactionByStock;
     }
 }
