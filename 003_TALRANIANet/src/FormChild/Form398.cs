@@ -111,23 +111,28 @@ namespace TALRANIA.Net.FormChild
         }
 
         /// <summary>
-        /// Comparison requests are accepted and ignored.
+        /// Asks the compared stock's daily bars as s21Chart1_OnStockDataRequest asks the charted
+        /// stock's; with Compare ticked S21Chart hands them to its compare view. The charted stock
+        /// (lastStockID) stays.
         /// </summary>
         void s21Chart1_OnStockDataCompareRequest(object sender, CustomizedControl.StockChartXDataRequest e)
 		{
+            if (e == null) return;
+            string jsonRequest = @"{""stockid"": """ + e.StockCode + @""",""From"": """ + e.DateStart.ToString("yyyy-MM-dd") + @""",""To"": """  + e.DateEnd.ToString("yyyy-MM-dd") + @""",""version"": ""0""}";
+            new Intraday.HttpWebRequestState<Intraday.Ohlc[]>().StartRequestJson(Intraday.Server + "GetOHLCDaily", dt => Result(dt, e.StockCode), "POST", jsonRequest);
 		}
 
         /// <summary>
         /// Completion callback for the daily request. A null result leaves the current chart
         /// unchanged.
         /// </summary>
-        private void Result(Intraday.Ohlc[] dt)
+        private void Result(Intraday.Ohlc[] dt, string stockId)
         {
             if (dt == null) return;
 
             CustomizedControl.S21ChartData Data = new CustomizedControl.S21ChartData();
 
-            Data.StockId = this.lastStockID;
+            Data.StockId = stockId;
             Data.Color = Color.Transparent;
 
             for (int i = 0; i < dt.Length; i++)
@@ -173,7 +178,7 @@ namespace TALRANIA.Net.FormChild
 
                 Intraday.HttpWebRequestState<Intraday.Ohlc[]> Req = new Intraday.HttpWebRequestState<Intraday.Ohlc[]>();
 
-                Req.StartRequestJson(Intraday.Server + "GetOHLCDaily", Result, "POST", jsonRequest);
+                Req.StartRequestJson(Intraday.Server + "GetOHLCDaily", dt => Result(dt, e.StockCode), "POST", jsonRequest);
             }
             catch
             {
