@@ -329,7 +329,7 @@ namespace TradingServer
                 OrderFrameData f = new OrderFrameData { Status = "0", Code = o.StockId };
                 f.OrderData = new OrderUnitData
                 {
-                    Time = o.LastUpdate.Replace(":", ""), OrderCommand = o.BuySell, OrderNumber = o.MarketOrderId, Price = Str(o.Price), Volume = Str(o.Lot * o.LotSize),
+                    Time = o.LastUpdate.Replace(":", ""), OrderCommand = o.BuySell == "B" ? "0" : "1", OrderNumber = o.MarketOrderId, Price = Str(o.Price), Volume = Str(o.Lot * o.LotSize),
                     Broker = settings.Get("BrokerId"), Balance = Str(o.Left * o.LotSize), Investor = o.InvestorType
                 };
                 c.Send(1, c.Iqp.CreateFrame(f, 0));
