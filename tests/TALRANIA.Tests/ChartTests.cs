@@ -148,6 +148,31 @@ namespace TALRANIA.Tests
         }
 
         [Fact]
+        public void CompareAsksTheComparedStocksDailyBarsAndHandsThemToTheCompareChart()
+        {
+            OnUiThread(() =>
+            {
+                Drain(Market);
+                Drain(Trade);
+                Program.DSetTALRANIA.Stock.Rows.Add("BBCA", "Bank Central Asia", "RG");
+                FormMain main = Main();
+                using (InfoWindowTests.Web web = new InfoWindowTests.Web("[{\"Stamp\":\"2024-01-02T00:00:00\",\"Open\":3500,\"High\":3550,\"Low\":3450,\"Close\":3520}]"))
+                {
+                    main.MenuItemClick(Field<ToolStripMenuItem>(main, "mnuItem_StockChartX"), EventArgs.Empty);
+                    S21Chart chart = Find<S21Chart>(main.MdiChildren.Single(), "s21Chart1");
+                    Field<ToolStripButton>(chart, "btnCompare").PerformClick();
+                    Field<ToolStripComboBox>(chart, "cboStock").Text = "TLKM";
+                    Field<ToolStripButton>(chart, "btnRequest").PerformClick();
+
+                    ChartComparison compare = Field<ChartComparison>(chart, "chartComparison1");
+                    Assert.True(Until(() => compare.IsCodeExist("TLKM")));
+                    Assert.Contains("\"stockid\": \"TLKM\"", web.Body);
+                    Assert.Equal(3520, compare.GetChartCompareCodeList().First(d => d.StockId == "TLKM").Bars[0].Close);
+                }
+            });
+        }
+
+        [Fact]
         public void IntradayChartPadsTheSessionAndLabelsTheLastPrice()
         {
             OnUiThread(() =>

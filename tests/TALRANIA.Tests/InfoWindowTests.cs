@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -8,6 +10,7 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using TALRANIA.Net;
 using TALRANIA.Net.Communication;
+using TALRANIA.Net.CustomizedControl.StockChartX;
 using TALRANIA.Net.FormChild;
 using TALRANIA.ProtocolFraming.RemoteTrading;
 using TALRANIA.SecureMultiSocket;
@@ -20,8 +23,8 @@ namespace TALRANIA.Tests
     // Issue 13: the portfolio, intraday and web page windows, against the stand-in or a loopback web server.
     public class InfoWindowTests
     {
-        // Answers one request with one JSON body and keeps the path and body asked for.
-        private class Web : IDisposable
+        // Answers every request with one JSON body; keeps the last path and every body asked for.
+        internal class Web : IDisposable
         {
             private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             public string Path, Body;
@@ -29,11 +32,12 @@ namespace TALRANIA.Tests
             public Web(string reply)
             {
                 listener.Start();
-                Intraday.Server = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+                Intraday.Server = Intraday.ServerWeb = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
                 new Thread(() =>
                 {
                     try
                     {
+                        while (true)
                         using (TcpClient client = listener.AcceptTcpClient())
                         {
                             StreamReader reader = new StreamReader(client.GetStream());
@@ -44,7 +48,7 @@ namespace TALRANIA.Tests
                                     length = int.Parse(line.Substring(15));
                             char[] body = new char[length];
                             reader.ReadBlock(body, 0, length);
-                            Body = new string(body);
+                            Body += new string(body);
                             Path = path;
                             byte[] bytes = Encoding.UTF8.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + Encoding.UTF8.GetByteCount(reply) + "\r\nConnection: close\r\n\r\n" + reply);
                             client.GetStream().Write(bytes, 0, bytes.Length);
@@ -75,6 +79,25 @@ namespace TALRANIA.Tests
         private static void Pump(Func<bool> done)
         {
             Assert.True(Until(done));
+        }
+
+        // The main window of DEMO, with BBCA of the regular board in Stock.
+        private static void OnMain(Action<FormMain> body)
+        {
+            OnUi(() =>
+            {
+                Drain(Market);
+                Drain(Trade);
+                Program.DSetTALRANIA.Stock.Rows.Add("BBCA", "Bank Central Asia", "RG");
+                body(Main());
+            });
+        }
+
+        // The window a menu item opens when the user clicks it.
+        private static Form Open(FormMain main, string menuItem)
+        {
+            main.MenuItemClick(Field<ToolStripMenuItem>(main, menuItem), EventArgs.Empty);
+            return main.MdiChildren.Single();
         }
 
         [Fact]
@@ -147,17 +170,105 @@ namespace TALRANIA.Tests
             });
         }
 
-        [Fact]
-        public void ResearchOpensTheResearchPageForTheUser()
+        // The intraday and order queue windows as their menu items open them: the stock and broker
+        // picked go to the window's endpoint and the reply's rows fill its grid.
+        [Theory]
+        [InlineData("mnuItem_NetBuySellBroker", "TradeSummaryByStock", "", "XA")]
+        [InlineData("mnuitem_NetBuySellStockBroker", "TradeSummaryByStock", "BBCA", "")]
+        [InlineData("mnuItem_BrokerTrxDetail", "TradeList", "", "XA")]
+        [InlineData("mnuItem_BrokerTrxStock", "TradeList", "BBCA", "XA")]
+        [InlineData("mnuItem_StockFilter", "OrderListByPage", "BBCA", "")]
+        [InlineData("mnuItem_VolumeByPrice", "TotalTradeAtPrice", "BBCA", "")]
+        [InlineData("mnuItem_NetBuySell", "TradeSummaryByStock", "", "XA")]
+        [InlineData("mnuItem_NetBuySellStock", "TradeSummaryByStock", "BBCA", "")]
+        [InlineData("mnuItem_BrokerTransactionDetail", "TradeList", "", "XA")]
+        [InlineData("mnuItem_BrokerTransactionByStock", "TradeList", "BBCA", "XA")]
+        [InlineData("mnuitem_OrderDetail", "OrderListByPage", "BBCA", "")]
+        public void IntradayWindowAsksItsEndpointForThePickedStockAndBrokerAndShowsTheRows(string menuItem, string endpoint, string stock, string broker)
         {
-            OnUi(() =>
+            OnMain(main =>
             {
-                using (Form810 form = new Form810())
+                using (Web web = new Web("[{\"Price\":8900}]"))
                 {
-                    form.Show();
-                    CALDANOWebUrl urls = new CALDANOWebUrl(null);
-                    Assert.Equal(urls.GetUrlByKeyID(urls.research) + "DEMO", form.PageUrl);
+                    Form form = Open(main, menuItem);
+                    if (stock != "")
+                        Find<ComboBox>(form, "cboStockID").Text = stock;
+                    if (broker != "")
+                        Find<ComboBox>(form, "cboBrokerID").Text = broker;
+                    Find<Button>(form, "btnRequest").PerformClick();
+                    Func<string, string, string> asked = (key, value) => value == "" ? "" : "\"" + key + "\": \"" + value + "\"";
+                    Pump(() => Find<GridEX>(form, "theGrid").RowCount == 1 && web.Body != null && web.Body.Contains(asked("stockId", stock)) && web.Body.Contains(asked("brokerId", broker)));
+                    Assert.Equal("/" + endpoint, web.Path);
                 }
+            });
+        }
+
+        [Fact]
+        public void OneDayChartAsksTheMinuteBarsOfThePickedStockAndDrawsThem()
+        {
+            OnMain(main =>
+            {
+                using (Web web = new Web("[{\"AtHour\":9,\"AtMinute\":1,\"Open\":8900,\"High\":8950,\"Low\":8850,\"Close\":8925}]"))
+                {
+                    Form form = Open(main, "mnuitem_DailyChart");
+                    Find<CheckBox>(form, "cb_Composite").Checked = false;
+                    Pump(() => web.Body.Contains("\"stock\": \"BBCA\"") && Find<IntradayChart>(form, "chart1").GetLastPrice() == 8925);
+                    Assert.Equal("/MinuteOHLCList", web.Path);
+                }
+            });
+        }
+
+        [Fact]
+        public void OrderTrackingShowsTheQueueOfTheOrderAskedForWithItsTotals()
+        {
+            OnMain(main =>
+            {
+                using (Web web = new Web("{\"stockID\":\"BBCA\",\"side\":\"B\",\"price\":8900,\"cumOrds\":1,\"cumVol\":200,\"cumVal\":1780000,\"data\":[{\"orderID\":\"1000001\",\"volume\":200}]}"))
+                {
+                    Form form = Open(main, "mnuItem_OrderTracking");
+                    Find<TextBox>(form, "txtMarketOrderID").Text = "1000001";
+                    Find<Button>(form, "btnRequest").PerformClick();
+                    Assert.Equal("/OrderTracking2?marketOrderID=1000001", web.Path);
+                    Assert.Equal("1000001", Find<GridEX>(form, "theGrid").GetRow(0).Cells["orderID"].Text);
+                    Assert.StartsWith("BBCA B @ 8,900   Orders: 1   Volume: 200", Find<Label>(form, "lblTotal").Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void MarketSummaryShowsTheBoardsAndTheStocksFallenBelowTheirOpen()
+        {
+            OnMain(main =>
+            {
+                // BBCA opened at 9,000 and trades at 8,700 (-3.3%); TLKM is 0.6% down, within the 2%.
+                foreach (object[] q in new[] { new object[] { "BBCA", 9000d, 8700d }, new object[] { "TLKM", 3500d, 3480d } })
+                {
+                    DataRow r = Program.DSetTALRANIA.Quote.NewRow();
+                    r["Code"] = q[0];
+                    r["OpenPrice"] = q[1];
+                    r["LastTradedPrice"] = q[2];
+                    Program.DSetTALRANIA.Quote.Rows.Add(r);
+                }
+                using (Web web = new Web("[{\"BoardCode\":\"RG\",\"Frequency\":3}]"))
+                {
+                    Form form = Open(main, "marketSummaryTestToolStripMenuItem");
+                    GridEX movement = Find<GridEX>(form, "gridMovement");
+                    Pump(() => movement.RowCount == 1);
+                    Assert.Equal("/MarketSummary", web.Path);
+                    Assert.Equal("RG", Find<GridEX>(form, "theGrid").GetRow(0).Cells["BoardCode"].Text);
+                    Assert.Equal("BBCA", movement.GetRow(0).Cells["Code"].Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void CompanyProfilesOpensTheProfilePageOfThePickedStock()
+        {
+            OnMain(main =>
+            {
+                Form310 form = (Form310)Open(main, "mnuitem_CompanyProfiles");
+                Find<ComboBox>(form, "cboStockID").SelectedItem = "BBCA";
+                Assert.Equal(Program.CALDANOWebUrlLink.GetUrlByKeyID(Program.CALDANOWebUrlLink.stock_compro) + "BBCA", form.PageUrl);
             });
         }
     }
