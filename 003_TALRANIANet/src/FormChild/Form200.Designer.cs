@@ -439,7 +439,7 @@ namespace TALRANIA.Net.FormChild
             this.Text = "Order List";
             this.Load += new System.EventHandler(this.frm200_Load);
             this.Activated += new System.EventHandler(this.Form200_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form200_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form200_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(s21DSet)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsOrder)).EndInit();
             this.splitOrderList.Panel1.ResumeLayout(false);

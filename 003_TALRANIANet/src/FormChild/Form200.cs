@@ -158,10 +158,9 @@ namespace TALRANIA.Net.FormChild
 
         /// <summary>
         /// Clears the shared order selection so other windows do not act on an order from a closed
-        /// list. Then it saves the grid layout; a save failure is ignored. It runs on FormClosing
-        /// because under Mono the grid has dropped its columns by FormClosed.
+        /// list. Then it saves the grid layout; a save failure is ignored.
         /// </summary>
-        private void Form200_FormClosed(object sender, FormClosingEventArgs e)
+        private void Form200_FormClosed(object sender, FormClosedEventArgs e)
         {
             Program.BuySell = "";
             Program.OrderId = "";

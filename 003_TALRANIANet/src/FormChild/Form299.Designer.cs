@@ -109,7 +109,7 @@ namespace TALRANIA.Net.FormChild
             this.Text = "Automatic Order List";
             this.Load += new System.EventHandler(this.Form299_Load);
             this.Activated += new System.EventHandler(this.Form299_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form299_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form299_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.grdxBotList)).EndInit();
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);

@@ -36,7 +36,7 @@ namespace TALRANIA.Net.FormChild
             btnRefresh_Click(sender, e);
         }
 
-        private void Form299_FormClosed(object sender, FormClosingEventArgs e)
+        private void Form299_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Unsubscribed so server messages stop reaching a closed form.
             Program.AllCommTrd.OnReceiveDataArm -= AllComm_OnReceiveDataArm;

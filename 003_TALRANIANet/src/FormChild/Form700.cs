@@ -213,7 +213,7 @@ namespace TALRANIA.Net.FormChild
             }
         }
 
-        private void frm700_FormClosed(object sender, FormClosingEventArgs e)
+        private void frm700_FormClosed(object sender, FormClosedEventArgs e)
         {
             String fileName = "LiveOrder.gxl";
 
@@ -395,7 +395,7 @@ namespace TALRANIA.Net.FormChild
             Text = "Running Order";
             Load += new EventHandler(frm700_Load);
             Activated += new EventHandler(Form700_Activated);
-            FormClosing += new FormClosingEventHandler(frm700_FormClosed);
+            FormClosed += new FormClosedEventHandler(frm700_FormClosed);
             ResizeEnd += new EventHandler(Form700_ResizeEnd);
             ((ISupportInitialize) (gridEX1)).EndInit();
             ((ISupportInitialize) (gridEX2)).EndInit();

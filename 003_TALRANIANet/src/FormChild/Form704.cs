@@ -412,7 +412,7 @@ namespace TALRANIA.Net.FormChild
         /// Unsubscribes and releases the feed before saving the layout, so no trade event touches
         /// the grid while it is being closed.
         /// </summary>
-        private void frm704_FormClosed(object sender, FormClosingEventArgs e)
+        private void frm704_FormClosed(object sender, FormClosedEventArgs e)
         {
             Program.DSetTALRANIA.OnOneDataLiveTrade -= new EventHandler<S21DSet.LiveTradeEventArgs>(DSetTALRANIA_OnOneDataLiveTrade);
             Program.DSetTALRANIA.OnAllClientLastData -= new EventHandler<EventArgs>(DSetTALRANIA_OnAllClientLastData);
@@ -703,7 +703,7 @@ namespace TALRANIA.Net.FormChild
             this.Text = "Running Trade";
             this.Load += new EventHandler(this.frm704_Load);
             this.Activated += new EventHandler(this.frm704_Activated);
-            this.FormClosing += new FormClosingEventHandler(this.frm704_FormClosed);
+            this.FormClosed += new FormClosedEventHandler(this.frm704_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.grdxLiveTrade)).EndInit();
             this.ResumeLayout(false);
         }
