@@ -485,7 +485,12 @@ namespace TALRANIA.Net.Data
                 case EnumRemoteTradingFrame.ClientStock:
                     {
                         RTClientStockData d = new RTClientStockData(data);
-                        setStock(d.ClientId, d.StockId, d.AvgPrice, d.Balance, d.Buy, d.Sell, d.Offer, d.ClosePrice, d.Liquidity);
+                        Client_StockRow row = setStock(d.ClientId, d.StockId, d.AvgPrice, d.Balance, d.Buy, d.Sell, d.Offer, d.ClosePrice, d.Liquidity);
+                        // The balance is in shares: what it cost at the average price, what it is
+                        // worth at the market price, and the difference.
+                        row.StockVal = row.Balance * row.AvgPrice;
+                        row.MarketVal = row.Balance * doubletryparse(d.MarketPrice);
+                        row.Unrealized = row.MarketVal - row.StockVal;
                         break;
                     }
                 case EnumRemoteTradingFrame.ClientPortfolioHeader:
