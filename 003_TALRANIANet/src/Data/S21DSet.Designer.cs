@@ -74,7 +74,7 @@ namespace TALRANIA.Net.Data
 
         public class StockDataTable : TypedTable<StockRow>
         {
-            public StockDataTable() : base("Stock", "StockID", "StockID", typeof(string), "StockName", typeof(string), "StockType", typeof(string), "ClosePrice", typeof(string), "Liquidity", typeof(string), "Lot", typeof(int), "SectorID", typeof(string), "Remarks2", typeof(string), "IsSyariah", typeof(string), "Notifikasi", typeof(string), "NotifikasiDetail", typeof(string), "VersionRevision", typeof(int)) { }
+            public StockDataTable() : base("Stock", "StockID", "StockID", typeof(string), "StockName", typeof(string), "StockType", typeof(string), "ClosePrice", typeof(string), "Liquidity", typeof(string), "Lot", typeof(int), "SectorID", typeof(string), "Remarks2", typeof(string), "IsSyariah", typeof(string), "Notifikasi", typeof(string), "NotifikasiDetail", typeof(string), "VersionRevision", typeof(int), "Margin", typeof(int), "ShortSell", typeof(int), "PreOpening", typeof(int)) { }
 
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new StockRow(builder); }
 

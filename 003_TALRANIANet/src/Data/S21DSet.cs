@@ -333,6 +333,9 @@ namespace TALRANIA.Net.Data
                         row.Notifikasi = Remarks2.GetNotasiKhusus(":" + s.Remarks2);
                         row.NotifikasiDetail = Remarks2.GetNotasiKhususRemark(row.Notifikasi).Replace('|', ' ');
                         row.VersionRevision = toInt(s.VersionRevision);
+                        row["Margin"] = toInt(s.Margin);
+                        row["ShortSell"] = toInt(s.Short);
+                        row["PreOpening"] = toInt(s.PreOpening);
                         ProgressSendStock = toInt(s.RecordRowNumber);
                         TotalSendStock = toInt(s.RecordCount);
                         break;
