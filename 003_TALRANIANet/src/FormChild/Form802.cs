@@ -73,10 +73,9 @@ namespace TALRANIA.Net.FormChild
                     d.OpenIndex = dt[i].Open;
                     d.HighIndex = dt[i].High;
                     d.LowIndex = dt[i].Low;
-                    // For a rise, the previous close is Close minus Change. For example, Close 105
-                    // with Change 5 gives 100.
-                    if (d.IndexChange > 0) { d.CloseIndex = dt[i].Close - dt[i].Change; }
-                    else { d.CloseIndex = dt[i].Close + dt[i].Change; }
+                    // The previous close is Close minus Change, for a rise or a fall: Close 105
+                    // with Change 5 gives 100, with Change -5 gives 110.
+                    d.CloseIndex = dt[i].Close - dt[i].Change;
                     source.Add(d);
                 }
             }

@@ -76,10 +76,9 @@ namespace TALRANIA.Net.FormChild
                     d.OpenIndex = dt[i].Open;
                     d.HighIndex = dt[i].High;
                     d.LowIndex = dt[i].Low;
-                    // When the index rose, the previous close is Close minus Change. For example,
-                    // 7000 with a change of 50 gives 6950.
-                    if (d.IndexChange > 0) { d.CloseIndex = dt[i].Close - dt[i].Change; }
-                    else { d.CloseIndex = dt[i].Close + dt[i].Change; }
+                    // The previous close is Close minus Change, whether the index rose or fell:
+                    // 7000 with a change of 50 gives 6950, with a change of -50 gives 7050.
+                    d.CloseIndex = dt[i].Close - dt[i].Change;
                     source.Add(d);
                 }
             }
