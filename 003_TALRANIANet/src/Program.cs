@@ -144,7 +144,7 @@ namespace TALRANIA.Net
             }
 
             // Runs once per process: has_raw_data is set after the first connection, so a
-            // reconnect after a failover does not request the board and stock lists again.
+            // reconnect after a failover does not request the board, broker and stock lists again.
             if (!has_raw_data)
             {
                 int latestRevision = 0;
@@ -162,6 +162,7 @@ namespace TALRANIA.Net
                     hasAskForDataBefore = true;
 
                     RTradeComm.RequestAllBoard();
+                    RTradeComm.RequestAllBroker(0);
                     System.Diagnostics.Trace.WriteLine("Revision FIRST = " + latestRevision.ToString());
                     RTradeComm.RequestAllStock(latestRevision);
                     latestRevision = 0;

@@ -69,7 +69,7 @@ namespace TALRANIA.Tests
         }
 
         [Fact]
-        public void StartConnectsAsksForBoardsAndStocksThenLogsOnByTheServersReply()
+        public void StartConnectsAsksForBoardsBrokersAndStocksThenLogsOnByTheServersReply()
         {
             OnUiThread(() =>
             {
@@ -82,21 +82,21 @@ namespace TALRANIA.Tests
                 Program.ports = new[] { ((IPEndPoint)trading.LocalEndpoint).Port };
                 Program.Reconnect();
 
-                Assert.True(Until(() => Program.AllComm.Connected && server.Types().Count >= 2));
-                Assert.Equal(new[] { "33", "34" }, server.Types());
+                Assert.True(Until(() => Program.AllComm.Connected && server.Types().Count >= 3));
+                Assert.Equal(new[] { "33", "32", "34" }, server.Types());
 
                 Program.ProgramState = Program.eProgramState.eStLogin;
                 FormLogOn logOn = new FormLogOn();
                 logOn.Show();
                 logOn.txtUserId.Text = "U1";
                 logOn.btnLogOn.PerformClick();
-                Assert.False(Until(() => server.Types().Count > 2));
+                Assert.False(Until(() => server.Types().Count > 3));
                 Assert.NotEqual("", logOn.lblStatus.Text);
 
                 logOn.txtPassword.Text = "bad";
                 logOn.btnLogOn.PerformClick();
-                Assert.True(Until(() => server.Types().Count == 3));
-                RTLogOnData sent = new RTLogOnData(server.Frames[2]);
+                Assert.True(Until(() => server.Types().Count == 4));
+                RTLogOnData sent = new RTLogOnData(server.Frames[3]);
                 Assert.Equal("bad", sent.Password);
                 server.Reply(new RTLogOnDeniedData { UserId = "U1", Reason = "Invalid password" });
                 Assert.True(Until(() => logOn.lblStatus.Text == "Invalid password"));
@@ -104,7 +104,7 @@ namespace TALRANIA.Tests
 
                 logOn.txtPassword.Text = "good";
                 logOn.btnLogOn.PerformClick();
-                Assert.True(Until(() => server.Types().Count == 4));
+                Assert.True(Until(() => server.Types().Count == 5));
                 server.Reply(new RTLogOnAcceptedData { UserId = "U1", Reason = "OK" });
                 Assert.True(Until(() => Program.ProgramState == Program.eProgramState.eStRun));
                 Assert.Equal("U1", Program.DSetTALRANIA.LoginData.UserId);

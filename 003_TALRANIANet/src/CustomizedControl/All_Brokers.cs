@@ -58,7 +58,8 @@ namespace TALRANIA.Net.CustomizedControl
             {
                 AddBroker(broker);
             }
-            // Nothing else asks for the broker list; its rows come in through Broker_RowChanged.
+            // The broker list is asked for at log-on and again here when none has come; its rows
+            // come in through Broker_RowChanged.
             if (brokers.Rows.Count == 0)
             {
                 Program.RTradeComm.RequestAllBroker(0);

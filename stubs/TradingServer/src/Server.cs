@@ -295,8 +295,8 @@ namespace TradingServer
                 SendRt(c, new RTCheckConnectData { Message = c.User == null ? "Not logged on" : "Connected", vSeq = r.vSeq });
                 return;
             }
-            // The board and stock lists are asked for as soon as the client connects, before log-on.
-            if (c.User == null && type != (int)EnumRemoteTradingFrame.AllBoard && type != (int)EnumRemoteTradingFrame.AllStock)
+            // The board, broker and stock lists are asked for as soon as the client connects, before log-on.
+            if (c.User == null && type != (int)EnumRemoteTradingFrame.AllBoard && type != (int)EnumRemoteTradingFrame.AllStock && type != (int)EnumRemoteTradingFrame.AllBroker)
             {
                 SendRt(c, new RTMessageData { From = "SERVER", To = "", Message = "Not logged on" });
                 return;
