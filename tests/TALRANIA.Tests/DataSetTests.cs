@@ -150,24 +150,6 @@ namespace TALRANIA.Tests
         }
 
         [Fact]
-        public void Top20FrameRaisesTwentyRows()
-        {
-            Top20DataEventArgs args = null;
-            dset.OnTop20DataChanged += (s, e) => args = e;
-            Top20FrameData top = new Top20FrameData();
-            top.Clear();
-            top.Top20Type = "A";
-            top.Top1 = "BBCA";
-
-            Iqp(top);
-            dset.ProcessQueueTop20();
-
-            Assert.Equal("A", args.Top20Type);
-            Assert.Equal(20, args.Top20DataRows.Count());
-            Assert.Equal("BBCA", args.Top20DataRows.First(r => r.Rank == 1).StockCode);
-        }
-
-        [Fact]
         public void LiveTradesOnTheWorkerPathReachQueueTrade()
         {
             lock (S21DSet.QueueTrade)

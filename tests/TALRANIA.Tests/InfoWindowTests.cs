@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.IO;
 using System.Net;
@@ -8,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
+using TALRANIA.LayoutTools;
 using TALRANIA.Net;
 using TALRANIA.Net.Communication;
 using TALRANIA.Net.CustomizedControl.StockChartX;
@@ -128,6 +130,10 @@ namespace TALRANIA.Tests
                         Assert.Equal("C001", Find<ComboBox>(form, "cboClientID").Text);
                         Assert.Equal("TLKM", stock.GetRow(1).Cells["StockID"].Text);
                         Assert.Equal("500000000", cash.GetRow(0).Cells["Deposit"].Text);
+                        // 20000 shares bought at 3300 on average, at a market price of 3500.
+                        Assert.Equal("66000000", stock.GetRow(1).Cells["StockVal"].Text);
+                        Assert.Equal("70000000", stock.GetRow(1).Cells["MarketVal"].Text);
+                        Assert.Equal("4000000", stock.GetRow(1).Cells["Unrealized"].Text);
                     }
                 }
             });
@@ -269,6 +275,42 @@ namespace TALRANIA.Tests
                 Form310 form = (Form310)Open(main, "mnuitem_CompanyProfiles");
                 Find<ComboBox>(form, "cboStockID").SelectedItem = "BBCA";
                 Assert.Equal(Program.CALDANOWebUrlLink.GetUrlByKeyID(Program.CALDANOWebUrlLink.stock_compro) + "BBCA", form.PageUrl);
+            });
+        }
+
+        [Fact]
+        public void AccountInfoListsTheClientsSentForTheMainWindowsRequest()
+        {
+            OnMain(main =>
+            {
+                // The main window asks for the user's clients as it opens; this is the answer.
+                Send(Trade, 2, new RemoteTradingFraming().CreateFrame(new RTAllClientData { ClientId = "C001", ClientName = "Ani Wijaya", OfficeId = "HO", RecordNumber = "1", RecordCount = "1" }, 0));
+                GridEX grid = Find<GridEX>(Open(main, "mnuitem_AccountInfo"), "grdClient");
+                Pump(() => grid.RowCount == 1);
+                Assert.Equal("Ani Wijaya", grid.GetRow(0).Cells["ClientName"].Text);
+                Assert.Equal("HO", grid.GetRow(0).Cells["OfficeID"].Text);
+            });
+        }
+
+        // The previous close is the close less the change, here for a fall.
+        [Theory]
+        [InlineData("mnuitem_RegionalIndex", "IND", "COMPOSITE", 7266.5, -14.25, 7280.75)]
+        [InlineData("mnuitem_Forex", "CUR", "USD-IDR", 15648, -12, 15660)]
+        public void RegionalIndexAndForexShowTheirRowsWithThePreviousClose(string menuItem, string kind, string code, double close, double change, double previous)
+        {
+            OnMain(main =>
+            {
+                string reply = "[{\"Code\":\"" + code + "\",\"Name\":\"" + code + "\",\"Type\":\"" + kind + "\",\"Open\":1,\"High\":1,\"Low\":1,\"Close\":"
+                    + close.ToString(CultureInfo.InvariantCulture) + ",\"Change\":" + change.ToString(CultureInfo.InvariantCulture) + ",\"PercentageChange\":-0.2}]";
+                using (Web web = new Web(reply))
+                {
+                    GridEX grid = Field<GridEXAdv>(Open(main, menuItem), "TheGrid").GridEX1;
+                    Pump(() => grid.RowCount == 1);
+                    Assert.Equal("/RegionalCurrency", web.Path);
+                    Assert.Contains("\"Type\": \"" + kind + "\"", web.Body);
+                    Assert.Equal(code, grid.GetRow(0).Cells["Code"].Text);
+                    Assert.Equal(previous.ToString(), grid.GetRow(0).Cells["CloseIndex"].Text);
+                }
             });
         }
     }

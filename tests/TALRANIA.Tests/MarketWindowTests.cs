@@ -2,18 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using TALRANIA.LayoutTools;
 using TALRANIA.Net;
+using TALRANIA.Net.Communication;
 using TALRANIA.Net.CustomizedControl;
 using TALRANIA.Net.Data;
 using TALRANIA.Net.FormChild;
 using TALRANIA.ProtocolFraming;
 using TALRANIA.ProtocolFraming.IqpFraming;
 using TALRANIA.ProtocolFraming.RemoteTrading;
+using TALRANIA.SecureMultiSocket;
+using Quote = TALRANIA.Net.CustomizedControl.Quote;
+using Server = TradingServer.Server;
 using Xunit;
 using static TALRANIA.Tests.TestProgram;
 
@@ -166,6 +171,175 @@ namespace TALRANIA.Tests
                 GridEX grid = Field<GridEXAdv>(form.Controls.OfType<All_Brokers>().Single(), "gridEXAdv1").GridEX1;
                 Func<string> codes = () => string.Join(",", Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRow(i).Cells["Code"].Text));
                 Assert.True(Until(() => codes() == "BB,CC,AA"), codes());
+            });
+        }
+
+        // A quote for the code as the market server sends it.
+        private static void SendQuote(string code, string last)
+        {
+            QuoteFrameData quote = new QuoteFrameData();
+            quote.QuoteData.Add(new QuoteUnitData("0", code));
+            quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LastTradedPrice).ToString(), last));
+            Iqp(quote);
+        }
+
+        private static void SendStock(string code, string remarks)
+        {
+            Rt(new RTAllStockData { StockId = code, StockName = code + " Tbk", StockType = "RG", LotInShare = "100", ClosePrice = "1000", Remarks2 = remarks, RecordRowNumber = "1", RecordCount = "1" });
+        }
+
+        private static string Codes(GridEX grid)
+        {
+            return string.Join(",", Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRow(i).Cells["Code"].Text).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void FavouriteStocksShowsTheSavedWatchlistAddsToItAndKeepsItsColumnsOverCloseAndReopen()
+        {
+            using (Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
+            {
+                server.Start(0, 0, 0);
+                string watchlist = "http://127.0.0.1:" + server.HttpPort + "/Watchlist/";
+                object shipped = TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"];
+                TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"] = watchlist;
+                try
+                {
+                    // U1's first list holds BBCA.
+                    new WebClient().DownloadString(watchlist + "setwatchlist?userid=U1&stock=BBCA-11111&channel=Desktop");
+                    OnUiThread(() =>
+                    {
+                        Keep(Market);
+                        Drain(Trade);
+                        SendStock("BBCA", "");
+                        SendStock("TLKM", "");
+                        Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count == 2));
+                        FormMain main = Main();
+                        Func<Form000> open = () =>
+                        {
+                            Form000 opened = (Form000)main.FormCollectionManager.DisplayForm(0);
+                            Assert.True(Until(() => Field<Quote>(opened, "quote1").ListData.Contains("BBCA")), "watchlist not loaded");
+                            return opened;
+                        };
+                        Form000 form = open();
+                        Find<TextBox>(form, "txtStockID").Text = "TLKM";
+                        Find<Button>(form, "btnAdd").PerformClick();
+                        SendQuote("BBCA", "9100");
+                        SendQuote("TLKM", "3500");
+                        GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
+                        Assert.True(Until(() => Codes(grid) == "BBCA,TLKM"), Codes(grid));
+                        Func<GridEX, string> columns = g => string.Join(",", g.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name));
+                        string shown = columns(grid);
+                        Assert.True(SpinWait.SpinUntil(() => new WebClient().DownloadString(watchlist + "getWatchlist?userid=U1").Contains("BBCA-TLKM-"), 5000), "watchlist not saved");
+
+                        form.Close();
+                        form = open();
+                        SendQuote("BBCA", "9150");
+                        SendQuote("TLKM", "3550");
+                        grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
+                        Assert.True(Until(() => Codes(grid) == "BBCA,TLKM"), Codes(grid));
+                        Assert.Equal(shown, columns(grid));
+                    });
+                }
+                finally
+                {
+                    TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"] = shipped;
+                }
+            }
+        }
+
+        [Fact]
+        public void RunningTradeAndLiveOrderAskForTheirFeedAndShowIt()
+        {
+            OnMain(main =>
+            {
+                Form trades = main.FormCollectionManager.DisplayForm(704);
+                Form orders = main.FormCollectionManager.DisplayForm(700);
+                Assert.True(Got(new IqpProtocolFraming().CreateFrame(new SubsLiveTradeFrameData { Status = "1" })), "no live trade request");
+                Assert.True(Got(new IqpProtocolFraming().CreateFrame(new SubsLiveOrderFrameData { Status = "1" })), "no live order request");
+
+                TradeFrameData trade = new TradeFrameData();
+                trade.Clear();
+                trade.Code = "TLKM";
+                trade.TradeData.Time = "093015";
+                trade.TradeData.Price = "3500";
+                trade.TradeData.Volume = "500";
+                Iqp(trade);
+                OrderFrameData order = new OrderFrameData();
+                order.Clear();
+                order.Code = "ASII";
+                order.OrderData.Time = "093016";
+                order.OrderData.OrderCommand = "0";
+                order.OrderData.Price = "5000";
+                order.OrderData.Volume = "1000";
+                order.OrderData.Balance = "1000";
+                Iqp(order);
+
+                // Program's worker passes the feed on; the windows show volumes in lots of 100.
+                GridEX tradeGrid = Field<GridEXAdv>(trades, "grdxLiveTrade").GridEX1, orderGrid = Field<GridEXAdv>(orders, "grdxLiveOrder").GridEX1;
+                Assert.True(Until(() =>
+                {
+                    Program.DSetTALRANIA.ProcessQueueTrade();
+                    return tradeGrid.RowCount > 0 && tradeGrid.GetRow(0).Cells["Code"].Text == "TLKM" && orderGrid.RowCount > 0 && orderGrid.GetRow(0).Cells["Code"].Text == "ASII";
+                }), "feed not shown");
+                Assert.Equal("09:30:15", tradeGrid.GetRow(0).Cells["Time"].Text);
+                Assert.Equal("5", tradeGrid.GetRow(0).Cells["Volume"].Text);
+                Assert.Equal("B", orderGrid.GetRow(0).Cells["Command"].Text);
+                Assert.Equal("10", orderGrid.GetRow(0).Cells["Volume"].Text);
+            });
+        }
+
+        [Theory]
+        [InlineData(801, "LQ45")]
+        [InlineData(806, "BBCA")]
+        public void IndexWindowsListTheirCodesAsTheirQuotesCome(int number, string code)
+        {
+            OnMain(main =>
+            {
+                // IDX Index lists the indices; Index Detail the stocks of its picked index, LQ45.
+                SendStock("BBCA", "LQ45");
+                Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count == 1));
+                Form form = main.FormCollectionManager.DisplayForm(number);
+                SendQuote(code, "900");
+                GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
+                Assert.True(Until(() => Codes(grid) == code), Codes(grid));
+            });
+        }
+
+        [Fact]
+        public void AllStocksListsTheServersRegularStocksAndNarrowsToTheMarginableOnes()
+        {
+            OnMain(main =>
+            {
+                using (Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
+                using (SecureClientSocket trading = new SecureClientSocket(7, false, false))
+                {
+                    server.Start(0, 0, 0);
+                    trading.Connect("127.0.0.1", server.TradingPort);
+                    Assert.True(SpinWait.SpinUntil(() => trading.Connected, 5000));
+                    Program.RTradeComm = new RTCommunication();
+                    Program.RTradeComm.Initialize(trading);
+                    Program.RTradeComm.DataQueue = Program.DSetTALRANIA;
+                    // As Program asks once the trading connection is up.
+                    Program.RTradeComm.RequestAllStock(0);
+                    Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count > 0 && Program.DSetTALRANIA.ProgressSendStock == Program.DSetTALRANIA.TotalSendStock));
+
+                    Form form = main.FormCollectionManager.DisplayForm(808);
+                    GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
+                    Action quotes = () =>
+                    {
+                        foreach (S21DSet.StockRow stock in Program.DSetTALRANIA.Stock)
+                            SendQuote(stock.StockID, stock.ClosePrice);
+                    };
+                    Find<RadioButton>(form, "rbAll").Checked = true;
+                    quotes();
+                    Assert.True(Until(() => grid.RowCount == Program.DSetTALRANIA.Stock.Count), Codes(grid));
+                    Assert.Contains("GOTO", Codes(grid));
+
+                    Find<RadioButton>(form, "rbMargin").Checked = true;
+                    quotes();
+                    Assert.True(Until(() => grid.RowCount == Program.DSetTALRANIA.Stock.Count - 1), Codes(grid));
+                    Assert.DoesNotContain("GOTO", Codes(grid));
+                }
             });
         }
     }
