@@ -218,7 +218,7 @@ namespace TALRANIA.Tests
                 {
                     Form form = Open(main, "mnuitem_DailyChart");
                     Find<CheckBox>(form, "cb_Composite").Checked = false;
-                    Pump(() => web.Body.Contains("\"stock\": \"BBCA\"") && Find<IntradayChart>(form, "chart1").GetLastPrice() == 8925);
+                    Pump(() => web.Body != null && web.Body.Contains("\"stock\": \"BBCA\"") && Find<IntradayChart>(form, "chart1").GetLastPrice() == 8925);
                     Assert.Equal("/MinuteOHLCList", web.Path);
                 }
             });
