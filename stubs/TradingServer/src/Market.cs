@@ -187,6 +187,15 @@ namespace TradingServer
             return trades.Where(t => (side == "B" ? t.Buy : t.Sell).ClientId == cl.Id).Sum(t => t.Volume * t.Price);
         }
 
+        /// <summary>
+        /// Cash moved today other than by trades (withdrawals reserved): the opening cash of the data
+        /// file plus this, less what was bought and plus what was sold, is the cash held.
+        /// </summary>
+        private double OtherCash(Client cl)
+        {
+            return cl.Cash - Num(cl.Row.Get("Cash")) + DoneAmount(cl, "B") - DoneAmount(cl, "S");
+        }
+
         /// <summary>Cash plus credit limit less what pending buy orders reserve.</summary>
         private double TradeLimit(Client cl, Order except = null)
         {

@@ -423,8 +423,8 @@ namespace TradingServer
                             p.Date = DateTime.Now.ToString("MM/dd/yy", CultureInfo.InvariantCulture);
                             p.CurrencyId = "IDR";
                             p.CreditLimit = Str(cl.CreditLimit);
-                            p.AC = Str(cl.Cash);
-                            p.Deposit = Str(cl.Cash);
+                            p.AC = Str(OtherCash(cl));
+                            p.Deposit = cl.Row.Get("Cash");
                             p.Buy = Str(DoneAmount(cl, "B"));
                             p.Sell = Str(DoneAmount(cl, "S"));
                             p.Bid = Str(OpenAmount(cl, null, "B"));
@@ -441,9 +441,11 @@ namespace TradingServer
                 case EnumRemoteTradingFrame.ClientCash:
                     foreach (Client cl in UserClients(user))
                     {
+                        double arap = DoneAmount(cl, "S") - DoneAmount(cl, "B");
                         SendRt(c, new RTClientCashData
                         {
-                            ClientId = cl.Id, CurrencyId = "IDR", CurencyRate = "1", Deposit = Str(cl.Cash), AC = Str(cl.Cash), AR = "0", AP = "0",
+                            ClientId = cl.Id, CurrencyId = "IDR", CurencyRate = settings.Get("CurrencyRate"), Deposit = cl.Row.Get("Cash"), AC = Str(OtherCash(cl)),
+                            AR = Str(Math.Max(0, arap)), AP = Str(Math.Max(0, -arap)),
                             Buy = Str(DoneAmount(cl, "B")), Sell = Str(DoneAmount(cl, "S")), Bid = Str(OpenAmount(cl, null, "B")), Offer = Str(OpenAmount(cl, null, "S")),
                             TradeLimit = Str(TradeLimit(cl)), FullSubscribed = "0", RecordCount = UserClients(user).Count().ToString(CultureInfo.InvariantCulture),
                             Interest = "0", BeginBuy = "0", BeginSell = "0"
@@ -458,7 +460,7 @@ namespace TradingServer
                             Stock s = stocks[h.Key];
                             SendRt(c, new RTClientStockData
                             {
-                                ClientId = cl.Id, StockId = s.Id, StockName = s.Row.Get("StockName"), CurrencyId = "IDR", CurrencyRate = "1", AvgPrice = Str(h.Value.AvgPrice),
+                                ClientId = cl.Id, StockId = s.Id, StockName = s.Row.Get("StockName"), CurrencyId = "IDR", CurrencyRate = settings.Get("CurrencyRate"), AvgPrice = Str(h.Value.AvgPrice),
                                 Bebas = Str(h.Value.Volume), Jaminan = "0", Buy = Str(Done(cl, s.Id, "B")), Sell = Str(Done(cl, s.Id, "S")), Bid = Str(Open(cl, s.Id, "B", null)),
                                 Offer = Str(Open(cl, s.Id, "S", null)), Balance = Str(h.Value.Volume), Balance2 = Str(h.Value.Volume - Open(cl, s.Id, "S", null)),
                                 OnHand = Str(h.Value.Volume), Profit = Str(h.Value.Volume * (s.LastOrPrev - h.Value.AvgPrice)), MarketPrice = Str(s.LastOrPrev),
