@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using Janus.Windows.GridEX;
 using TALRANIA.Net;
 using TALRANIA.Net.CustomizedControl;
 using TALRANIA.Net.Data;
@@ -175,6 +176,35 @@ namespace TALRANIA.Tests
                 string[] f = NextRt(EnumRemoteTradingFrame.SendOrder);
                 Assert.Equal(new[] { "9", "o" }, new[] { f[3], f[4] });
                 Assert.Null(NextRt(EnumRemoteTradingFrame.SendOrder, 300));
+            });
+        }
+
+        // Form069 against the server stand-in: the withdrawal goes to the client's bank account,
+        // is listed as entered and its amount is taken off the cash shown.
+        [Fact]
+        public void WithdrawCashIsListedAndTakenOffTheCash()
+        {
+            OnUiThread(() =>
+            {
+                using (StandIn())
+                {
+                    Program.RTradeComm.RequestAllClient("DEMO");
+                    Assert.True(Until(() => Program.DSetTALRANIA.Client.Count == 2));
+                    Program._CPorfolioLoaded = true;
+                    Form form = Main().FormCollectionManager.DisplayForm(69);
+                    TextBox cash = Find<TextBox>(form, "txtNetCash");
+                    Assert.True(Until(() => Find<Label>(form, "lblWithdrawBank").Text == "1110500001" && cash.Text == 500000000.ToString("N0")), cash.Text);
+
+                    Find<TextBox>(form, "txtWithdrawAmount").Text = "100000000";
+                    Find<Button>(form, "btnWithdrawCash").PerformClick();
+                    Assert.True(Until(() => Program.DSetTALRANIA.Order.Select("BuySell = '8' AND OrderStatus = 'E'").Length == 1));
+                    Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                    GridEX list = Field<GridEX>(form, "grdxOrderListWithdraw");
+                    Assert.Equal(1, list.RowCount);
+                    Assert.Equal(100000000.ToString("N0"), list.GetRow(0).Cells["OrderLot"].Text);
+                    Find<TabControl>(form, "tabControl1").SelectedIndex = 0;
+                    Assert.True(Until(() => cash.Text == 400000000.ToString("N0")), cash.Text);
+                }
             });
         }
     }

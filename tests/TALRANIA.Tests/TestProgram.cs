@@ -113,6 +113,31 @@ namespace TALRANIA.Tests
             return Program.AppFrmMain;
         }
 
+        // Program's market and trading sockets joined to the server stand-in on free ports instead
+        // of the loopback listeners, as Program joins them to its servers, and DEMO logged on.
+        public static TradingServer.Server StandIn()
+        {
+            TradingServer.Server server = new TradingServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"));
+            server.Start(0, 0, 0);
+            Program.AllComm.Dispose();
+            Program.AllCommTrd.Dispose();
+            Program.AllComm = new SecureClientSocket(1, false, false);
+            Program.AllCommTrd = new SecureClientSocket(1, false, false);
+            Program.AllComm.Connect("127.0.0.1", server.MarketPort);
+            Program.AllCommTrd.Connect("127.0.0.1", server.TradingPort);
+            Assert.True(SpinWait.SpinUntil(() => Program.AllComm.Connected && Program.AllCommTrd.Connected, 5000), "not connected");
+            Program.DSetTALRANIA.ClientSocket = Program.AllCommTrd;
+            Program.RTradeComm.Initialize(Program.AllCommTrd);
+            Program.MInfoComm.Initialize(Program.AllCommTrd);
+            Program.IqpInfoComm.Initialize(Program.AllComm);
+            bool logged = false;
+            Program.DSetTALRANIA.OnLoginData += delegate { logged = true; };
+            Program.DSetTALRANIA.LoginData.UserId = "DEMO";
+            Program.AllCommTrd.SendDataRT(new RemoteTradingFraming().CreateFrame(new RTLogOnData { UserId = "DEMO", Password = "demo123", TerminalId = "T1", TradingChannel = "1", Version = "1", AppCode = "" }, 0));
+            Assert.True(Until(() => logged), "not logged on");
+            return server;
+        }
+
         private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         private static Exception uiError;
 

@@ -213,11 +213,14 @@ namespace TradingServer
             return cl.Holdings.Sum(h => h.Value.Volume * stocks[h.Key].LastOrPrev * (liquidity ? 1 - stocks[h.Key].Haircut : 1));
         }
 
-        /// <summary>Loan (cash short after spending 'extra') as a percentage of the holdings' market value.</summary>
-        private double Ratio(Client cl, double extra)
+        /// <summary>
+        /// Loan (cash short after spending 'extra') as a fraction of the holdings' market value, as the
+        /// client reads it (0.825 for 82.5%).
+        /// </summary>
+        private string Ratio(Client cl, double extra)
         {
             double debt = Math.Max(0, extra - cl.Cash), mv = MarketValue(cl, false);
-            return debt == 0 ? 0 : mv == 0 ? 100 : Math.Round(debt * 100 / mv, 2);
+            return (debt == 0 ? 0 : mv == 0 ? 1 : Math.Round(debt / mv, 4)).ToString("0.####", CultureInfo.InvariantCulture);
         }
 
         private bool OnFraction(double price)
@@ -226,13 +229,20 @@ namespace TradingServer
             return band != null && Math.Abs(price / Num(band["Fraksi"]) - Math.Round(price / Num(band["Fraksi"]))) < 1e-9;
         }
 
-        private string Check(User user, Order o, Order replaced)
+        private string Check(User user, Order o, Order replaced, string account)
         {
             Stock s;
             Client cl = OwnClient(user, o.ClientId);
             if (cl == null)
             {
                 return "Unknown client for this user";
+            }
+            // A cash withdrawal (side "8", the amount as its lot) goes to the client's withdrawal
+            // account and takes no more than the cash that pending buy orders leave free.
+            if (o.BuySell == "8")
+            {
+                return o.Lot <= 0 ? "Amount must be above 0" : account != cl.Row.Get("BankAccountNo3") ? "Not the client's withdrawal account"
+                    : o.Lot > cl.Cash - OpenAmount(cl, null, "B") ? "Not enough cash" : null;
             }
             if (!stocks.TryGetValue(o.StockId, out s) || s.Row == null)
             {
@@ -271,18 +281,24 @@ namespace TradingServer
             int prevId = (int)Num(r.PrevOrderId);
             Order prev = orders.FirstOrDefault(x => prevId > 0 && x.Id == prevId && user.Clients.Contains(x.ClientId));
             Stock s;
+            bool cash = r.BuySell == "8";
             Order o = new Order
             {
                 Id = orders.Count + 1, ClientOrderId = r.ClientOrderId, ClientId = r.ClientId, StockId = r.StockId, BoardId = r.BoardId == "" ? "RG" : r.BoardId,
                 BuySell = r.BuySell, Price = Num(r.OrderPrice), Lot = Num(r.OrderLot), UserId = user.Id, InvestorType = r.InvestorType, OrderType = r.OrderType,
-                OrderExpire = r.OrderExpire, PrevOrderId = prevId, EntryTime = Now(), LastUpdate = Now(), LotSize = stocks.TryGetValue(r.StockId, out s) ? s.Lot : 100
+                OrderExpire = r.OrderExpire, PrevOrderId = prevId, EntryTime = Now(), LastUpdate = Now(), LotSize = cash ? 1 : stocks.TryGetValue(r.StockId, out s) ? s.Lot : 100
             };
-            string reason = prevId > 0 && (prev == null || !(prev.Resting || prev.Status == "o")) ? "Order to amend is not open" : Check(user, o, prev);
-            o.Status = reason != null ? "R" : prev != null && prev.Resting ? "a" : "o";
-            o.Note = reason ?? "";
+            string reason = prevId > 0 && (prev == null || !(prev.Resting || prev.Status == "o")) ? "Order to amend is not open" : Check(user, o, prev, (r.ExecInst ?? "").Split(';')[0]);
+            // A withdrawal is recorded as entered ("E") for the back office, its amount reserved off the cash.
+            o.Status = reason != null ? "R" : cash ? "E" : prev != null && prev.Resting ? "a" : "o";
+            o.Note = reason ?? (cash ? "Cash withdrawal recorded" : "");
             orders.Add(o);
             SendRt(c, new TALRANIA.ProtocolFraming.RemoteTrading.RTOrderSaveData { OrderId = o.Id.ToString(CultureInfo.InvariantCulture), ClientOrderId = o.ClientOrderId, vSec = r.SequenceNumber });
-            if (reason != null)
+            if (reason == null && cash)
+            {
+                clients[o.ClientId].Cash -= o.Lot;
+            }
+            if (reason != null || cash)
             {
                 PushOrderChanged(o, 0);
             }
@@ -303,7 +319,11 @@ namespace TradingServer
         private void Withdraw(Order o, string userId)
         {
             bool resting = o.Resting;
-            if (o.Pending || o.Status == "w")
+            if (o.Status == "E")
+            {
+                clients[o.ClientId].Cash += o.Lot;
+            }
+            if (o.Pending || o.Status == "w" || o.Status == "E")
             {
                 SetStatus(o, "W", "Withdrawn by " + userId);
             }

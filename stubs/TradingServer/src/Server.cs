@@ -505,7 +505,7 @@ namespace TradingServer
                         Client cl = OwnClient(user, new RTCurrentRatioRequest(d).ClientID);
                         if (cl != null)
                         {
-                            SendRt(c, new RTCurrentRatioData { ClientID = cl.Id, CurrentRatio = Str(Ratio(cl, 0)), BidCreditLimit = Str(TradeLimit(cl)) });
+                            SendRt(c, new RTCurrentRatioData { ClientID = cl.Id, CurrentRatio = Ratio(cl, 0), BidCreditLimit = Str(TradeLimit(cl)) });
                         }
                         break;
                     }
@@ -515,7 +515,7 @@ namespace TradingServer
                         Client cl = OwnClient(user, r.ClientID);
                         if (cl != null)
                         {
-                            SendRt(c, new RTPotentialRatioData { ClientID = cl.Id, PotentialRatio = Str(Ratio(cl, OpenAmount(cl, null, "B") + Num(r.Withdraw))) });
+                            SendRt(c, new RTPotentialRatioData { ClientID = cl.Id, PotentialRatio = Ratio(cl, OpenAmount(cl, null, "B") + Num(r.Withdraw)) });
                         }
                         break;
                     }
