@@ -342,5 +342,32 @@ namespace TALRANIA.Tests
                 }
             });
         }
+
+        // Form805 against the server stand-in: two orders of its clients cross, and the broker's row
+        // shows what it bought and sold (both sides are its own), the others none.
+        [Fact]
+        public void AllBrokersShowEachBrokersTradesOfTheDay()
+        {
+            OnUiThread(() =>
+            {
+                using (StandIn())
+                {
+                    GridEX grid = Field<GridEXAdv>(Main().FormCollectionManager.DisplayForm(805).Controls.OfType<All_Brokers>().Single(), "gridEXAdv1").GridEX1;
+                    Func<string> rows = () => string.Join(",", Enumerable.Range(0, grid.RowCount).Select(i => string.Join(" ", new[] { "Code", "Volume", "Value", "Freq" }.Select(c => grid.GetRow(i).Cells[c].Text))));
+                    Assert.True(Until(() => rows() == "XA 0 0 0,XB 0 0 0,XC 0 0 0,XD 0 0 0"), rows());
+
+                    RemoteTradingFraming framing = new RemoteTradingFraming();
+                    string[][] orders = { new[] { "C001", "S", "9,000" }, new[] { "C002", "B", "9,025" } };
+                    for (int i = 0; i < orders.Length; i++)
+                    {
+                        Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTOrderSaveDataRequest { OrderId = "0", ClientOrderId = "W" + i, ClientId = orders[i][0], StockId = "BBCA", BoardId = "RG",
+                            BuySell = orders[i][1], OrderType = "LO", OrderPrice = orders[i][2], OrderLot = "10", InvestorType = "D", PrevOrderId = "0" }, 0));
+                        Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTSendOrderData { OrderId = (i + 1).ToString(), Status = "o" }, 0));
+                    }
+
+                    Assert.True(Until(() => rows() == "XA 2000 18000000 2,XB 0 0 0,XC 0 0 0,XD 0 0 0"), rows());
+                }
+            });
+        }
     }
 }

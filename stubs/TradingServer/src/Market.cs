@@ -429,7 +429,7 @@ namespace TradingServer
         {
             foreach (Conn c in conns)
             {
-                foreach (Stock q in new[] { s, trade != null && stocks.ContainsKey("COMPOSITE") ? stocks["COMPOSITE"] : null }.Where(q => q != null && c.Quotes.Contains(q.Id)))
+                foreach (string q in new[] { s.Id, trade != null ? "COMPOSITE" : null }.Concat(trade != null ? brokers.Select(b => b["BrokerId"]) : new string[0]).Where(q => q != null && c.Quotes.Contains(q)))
                 {
                     SendQuote(c, q);
                 }
@@ -444,12 +444,12 @@ namespace TradingServer
             }
         }
 
-        private void SendQuote(Conn c, Stock s)
+        private void SendQuote(Conn c, string code)
         {
             List<int> wanted;
-            c.QuoteFields.TryGetValue(s.Id, out wanted);
-            QuoteFrameData q = new QuoteFrameData { Code = s.Id };
-            foreach (var kv in QuoteValues(s).Where(kv => kv.Key == 0 || wanted == null || wanted.Contains(kv.Key)))
+            c.QuoteFields.TryGetValue(code, out wanted);
+            QuoteFrameData q = new QuoteFrameData { Code = code };
+            foreach (var kv in (stocks.ContainsKey(code) ? QuoteValues(stocks[code]) : BrokerValues(code)).Where(kv => kv.Key == 0 || wanted == null || wanted.Contains(kv.Key)))
             {
                 q.QuoteData.Add(new QuoteUnitData(kv.Key.ToString(CultureInfo.InvariantCulture), kv.Value));
             }
@@ -527,6 +527,29 @@ namespace TradingServer
         }
 
         /// <summary>
+        /// A broker's quote from the day's trades: what it bought and sold (volume, value, frequency)
+        /// and their sums. Every client is the stand-in broker's, so it is on both sides of each trade.
+        /// </summary>
+        private Dictionary<int, string> BrokerValues(string id)
+        {
+            bool own = id == settings.Get("BrokerId");
+            double vol = own ? trades.Sum(t => t.Volume) : 0, val = own ? trades.Sum(t => t.Volume * t.Price) : 0, freq = own ? trades.Count : 0;
+            var v = new Dictionary<EnumQuoteFieldIdCode, double>
+            {
+                { EnumQuoteFieldIdCode.BoughtVolume, vol }, { EnumQuoteFieldIdCode.SoldVolume, vol }, { EnumQuoteFieldIdCode.BoughtValue, val },
+                { EnumQuoteFieldIdCode.SoldValue, val }, { EnumQuoteFieldIdCode.BoughtFrequency, freq }, { EnumQuoteFieldIdCode.SoldFrequency, freq },
+                { EnumQuoteFieldIdCode.TradableVolume, 2 * vol }, { EnumQuoteFieldIdCode.TradableValue, 2 * val }, { EnumQuoteFieldIdCode.TotalFrequency, 2 * freq },
+                { EnumQuoteFieldIdCode.AveragePrice, vol == 0 ? 0 : Math.Round(val / vol, 2) }
+            };
+            var result = new Dictionary<int, string> { { 0, id }, { 1, brokers.First(b => b["BrokerId"] == id)["BrokerName"] } };
+            foreach (var kv in v)
+            {
+                result[(int)kv.Key] = Str(kv.Value);
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Top 20 of type 'A'..'Q' (JII 'a'..'n': syariah stocks only): volume, value, frequency, gainer,
         /// loser, % gainer, % loser on the regular board (A-G) and the others (H-N), then brokers (O-Q).
         /// </summary>
@@ -537,8 +560,9 @@ namespace TradingServer
             List<string> ranked;
             if (k >= 14)
             {
-                ranked = trades.SelectMany(t => new[] { t, t }).GroupBy(t => settings.Get("BrokerId"))
-                    .OrderByDescending(g => k == 14 ? g.Sum(t => t.Volume) : k == 15 ? g.Sum(t => t.Volume * t.Price) : g.Count()).Select(g => g.Key).ToList();
+                int field = (int)(k == 14 ? EnumQuoteFieldIdCode.TradableVolume : k == 15 ? EnumQuoteFieldIdCode.TradableValue : EnumQuoteFieldIdCode.TotalFrequency);
+                ranked = brokers.Select(b => BrokerValues(b["BrokerId"])).Where(v => Num(v[(int)EnumQuoteFieldIdCode.TotalFrequency]) > 0)
+                    .OrderByDescending(v => Num(v[field])).Select(v => v[0]).ToList();
             }
             else
             {
@@ -570,14 +594,14 @@ namespace TradingServer
         {
             c.Iqp.OnQuoteSubscribtionFrame += (s, e) =>
             {
-                foreach (string code in e.SubscribtionData.StockId.Where(stocks.ContainsKey))
+                foreach (string code in e.SubscribtionData.StockId.Where(Quoted))
                 {
                     c.QuoteFields[code] = e.SubscribtionData.FieldId.Select(x => (int)x).ToList();
-                    SendQuote(c, stocks[code]);
+                    SendQuote(c, code);
                 }
             };
-            c.Iqp.OnSubsQuote += (s, e) => Subscribe(c, c.Quotes, e.SubsQuoteData.QuoteId, e.SubsQuoteData.Status, () => SendQuote(c, stocks[e.SubsQuoteData.QuoteId]));
-            c.Iqp.OnSubsOrderBook += (s, e) => Subscribe(c, c.Books, e.SubsOrderBookData.StockId, e.SubsOrderBookData.Status, () => SendBook(c, stocks[e.SubsOrderBookData.StockId]));
+            c.Iqp.OnSubsQuote += (s, e) => Subscribe(c.Quotes, e.SubsQuoteData.QuoteId, e.SubsQuoteData.Status, Quoted(e.SubsQuoteData.QuoteId), () => SendQuote(c, e.SubsQuoteData.QuoteId));
+            c.Iqp.OnSubsOrderBook += (s, e) => Subscribe(c.Books, e.SubsOrderBookData.StockId, e.SubsOrderBookData.Status, stocks.ContainsKey(e.SubsOrderBookData.StockId), () => SendBook(c, stocks[e.SubsOrderBookData.StockId]));
             c.Iqp.OnRequestBestQuoteOrderBook += (s, e) =>
             {
                 if (stocks.ContainsKey(e.RequestData.StockCode))
@@ -602,13 +626,19 @@ namespace TradingServer
             c.Iqp.OnSubsLiveOrder += (s, e) => c.LiveOrder = e.SubsLiveOrderData.Status == "1";
         }
 
-        private void Subscribe(Conn c, HashSet<string> set, string code, string status, Action snapshot)
+        /// <summary>Stocks, indices and brokers have quotes.</summary>
+        private bool Quoted(string code)
+        {
+            return stocks.ContainsKey(code) || brokers.Any(b => b["BrokerId"] == code);
+        }
+
+        private void Subscribe(HashSet<string> set, string code, string status, bool known, Action snapshot)
         {
             if (status == "0")
             {
                 set.Remove(code);
             }
-            else if (stocks.ContainsKey(code) && set.Add(code))
+            else if (known && set.Add(code))
             {
                 snapshot();
             }
