@@ -230,8 +230,9 @@ namespace TALRANIA.Net.Data
                 foreach (DataRow old in Top20.Select("Top20Type = '" + frame.Top20Type.Replace("'", "''") + "'"))
                     Top20.Rows.Remove(old);
                 Top20Row[] rows = new Top20Row[20];
+                // The list comes lowest first (the Top 20 windows show it from the last slot up), so Top20 is rank 1.
                 for (int i = 0; i < 20; i++)
-                    rows[i] = (Top20Row)Top20.Rows.Add(frame.Top20Type, i + 1, frame.FullTop20[i]);
+                    rows[i] = (Top20Row)Top20.Rows.Add(frame.Top20Type, 20 - i, frame.FullTop20[i]);
                 if (OnTop20DataChanged != null)
                     OnTop20DataChanged(this, new Top20DataEventArgs { Top20Type = frame.Top20Type, Top20DataRows = rows });
             }

@@ -575,10 +575,11 @@ namespace TradingServer
                 double[] sign = { -1, -1, -1, -1, 1, -1, 1 };
                 ranked = rows.OrderBy(x => sign[m] * (m == 0 ? x.Vol : m == 1 ? x.Val : m == 2 ? x.Count : m < 5 ? x.Chg : x.Pct)).Select(x => x.Id).ToList();
             }
+            // The client lists the slots from Top20 back to Top1: rank 1 goes last, unused slots first.
             Top20FrameData f = new Top20FrameData { Top20Type = type.ToString(), Top20Status = "0" };
             for (int i = 0; i < 20; i++)
             {
-                typeof(Top20FrameData).GetProperty("Top" + (i + 1)).SetValue(f, i < ranked.Count ? ranked[i] : "", null);
+                typeof(Top20FrameData).GetProperty("Top" + (20 - i)).SetValue(f, i < ranked.Count ? ranked[i] : "", null);
             }
             return f;
         }
