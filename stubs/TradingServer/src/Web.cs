@@ -66,21 +66,26 @@ namespace TradingServer
                 {
                     case "tradesummarybystock":
                         {
-                            // For a broker one row per stock; for a stock (no broker) one row per broker.
-                            string broker = arg("brokerId"), stock = arg("stockId"), own = settings.Get("BrokerId");
+                            // For a broker one row per stock; for a stock (no broker) one row per broker. A side
+                            // counts when its investor type is one of `type` ("FD": foreign and domestic; empty: all).
+                            string broker = arg("brokerId"), stock = arg("stockId"), own = settings.Get("BrokerId"), type = arg("type");
                             bool perBroker = broker == "" && stock != "";
                             var sides = DayTrades(date("dateFrom"), date("dateTo"), stock, broker);
+                            Func<Order, bool> typed = o => type == "" || type.Contains(o.InvestorType);
                             text = json.Serialize(sides.GroupBy(t => perBroker ? own : t.StockId).Select(g =>
                             {
-                                double bv = g.Sum(t => t.Volume), bval = g.Sum(t => t.Volume * t.Price), lot = stocks[g.First().StockId].Lot;
+                                List<Trade> buy = g.Where(t => typed(t.Buy)).ToList(), sell = g.Where(t => typed(t.Sell)).ToList();
+                                double bv = buy.Sum(t => t.Volume), bval = buy.Sum(t => t.Volume * t.Price), sv = sell.Sum(t => t.Volume), sval = sell.Sum(t => t.Volume * t.Price);
+                                double lot = stocks[g.First().StockId].Lot;
                                 return new Dictionary<string, object>
                                 {
-                                    { "Stamp", today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) }, { "BrokerCode", perBroker ? own : broker }, { "SecurityCode", perBroker ? "" : g.Key }, { "Type", arg("type") },
-                                    { "BuyFrequency", g.Count() }, { "BuyVolume", bv }, { "BuyValue", bval }, { "BuyAverage", bval / bv }, { "BuyLot", bv / lot },
-                                    { "SellFrequency", g.Count() }, { "SellVolume", bv }, { "SellValue", bval }, { "SellAverage", bval / bv }, { "SellLot", bv / lot },
-                                    { "NetVolume", 0 }, { "NetValue", 0 }, { "NetAverage", 0 }, { "NetLot", 0 }, { "BuyBoard", "RG" }, { "SellBoard", "RG" }
+                                    { "Stamp", today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) }, { "BrokerCode", perBroker ? own : broker }, { "SecurityCode", perBroker ? "" : g.Key }, { "Type", type },
+                                    { "BuyFrequency", buy.Count }, { "BuyVolume", bv }, { "BuyValue", bval }, { "BuyAverage", bv == 0 ? 0 : bval / bv }, { "BuyLot", bv / lot },
+                                    { "SellFrequency", sell.Count }, { "SellVolume", sv }, { "SellValue", sval }, { "SellAverage", sv == 0 ? 0 : sval / sv }, { "SellLot", sv / lot },
+                                    { "NetVolume", bv - sv }, { "NetValue", bval - sval }, { "NetAverage", bv == sv ? 0 : (bval - sval) / (bv - sv) }, { "NetLot", (bv - sv) / lot },
+                                    { "BuyBoard", string.Join(",", buy.Select(t => t.BoardId).Distinct()) }, { "SellBoard", string.Join(",", sell.Select(t => t.BoardId).Distinct()) }
                                 };
-                            }).ToList());
+                            }).Where(x => (int)x["BuyFrequency"] + (int)x["SellFrequency"] > 0).ToList());
                             break;
                         }
                     case "tradelist":
