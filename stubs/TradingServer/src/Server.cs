@@ -638,7 +638,9 @@ namespace TradingServer
                 case "10":
                     if (c.User != null)
                     {
-                        List<Order> list = orders.Where(o => o.MarketOrderId != "" && users[c.User].Clients.Contains(o.ClientId)).ToList();
+                        MIDataAllRTOrderRequest r = new MIDataAllRTOrderRequest(d);
+                        List<Order> list = orders.Where(o => o.MarketOrderId != "" && users[c.User].Clients.Contains(o.ClientId)
+                            && MiMatch(c.User, o, o.Price, r.StockId, r.BuySell, r.BoardId, r.ClientId, r.MarketOrderId, r.Price)).ToList();
                         foreach (Order o in list)
                         {
                             Client cl = clients[o.ClientId];
@@ -657,7 +659,9 @@ namespace TradingServer
                 case "11":
                     if (c.User != null)
                     {
-                        var list = trades.SelectMany(t => new[] { Tuple.Create(t, t.Buy), Tuple.Create(t, t.Sell) }).Where(x => users[c.User].Clients.Contains(x.Item2.ClientId)).ToList();
+                        MIDataAllRTTradeRequest r = new MIDataAllRTTradeRequest(d);
+                        var list = trades.SelectMany(t => new[] { Tuple.Create(t, t.Buy), Tuple.Create(t, t.Sell) }).Where(x => users[c.User].Clients.Contains(x.Item2.ClientId)
+                            && MiMatch(c.User, x.Item2, x.Item1.Price, r.StockId, r.BuySell, r.BoardId, r.ClientId, r.MarketOrderId, r.Price)).ToList();
                         foreach (var x in list)
                         {
                             Trade t = x.Item1;
@@ -676,6 +680,17 @@ namespace TradingServer
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// The filters of an all-orders or all-trades request: empty text, order id "0" and price 0
+        /// match all; a client id equal to the user's id means all of the user's clients, as in AllOrder.
+        /// </summary>
+        private static bool MiMatch(string user, Order o, double price, string stock, string side, string board, string client, string orderId, string atPrice)
+        {
+            return (stock == "" || o.StockId == stock) && (side == "" || o.BuySell == side) && (board == "" || o.BoardId == board)
+                && (client == "" || client == user || o.ClientId == client) && (Num(orderId) == 0 || o.MarketOrderId == orderId)
+                && (Num(atPrice) == 0 || price == Num(atPrice));
         }
 
         private void PushMiTrade(Trade t, Order o)
