@@ -467,9 +467,7 @@ namespace TradingServer
             foreach (string side in new[] { "B", "S" })
             {
                 BestQuoteOrderBookFrameData f = new BestQuoteOrderBookFrameData { Status = "0", Code = s.Id, OrderBookType = side };
-                List<double[]> levels = Levels(s, side);
-                // The client's parser needs at least one level, so an empty side is sent as 0;0;0.
-                foreach (double[] l in levels.Count > 0 ? levels : new List<double[]> { new double[3] })
+                foreach (double[] l in Levels(s, side))
                 {
                     f.BestQuoteOrderBookData.Add(new OrderBookUnitData { Price = Str(l[0]), Lot = Str(l[1]), NumberOfOrders = Str(l[2]) });
                 }
