@@ -99,12 +99,13 @@ namespace TradingServer
                         break;
                     case "totaltradeatprice":
                         // A trade counts as bought when the buyer's order took the offer, as sold when the seller's took the bid.
+                        // The volumes are in lots: the client shows BuyVolume + SellVolume as the Lot column.
                         text = json.Serialize(DayTrades(date("dateFrom"), date("dateTo"), arg("stockId"), "").GroupBy(t => t.Price).OrderByDescending(g => g.Key).Select(g => new Dictionary<string, object>
                         {
-                            { "Price", g.Key }, { "BuyFrequency", g.Count(t => t.Aggressor == "B") }, { "BuyVolume", g.Where(t => t.Aggressor == "B").Sum(t => t.Volume) },
+                            { "Price", g.Key }, { "BuyFrequency", g.Count(t => t.Aggressor == "B") }, { "BuyVolume", g.Where(t => t.Aggressor == "B").Sum(t => t.Lot) },
                             { "BuyValue", g.Where(t => t.Aggressor == "B").Sum(t => t.Volume * t.Price) }, { "SellFrequency", g.Count(t => t.Aggressor != "B") },
-                            { "SellVolume", g.Where(t => t.Aggressor != "B").Sum(t => t.Volume) }, { "SellValue", g.Where(t => t.Aggressor != "B").Sum(t => t.Volume * t.Price) },
-                            { "Volume", g.Sum(t => t.Volume) }, { "Close", stocks[g.First().StockId].Prev }
+                            { "SellVolume", g.Where(t => t.Aggressor != "B").Sum(t => t.Lot) }, { "SellValue", g.Where(t => t.Aggressor != "B").Sum(t => t.Volume * t.Price) },
+                            { "Volume", g.Sum(t => t.Lot) }, { "Close", stocks[g.First().StockId].Prev }
                         }).ToList());
                         break;
                     case "marketsummary":
