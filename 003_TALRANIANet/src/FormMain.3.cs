@@ -317,10 +317,6 @@ namespace TALRANIA.Net
 
         public void LogPinSucess()
         {
-            // A logout that came before this callback wins: a late PIN success does not log the
-            // user back in.
-            if (Program.PINState == Program.ePINState.eStLogoff)
-                return;
             Program.PINState = Program.ePINState.eStLogin;
             mnuitem_Login.Enabled = false;
             mnuitem_Logout.Enabled = true;
