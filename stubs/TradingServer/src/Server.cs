@@ -402,7 +402,7 @@ namespace TradingServer
                                 double last = s.LastOrPrev, mv = h.Value.Volume * last, sv = h.Value.Volume * h.Value.AvgPrice;
                                 SendRt(c, new RTClientPortfolioDetailData
                                 {
-                                    ClientId = cl.Id, StockId = s.Id, Balance = Str(h.Value.Volume), CurrencyId = "IDR", AvgPrice = Str(h.Value.AvgPrice),
+                                    ClientId = cl.Id, StockId = s.Id, Balance = Str(h.Value.Volume - Done(cl, s.Id, "B") + Done(cl, s.Id, "S")), CurrencyId = "IDR", AvgPrice = Str(h.Value.AvgPrice),
                                     MarketPrice = Str(last), StockValue = Str(sv), LQValue = Str(mv * (1 - s.Haircut)), MarketValue = Str(mv), Profit = Str(mv - sv),
                                     Unrealized = Str(mv - sv), Bebas = Str(h.Value.Volume), Jaminan = "0", Buy = Str(Done(cl, s.Id, "B")), Sell = Str(Done(cl, s.Id, "S")),
                                     Bid = Str(Open(cl, s.Id, "B", null)), Offer = Str(Open(cl, s.Id, "S", null)), Liquidity = s.Row.Get("Liquidity"), ClosePrice = Str(s.Prev),
@@ -458,11 +458,12 @@ namespace TradingServer
                         foreach (var h in cl.Holdings)
                         {
                             Stock s = stocks[h.Key];
+                            // Balance is what the day began with: the client takes today's sells and offers off it.
                             SendRt(c, new RTClientStockData
                             {
                                 ClientId = cl.Id, StockId = s.Id, StockName = s.Row.Get("StockName"), CurrencyId = "IDR", CurrencyRate = settings.Get("CurrencyRate"), AvgPrice = Str(h.Value.AvgPrice),
                                 Bebas = Str(h.Value.Volume), Jaminan = "0", Buy = Str(Done(cl, s.Id, "B")), Sell = Str(Done(cl, s.Id, "S")), Bid = Str(Open(cl, s.Id, "B", null)),
-                                Offer = Str(Open(cl, s.Id, "S", null)), Balance = Str(h.Value.Volume), Balance2 = Str(h.Value.Volume - Open(cl, s.Id, "S", null)),
+                                Offer = Str(Open(cl, s.Id, "S", null)), Balance = Str(h.Value.Volume - Done(cl, s.Id, "B") + Done(cl, s.Id, "S")), Balance2 = Str(h.Value.Volume - Open(cl, s.Id, "S", null)),
                                 OnHand = Str(h.Value.Volume), Profit = Str(h.Value.Volume * (s.LastOrPrev - h.Value.AvgPrice)), MarketPrice = Str(s.LastOrPrev),
                                 ClosePrice = Str(s.Prev), Liquidity = s.Row.Get("Liquidity"), Haircut = Str(s.Haircut), RecordCount = cl.Holdings.Count.ToString(CultureInfo.InvariantCulture)
                             });
