@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using TALRANIA.Net.Common;
 using TALRANIA.ProtocolFraming;
 using TALRANIA.ProtocolFraming.IqpFraming;
@@ -286,14 +287,19 @@ namespace TALRANIA.Net.Data
             return null;
         }
 
-        private DataRow findOrAdd(DataTable table, string column, string value)
+        /// <summary>
+        /// The row holding value, or a new one; a new row is added at once unless add is false,
+        /// when the caller adds it once filled, so that a grid's filter and totals read it whole.
+        /// </summary>
+        private DataRow findOrAdd(DataTable table, string column, string value, bool add = true)
         {
             DataRow row = findRow(table, column, value);
             if (row == null)
             {
                 row = table.NewRow();
                 row[column] = value;
-                table.Rows.Add(row);
+                if (add)
+                    table.Rows.Add(row);
             }
             return row;
         }
@@ -375,7 +381,7 @@ namespace TALRANIA.Net.Data
                 case EnumRemoteTradingFrame.AllOrder:
                     {
                         RTAllOrderData o = new RTAllOrderData(data);
-                        OrderRow row = (OrderRow)findOrAdd(Order, "OrderID", o.OrderId);
+                        OrderRow row = (OrderRow)findOrAdd(Order, "OrderID", o.OrderId, false);
                         row.MarketOrderID = o.MarketOrderId;
                         row.ClientID = o.ClientId;
                         row.StockID = o.StockId;
@@ -395,6 +401,9 @@ namespace TALRANIA.Net.Data
                         row.MatchTime = o.MatchTime;
                         row.LastUpdate = o.LastUpdate;
                         row.StockBalance = o.StockBalance;
+                        row.Nationality = o.InvestorType;
+                        if (row.RowState == DataRowState.Detached)
+                            Order.Rows.Add(row);
                         Order.AcceptChanges();
                         // The reply is one frame per order, each carrying the total; the last one ends the list.
                         if (++allOrderReceived >= toInt(o.RecordCount))
@@ -413,6 +422,9 @@ namespace TALRANIA.Net.Data
                         {
                             row.OrderStatus = o.OrderStatus;
                             row.LastUpdate = o.LastUpdate;
+                            // MatchQty is the order's whole matched volume so far.
+                            row.DoneVolume = doubletryparse(o.MatchQty);
+                            row.DoneLot = (row.DoneVolume / getLotSize(row.StockID)).ToString(CultureInfo.InvariantCulture);
                             if (o.MarketOrderId != "")
                                 row.MarketOrderID = o.MarketOrderId;
                             Order.AcceptChanges();
@@ -596,7 +608,10 @@ namespace TALRANIA.Net.Data
                     case EnumMIframe.AllTradeList:
                         {
                             MIDataAllRTTrade t = new MIDataAllRTTrade(data);
-                            RT_TradeRow row = (RT_TradeRow)findOrAdd(RT_Trade, "MarketTradeID", t.MarketTradeId);
+                            // A trade between two of the user's clients comes once for each side.
+                            RT_TradeRow row = RT_Trade.Rows.Cast<RT_TradeRow>().FirstOrDefault(r => r.RowState != DataRowState.Deleted && r.MarketTradeID == t.MarketTradeId && r.BuySell == t.BuySell)
+                                ?? (RT_TradeRow)RT_Trade.NewRow();
+                            row.MarketTradeID = t.MarketTradeId;
                             row.OrderID = t.OrderID;
                             row.MarketOrderID = t.MarketOrderId;
                             row.MarketReference = t.MarketReference;
@@ -608,6 +623,8 @@ namespace TALRANIA.Net.Data
                             row.Amount = doubletryparse(t.Amount);
                             row.TradeTime = t.TradeTime;
                             row.OrderTime = t.OrderTime;
+                            if (row.RowState == DataRowState.Detached)
+                                RT_Trade.Rows.Add(row);
                             break;
                         }
                 }
@@ -665,7 +682,7 @@ namespace TALRANIA.Net.Data
         /// </summary>
         public void AddDataOrder(RTOrderSaveDataRequest data)
         {
-            OrderRow row = (OrderRow)findOrAdd(Order, "OrderID", data.ClientOrderId);
+            OrderRow row = (OrderRow)findOrAdd(Order, "OrderID", data.ClientOrderId, false);
             row.MarketOrderID = data.MarketOrderId;
             row.ClientID = data.ClientId;
             row.StockID = data.StockId;
@@ -675,12 +692,17 @@ namespace TALRANIA.Net.Data
             row.OrderPrice = data.OrderPrice;
             row.OrderLot = data.OrderLot;
             row.OrderVolume = doubletryparse(data.OrderLot) * getLotSize(data.StockId);
+            row.DoneLot = "0";
+            row.Amount = doubletryparse(data.OrderPrice) * row.OrderVolume;
+            row.Nationality = data.InvestorType;
             row.OrderStatus = data.OrderStatus;
             row.OrderExpire = data.OrderExpire;
             row.EntryBy = data.EntryBy;
             row.EntryTime = data.EntryTime;
             row.StockBalance = data.StockBalance;
             row.LastUpdate = DateTime.Now.ToString("HH:mm:ss");
+            if (row.RowState == DataRowState.Detached)
+                Order.Rows.Add(row);
             Order.AcceptChanges();
         }
 
