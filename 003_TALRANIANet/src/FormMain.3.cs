@@ -133,7 +133,7 @@ namespace TALRANIA.Net
                         show_warning_message_box("Invalid Order Status!");
                         return;
                     }
-                    Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.eActRtOrdLstBtn, "AMDHIT");
+                    Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clp_PageName, "AMDHIT");
 
                     this.MenuItemClick(this.mnuitem_AmendHit, new EventArgs());
                 }

@@ -59,10 +59,10 @@ namespace TALRANIA.Net.FormChild
             string buysell = (string.IsNullOrEmpty((row.Cells["BuySell"].Value).ToString().ToUpper()) ? "" : (row.Cells["BuySell"].Value).ToString().ToUpper());
             string orderId = (string.IsNullOrEmpty((row.Cells["OrderID"].Value).ToString()) ? "" : (row.Cells["OrderID"].Value).ToString());
             string orderStatus = (string.IsNullOrEmpty((row.Cells["OrderStatus"].Value).ToString().ToUpper()) ? "" : (row.Cells["OrderStatus"].Value).ToString().ToUpper());
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.BuySell, buysell);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.SelectedOrderID, orderId);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.OrderStatus, orderStatus);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.SelectedStockId, stockId);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clp_lblOrder, buysell);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.OrderAmendSell, orderId);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.eOrderMode, orderStatus);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clp_StockCode, stockId);
             // Calls the selection handler directly as well, so Program.BuySell and Program.OrderId
             // match the click even when the selection itself did not change.
             GridEXObject_SelectionChanged(sender, e);

@@ -435,8 +435,8 @@ namespace TALRANIA.Net.FormChild
         }
 
         /// <summary>
-        /// Amend Hit passes the full order (side, id, status and code) through the AddorAmend
-        /// clipboard slots. Prices always come from the quote, never from the host.
+        /// Amend Hit passes the full order (side, id, status and code) under the clipboard names
+        /// Form007 reads. Prices always come from the quote, never from the host.
         /// </summary>
         private void tsItemAmendHit_Click(object sender, EventArgs e)
         {
@@ -504,14 +504,14 @@ namespace TALRANIA.Net.FormChild
             }
             #endregion ---------
             Program.getBidOfferFromQuote(strCodeName, true);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderAddorAmendOrDel_BuySell, strOrderSide);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderAddorAmendOrDelOrderId, strOrderID);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderAddorAmendDelOrderStatus, strOrderStatus);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderAddorAmendCode, strCodeName);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clp_lblOrder, strOrderSide);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.OrderAmendSell, strOrderID);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.eOrderMode, strOrderStatus);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clp_StockCode, strCodeName);
             // The form id is read before the state is set. Here the state "AMDHIT" is written
             // before the form opens, unlike the other handlers.
             int tag = Convert.ToInt32(sender.GetType().GetProperty("Tag").GetValue(sender, null), System.Globalization.CultureInfo.InvariantCulture);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderAddorAmendState, "AMDHIT");
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clp_PageName, "AMDHIT");
             FormMain.GeneralDisplayForm(tag);
         }
 
