@@ -193,7 +193,9 @@ namespace TALRANIA.Net.CustomizedControl
 			bool flag = false;
 			List<RTData> list = new List<RTData>();
 			GridEXRow gridEXRow = null;
-			for (int i = 0; i < grdxOrderListWithdraw.RowCount; i++)
+			// From the last row up: AcceptChanges below makes the grid fetch its rows again, which
+			// drops an unticked row and moves only the rows after it.
+			for (int i = grdxOrderListWithdraw.RowCount - 1; i >= 0; i--)
 			{
 				gridEXRow = grdxOrderListWithdraw.GetRow(i);
 				if (gridEXRow.RowType != 0 || !(bool)gridEXRow.Cells["Selected"].Value)

@@ -201,15 +201,14 @@ namespace Janus.Windows.GridEX
         }
 
         /// <summary>
-        /// Commits the row to the data source and shows it again with conditions reapplied.
+        /// Commits the row to the data source and shows it again with its format conditions; the
+        /// filter is not applied again (see GridEX.ApplyFilter).
         /// </summary>
         public bool EndEdit()
         {
             var view = Row.DataBoundItem as System.Data.DataRowView;
             if (view != null)
                 view.EndEdit();
-            if (grid.RootTable.FilterCondition != null)
-                grid.ApplyFilter();
             grid.InvalidateRow(Row.Index);
             return true;
         }
