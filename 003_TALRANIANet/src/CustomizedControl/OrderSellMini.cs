@@ -119,6 +119,7 @@ namespace TALRANIA.Net.CustomizedControl
                 : clientRow == null ? "Please choose the Client"
                 : price <= 0 ? "Please fill the Price value"
                 : lot <= 0 || lot != Math.Floor(lot) ? "Please fill the Lot value"
+                : lot > Program.MaxLotPerOrder ? "Lot exceeds the maximum of " + Program.MaxLotPerOrder.ToString("#,##0", CultureInfo.InvariantCulture) + " lots per order"
                 : !IsOnPriceFraction(price) ? "Price " + price + " does not follow the price fraction"
                 : null;
             if (why != null)
