@@ -27,6 +27,10 @@ namespace TALRANIA.Net.CustomizedControl
             this.optGTC = new System.Windows.Forms.RadioButton();
             this.btnSend = new System.Windows.Forms.Button();
             this.lblStatus = new System.Windows.Forms.Label();
+            this.lblClient = new System.Windows.Forms.Label();
+            this.lblStock = new System.Windows.Forms.Label();
+            this.lblPrice = new System.Windows.Forms.Label();
+            this.lblLot = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // cboClientIDS
@@ -75,7 +79,7 @@ namespace TALRANIA.Net.CustomizedControl
             // 
             // optDayOrder
             // 
-            this.optDayOrder.AutoSize = true;
+            this.optDayOrder.Size = new System.Drawing.Size(48, 20);
             this.optDayOrder.Checked = true;
             this.optDayOrder.Location = new System.Drawing.Point(62, 126);
             this.optDayOrder.Name = "optDayOrder";
@@ -85,7 +89,7 @@ namespace TALRANIA.Net.CustomizedControl
             // 
             // optSession
             // 
-            this.optSession.AutoSize = true;
+            this.optSession.Size = new System.Drawing.Size(66, 20);
             this.optSession.Location = new System.Drawing.Point(112, 126);
             this.optSession.Name = "optSession";
             this.optSession.TabIndex = 6;
@@ -93,7 +97,7 @@ namespace TALRANIA.Net.CustomizedControl
             // 
             // optGTC
             // 
-            this.optGTC.AutoSize = true;
+            this.optGTC.Size = new System.Drawing.Size(50, 20);
             this.optGTC.Location = new System.Drawing.Point(180, 126);
             this.optGTC.Name = "optGTC";
             this.optGTC.TabIndex = 7;
@@ -116,6 +120,34 @@ namespace TALRANIA.Net.CustomizedControl
             this.lblStatus.Location = new System.Drawing.Point(3, 186);
             this.lblStatus.Name = "lblStatus";
             // 
+            // lblClient
+            // 
+            this.lblClient.AutoSize = true;
+            this.lblClient.Location = new System.Drawing.Point(3, 10);
+            this.lblClient.Name = "lblClient";
+            this.lblClient.Text = "Client";
+            // 
+            // lblStock
+            // 
+            this.lblStock.AutoSize = true;
+            this.lblStock.Location = new System.Drawing.Point(3, 40);
+            this.lblStock.Name = "lblStock";
+            this.lblStock.Text = "Stock";
+            // 
+            // lblPrice
+            // 
+            this.lblPrice.AutoSize = true;
+            this.lblPrice.Location = new System.Drawing.Point(3, 69);
+            this.lblPrice.Name = "lblPrice";
+            this.lblPrice.Text = "Price";
+            // 
+            // lblLot
+            // 
+            this.lblLot.AutoSize = true;
+            this.lblLot.Location = new System.Drawing.Point(3, 99);
+            this.lblLot.Name = "lblLot";
+            this.lblLot.Text = "Lot";
+            // 
             // OrderSellMini
             // 
             this.Controls.Add(this.cboClientIDS);
@@ -128,6 +160,10 @@ namespace TALRANIA.Net.CustomizedControl
             this.Controls.Add(this.optGTC);
             this.Controls.Add(this.btnSend);
             this.Controls.Add(this.lblStatus);
+            this.Controls.Add(this.lblClient);
+            this.Controls.Add(this.lblStock);
+            this.Controls.Add(this.lblPrice);
+            this.Controls.Add(this.lblLot);
             this.ForeColor = System.Drawing.Color.White;
             this.Name = "OrderSellMini";
             this.Size = new System.Drawing.Size(374, 204);
@@ -150,5 +186,9 @@ namespace TALRANIA.Net.CustomizedControl
         private System.Windows.Forms.RadioButton optGTC;
         protected System.Windows.Forms.Button btnSend;
         private System.Windows.Forms.Label lblStatus;
+        private System.Windows.Forms.Label lblClient;
+        private System.Windows.Forms.Label lblStock;
+        private System.Windows.Forms.Label lblPrice;
+        private System.Windows.Forms.Label lblLot;
     }
 }

@@ -20,6 +20,7 @@ namespace TALRANIA.Net.CustomizedControl
             this.txtOrderID = new System.Windows.Forms.TextBox();
             this.lblOrder = new System.Windows.Forms.Label();
             this.btnWithdraw = new System.Windows.Forms.Button();
+            this.lblOrderID = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // txtOrderID
@@ -39,6 +40,7 @@ namespace TALRANIA.Net.CustomizedControl
             // 
             // btnWithdraw
             // 
+            this.btnWithdraw.ForeColor = System.Drawing.Color.White;
             this.btnWithdraw.Location = new System.Drawing.Point(62, 66);
             this.btnWithdraw.Name = "btnWithdraw";
             this.btnWithdraw.Size = new System.Drawing.Size(107, 28);
@@ -47,11 +49,20 @@ namespace TALRANIA.Net.CustomizedControl
             this.btnWithdraw.UseVisualStyleBackColor = true;
             this.btnWithdraw.Click += new System.EventHandler(this.btnWithdraw_Click);
             // 
+            // lblOrderID
+            // 
+            this.lblOrderID.AutoSize = true;
+            this.lblOrderID.ForeColor = System.Drawing.Color.White;
+            this.lblOrderID.Location = new System.Drawing.Point(3, 9);
+            this.lblOrderID.Name = "lblOrderID";
+            this.lblOrderID.Text = "Order ID";
+            // 
             // OrderWithdrawMini
             // 
             this.Controls.Add(this.txtOrderID);
             this.Controls.Add(this.lblOrder);
             this.Controls.Add(this.btnWithdraw);
+            this.Controls.Add(this.lblOrderID);
             this.Name = "OrderWithdrawMini";
             this.Size = new System.Drawing.Size(374, 211);
             this.Load += new System.EventHandler(this.OrderWithdrawMini_Load);
@@ -65,5 +76,6 @@ namespace TALRANIA.Net.CustomizedControl
         private System.Windows.Forms.TextBox txtOrderID;
         private System.Windows.Forms.Label lblOrder;
         public System.Windows.Forms.Button btnWithdraw;
+        private System.Windows.Forms.Label lblOrderID;
     }
 }

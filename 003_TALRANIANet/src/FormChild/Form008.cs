@@ -835,6 +835,7 @@ namespace TALRANIA.Net.FormChild
             this.tabctrl.Controls.Add(this.tabAmend);
             this.tabctrl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabctrl.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
+            this.tabctrl.ItemSize = new System.Drawing.Size(88, 20);
             this.tabctrl.Location = new System.Drawing.Point(0, 0);
             this.tabctrl.Name = "tabctrl";
             this.tabctrl.SelectedIndex = 0;

@@ -21,6 +21,7 @@ namespace TALRANIA.Net.FormChild
             this.optSavePIN = new System.Windows.Forms.CheckBox();
             this.orderBuy1 = new TALRANIA.Net.CustomizedControl.OrderBuy();
             this.panel1 = new System.Windows.Forms.Panel();
+            this.lblPin = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -41,7 +42,7 @@ namespace TALRANIA.Net.FormChild
             this.optSavePIN.Location = new System.Drawing.Point(432, 10);
             this.optSavePIN.Name = "optSavePIN";
             this.optSavePIN.TabIndex = 147;
-            this.optSavePIN.Text = "Save PIN";
+            this.optSavePIN.Text = "Save";
             this.optSavePIN.UseVisualStyleBackColor = false;
             this.optSavePIN.CheckedChanged += new System.EventHandler(this.optSavePIN_CheckedChanged);
             // 
@@ -52,8 +53,18 @@ namespace TALRANIA.Net.FormChild
             this.orderBuy1.Name = "orderBuy1";
             this.orderBuy1.TabIndex = 0;
             // 
+            // lblPin
+            // 
+            this.lblPin.AutoSize = true;
+            this.lblPin.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
+            this.lblPin.ForeColor = System.Drawing.Color.White;
+            this.lblPin.Location = new System.Drawing.Point(483, 11);
+            this.lblPin.Name = "lblPin";
+            this.lblPin.Text = "PIN";
+            // 
             // panel1
             // 
+            this.panel1.Controls.Add(this.lblPin);
             this.panel1.BackgroundImage = global::TALRANIA.Net.Properties.Resources.headerBuy;
             this.panel1.Controls.Add(this.optSavePIN);
             this.panel1.Controls.Add(this.txtPIN);
@@ -91,5 +102,6 @@ namespace TALRANIA.Net.FormChild
         private System.Windows.Forms.CheckBox optSavePIN;
         private CustomizedControl.OrderBuy orderBuy1;
         private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Label lblPin;
     }
 }

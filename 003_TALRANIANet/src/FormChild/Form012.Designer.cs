@@ -20,12 +20,13 @@ namespace TALRANIA.Net.FormChild
             this.txtPIN = new System.Windows.Forms.TextBox();
             this.optSavePIN = new System.Windows.Forms.CheckBox();
             this.panel1 = new System.Windows.Forms.Panel();
+            this.lblPin = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
             // txtPIN
             // 
-            this.txtPIN.Location = new System.Drawing.Point(90, 6);
+            this.txtPIN.Location = new System.Drawing.Point(42, 6);
             this.txtPIN.Name = "txtPIN";
             this.txtPIN.PasswordChar = '*';
             this.txtPIN.Size = new System.Drawing.Size(93, 20);
@@ -35,14 +36,24 @@ namespace TALRANIA.Net.FormChild
             // optSavePIN
             // 
             this.optSavePIN.AutoSize = true;
-            this.optSavePIN.Location = new System.Drawing.Point(3, 8);
+            this.optSavePIN.ForeColor = System.Drawing.Color.White;
+            this.optSavePIN.Location = new System.Drawing.Point(144, 8);
             this.optSavePIN.Name = "optSavePIN";
             this.optSavePIN.TabIndex = 2;
             this.optSavePIN.Text = "Save PIN";
             this.optSavePIN.CheckedChanged += new System.EventHandler(this.optSavePIN_CheckedChanged);
             // 
+            // lblPin
+            // 
+            this.lblPin.AutoSize = true;
+            this.lblPin.ForeColor = System.Drawing.Color.White;
+            this.lblPin.Location = new System.Drawing.Point(3, 9);
+            this.lblPin.Name = "lblPin";
+            this.lblPin.Text = "PIN";
+            // 
             // panel1
             // 
+            this.panel1.Controls.Add(this.lblPin);
             this.panel1.Controls.Add(this.optSavePIN);
             this.panel1.Controls.Add(this.txtPIN);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
@@ -82,6 +93,7 @@ namespace TALRANIA.Net.FormChild
         private System.Windows.Forms.TextBox txtPIN;
         private System.Windows.Forms.CheckBox optSavePIN;
         private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Label lblPin;
         private CustomizedControl.OrderAmmendSellMini orderAmmend1;
     }
 }
