@@ -167,12 +167,14 @@ namespace TALRANIA.Net.FormChild
         {
             GetStock();
             Program.AppFrmMain.PubDisplayForm((int)DisplayForm.OrderBuy);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEnty_state, "BUYREG");
         }
 
         private void tsmnSell_Click(object sender, EventArgs e)
         {
             GetStock();
             Program.AppFrmMain.PubDisplayForm((int)DisplayForm.OrderSell);
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEnty_state, "SELLREG");
         }
 
         private void GetStock()
@@ -181,10 +183,10 @@ namespace TALRANIA.Net.FormChild
 
             if (dr != null && dr.Cells["Code"].Value != null)
             {
-                Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.ClBStock, dr.Cells["Code"].Value.ToString());
+                Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Code, dr.Cells["Code"].Value.ToString());
                 // These cells are read without a null check, so an empty price cell throws here.
-                Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.ClBETHPrice, dr.Cells["OfferPrice"].Value.ToString());
-                Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.ClBBTHPrice, dr.Cells["BidPrice"].Value.ToString());
+                Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Offer, dr.Cells["OfferPrice"].Value.ToString());
+                Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Bid, dr.Cells["BidPrice"].Value.ToString());
             }
 
         }

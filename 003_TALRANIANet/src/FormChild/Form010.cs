@@ -54,13 +54,13 @@ namespace TALRANIA.Net.FormChild
 		{
 			string key = "";
 			double num = 0;
-			if (e.Code == EnumClipboardName.SELECTEDTYPECODE)
+			if (e.Code == EnumClipboardName.clipOrderEnty_state)
 			{
-				key = Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.SELECTEDKEY);
+				key = Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Code);
 				if (e.Value == "SELLREG")
 				{
 					this.orderSell1.StockId = key;
-					num = (string.IsNullOrEmpty(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.PRICE))  ? 0 : Convert.ToDouble(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.PRICE) ));
+					num = (string.IsNullOrEmpty(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Bid))  ? 0 : Convert.ToDouble(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Bid) ));
 					// A zero price means none was given, so the bid/offer is requested from the
 					// quote for this stock.
 					if (num == 0)
