@@ -94,10 +94,11 @@ namespace TALRANIA.Tests
             string note = null;
             dset.OnRTOrderChangedData += (s, e) => note = e.Note;
 
-            Rt(Order("7", "O", "1"), new RTOrderChangedData { OrderId = "7", OrderStatus = "W", Note = "withdrawn" });
+            Rt(Order("7", "O", "1"), new RTOrderChangedData { OrderId = "7", OrderStatus = "P", MatchQty = "100", Note = "partly matched" });
 
-            Assert.Equal("W", S21DSet.Helper.Order.GetSingleByOrderID("7").OrderStatus);
-            Assert.Equal("withdrawn", note);
+            S21DSet.OrderRow row = S21DSet.Helper.Order.GetSingleByOrderID("7");
+            Assert.Equal(new object[] { "P", 100d, "1" }, new object[] { row.OrderStatus, row.DoneVolume, row.DoneLot });
+            Assert.Equal("partly matched", note);
         }
 
         [Fact]

@@ -1,13 +1,16 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
+using TALRANIA.LayoutTools;
 using TALRANIA.Net;
 using TALRANIA.Net.CustomizedControl;
 using TALRANIA.Net.Data;
 using TALRANIA.Net.FormChild;
+using TALRANIA.ProtocolFraming.MIFrame;
 using TALRANIA.ProtocolFraming.RemoteTrading;
 using Xunit;
 using static TALRANIA.Tests.TestProgram;
@@ -60,7 +63,7 @@ namespace TALRANIA.Tests
                 Row(ds.Stock, "StockID", "BBCA", "Lot", 100, "Liquidity", "1");
                 Row(ds.PriceFraksi, "PriceFrom", 0d, "PriceTo", 5000d, "Fraksi", 25d);
                 Row(ds.Order, "OrderID", "7", "MarketOrderID", "0", "ClientID", "C1", "StockID", "BBCA", "BoardID", "RG", "MarketID", "BEJ", "BuySell", "B",
-                    "OrderPrice", "1000", "OrderLot", "2", "OrderVolume", 200d, "DoneVolume", 0d, "Amount", 200000d, "OrderStatus", "O", "OrderExpire", "1",
+                    "OrderPrice", "1000", "OrderLot", "2", "OrderVolume", 200d, "DoneLot", "0", "DoneVolume", 0d, "Amount", 200000d, "OrderStatus", "O", "OrderExpire", "1",
                     "EntryBy", "U1", "Nationality", "D", "StockBalance", "0", "Selected", true);
                 ds.AcceptChanges();
                 FormMain main = Main();
@@ -108,28 +111,20 @@ namespace TALRANIA.Tests
             });
         }
 
-        [Fact]
-        public void EmptyPriceOrZeroLotSendsNothingAndSaysWhy()
+        // An empty price, no lots, a price off the price fraction or more lots than
+        // Program.MaxLotPerOrder (50,000 unless the server says otherwise).
+        [Theory]
+        [InlineData("", "3", "Price")]
+        [InlineData("1000", "0", "Lot")]
+        [InlineData("1010", "1", "price fraction")]
+        [InlineData("1000", "50001", "maximum of 50,000 lots")]
+        public void AnOrderTheChecksRefuseSendsNothingAndSaysWhy(string price, string lot, string why)
         {
             OnForms(forms =>
             {
                 OrderBuy order = Find<OrderBuy>(forms.DisplayForm(9), "orderBuy1");
-                Enter(order, "", "3");
-                Assert.Contains("Price", Find<Label>(order, "lblStatus").Text);
-                Enter(order, "1000", "0");
-                Assert.Contains("Lot", Find<Label>(order, "lblStatus").Text);
-                Assert.Null(NextRt(EnumRemoteTradingFrame.OrderSave, 500));
-            });
-        }
-
-        [Fact]
-        public void PriceOffThePriceFractionIsRefused()
-        {
-            OnForms(forms =>
-            {
-                OrderBuy order = Find<OrderBuy>(forms.DisplayForm(9), "orderBuy1");
-                Enter(order, "1010", "1");
-                Assert.Contains("price fraction", Find<Label>(order, "lblStatus").Text);
+                Enter(order, price, lot);
+                Assert.Contains(why, Find<Label>(order, "lblStatus").Text);
                 Assert.Null(NextRt(EnumRemoteTradingFrame.OrderSave, 500));
             });
         }
@@ -205,6 +200,92 @@ namespace TALRANIA.Tests
                     Find<TabControl>(form, "tabControl1").SelectedIndex = 0;
                     Assert.True(Until(() => cash.Text == 400000000.ToString("N0")), cash.Text);
                 }
+            });
+        }
+
+        [Fact]
+        public void Form021WithdrawsEveryTickedOrder()
+        {
+            OnForms(forms =>
+            {
+                Row(Program.DSetTALRANIA.Order, "OrderID", "8", "ClientID", "C1", "StockID", "BBCA", "BuySell", "S", "OrderStatus", "O", "EntryBy", "U1", "Selected", true);
+                Program.DSetTALRANIA.Order.AcceptChanges();
+                OrderWithdraw withdraw = Find<OrderWithdraw>(forms.DisplayForm(21), "orderWithdraw1");
+                // Unticking all and ticking all again keeps both in the list.
+                CheckBox all = Find<CheckBox>(withdraw, "chkAll");
+                all.Checked = true;
+                all.Checked = false;
+                all.Checked = true;
+                withdraw.BtnWithdrawClick(null, EventArgs.Empty);
+                string[] sent = { NextRt(EnumRemoteTradingFrame.OrderWithdraw, 500)?[3], NextRt(EnumRemoteTradingFrame.OrderWithdraw, 500)?[3] };
+                Assert.Equal(new[] { "7", "8" }, sent.OrderBy(id => id));
+            });
+        }
+
+        // Amend Hit from the order list's menu, on order 7 as the server lists it (investor type
+        // F), goes out at the offer two ticks up.
+        [Fact]
+        public void AmendHitFromTheOrderListSendsTheOrderAtTheOfferTwoTicksUp()
+        {
+            OnForms(forms =>
+            {
+                Send(Trade, 2, new RemoteTradingFraming().CreateFrame(new RTAllOrderData { OrderId = "7", MarketOrderId = "0", ClientId = "C1", StockId = "BBCA", BoardID = "RG", MarketId = "BEJ",
+                    BuySell = "B", OrderPrice = "1,000", OrderLot = "2", OrderVolume = "200", DoneLot = "0", DoneVolume = "0", Amount = "200000", OrderStatus = "O", OrderExpire = "1",
+                    EntryBy = "U1", InvestorType = "F", StockBalance = "0", RecordCount = "1" }, 0));
+                Assert.True(Until(() => Program.DSetTALRANIA.Order[0].OrderPrice == "1,000"));
+                Row(Program.DSetTALRANIA.Quote, "Code", "BBCA", "OfferPrice", 1000d);
+                GridEX grid = Find<GridEXAdv>(forms.DisplayForm(200), "grdxOrder").GridEXObject;
+                grid.MoveTo(0);
+                grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Amend Hit").PerformClick();
+                Application.DoEvents();
+                Find<OrderAmmendBuyBang>(Application.OpenForms.OfType<Form007>().Single(), "orderAmmendBuyBang1").BtnAmmendBClick(null, EventArgs.Empty);
+                string[] f = NextRt(EnumRemoteTradingFrame.OrderSave);
+                Assert.Equal(new[] { "7", "B", "BBCA", "C1", "F", "1,050", "2" }, new[] { f[3 + 0], f[3 + 6], f[3 + 10], f[3 + 16], f[3 + 17], f[3 + 21], f[3 + 22] });
+            });
+        }
+
+        private static void Trade204(string tradeId, string orderId, string side, string amount)
+        {
+            Send(Trade, 3, new MIFraming().CreateFrame(new MIDataAllRTTrade { MarketTradeId = tradeId, OrderID = orderId, StockId = "BBCA", BuySell = side,
+                TradePrice = "1000", TradeLot = "1", TradeVolume = "100", Amount = amount, RecordCount = "3" }, 0));
+        }
+
+        // A trade between two of the user's clients comes once for each side; the net is taken
+        // as each row arrives.
+        [Fact]
+        public void Form204ShowsBothSidesOfATradeAndTheNet()
+        {
+            OnForms(forms =>
+            {
+                Form form = forms.DisplayForm(204);
+                Trade204("1", "7", "B", "2700000");
+                Trade204("1", "8", "S", "2700000");
+                Trade204("2", "7", "B", "1000000");
+                Assert.True(Until(() => { Program.DSetTALRANIA.ProcessCommandMI(); return Program.DSetTALRANIA.RT_Trade.Count == 3; }));
+                Assert.Equal(3, Find<GridEXAdv>(form, "grdxRTTrade").GridEXObject.RowCount);
+                Assert.Equal("Net Buy 1,000,000", Find<Label>(form, "lblVolume").Text + " " + Find<Label>(form, "txtVolume").Text);
+            });
+        }
+
+        // The reports as FormMain's Print Order List and the Trade List's Print write them: an
+        // order just entered, and both sides of a trade.
+        [Fact]
+        public void ReportsListAnOrderJustEnteredAndBothSidesOfATrade()
+        {
+            OnForms(forms =>
+            {
+                Enter(Find<OrderBuy>(forms.DisplayForm(9), "orderBuy1"), "1025", "3");
+                Field<ToolStripMenuItem>(Program.AppFrmMain, "mnuItem_PrintOrderList").PerformClick();
+                Assert.Contains("1,025</td>", File.ReadAllText(Program.LayoutsPath + "allorder.html"));
+                Assert.EndsWith("</HTML>", File.ReadAllText(Program.LayoutsPath + "allorder.html").Trim());
+                Form form = forms.DisplayForm(204);
+                Trade204("1", "7", "B", "2700000");
+                Trade204("1", "8", "S", "2700000");
+                Assert.True(Until(() => { Program.DSetTALRANIA.ProcessCommandMI(); return Program.DSetTALRANIA.RT_Trade.Count == 2; }));
+                Find<Button>(form, "btnPrint").PerformClick();
+                string trades = File.ReadAllText(Program.LayoutsPath + "alltrade.html");
+                Assert.Contains("Total Done BUY", trades);
+                Assert.Contains("Total Done SELL", trades);
             });
         }
     }
