@@ -990,13 +990,13 @@ namespace TALRANIA.Net
                     //set ClipBoard untuk Micro II
                     if (stsBBidBOffer)
                     {
-                        DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.BidPrice, foundRow[0].BidPrice.ToString());
-                        DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.OfferPrice, foundRow[0].OfferPrice.ToString());
+                        DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Bid, foundRow[0].BidPrice.ToString());
+                        DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Offer, foundRow[0].OfferPrice.ToString());
                     }
                     else
                     {
-                        DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.BidPrice, foundRow[0].OfferPrice.ToString());
-                        DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.OfferPrice, foundRow[0].BidPrice.ToString());
+                        DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Bid, foundRow[0].OfferPrice.ToString());
+                        DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Offer, foundRow[0].BidPrice.ToString());
                     }
                 }
             }

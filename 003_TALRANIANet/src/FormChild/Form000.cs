@@ -184,6 +184,7 @@ namespace TALRANIA.Net.FormChild
             if (dr != null && dr.Cells["Code"].Value != null)
             {
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Code, dr.Cells["Code"].Value.ToString());
+                Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.StockCode, dr.Cells["Code"].Value.ToString());
                 // These cells are read without a null check, so an empty price cell throws here.
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Offer, dr.Cells["OfferPrice"].Value.ToString());
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Bid, dr.Cells["BidPrice"].Value.ToString());

@@ -629,7 +629,7 @@ namespace TALRANIA.Net.FormChild
             // tick.
             if (dblPriceB == 0 && _boolGetPrice)
             {
-                dblPriceB = string.IsNullOrEmpty(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.StockBuyPrice)) ? 0 : Convert.ToDouble(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.StockBuyPrice));
+                dblPriceB = string.IsNullOrEmpty(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Bid)) ? 0 : Convert.ToDouble(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Bid));
                 orderBuyMini1.Price = dblPriceB.ToString();
             }
             else
@@ -642,7 +642,7 @@ namespace TALRANIA.Net.FormChild
 
             if (dblPriceS == 0 && _boolGetPrice)
             {
-                dblPriceS = string.IsNullOrEmpty(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.StockSellPrice)) ? 0 : Convert.ToDouble(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.StockSellPrice));
+                dblPriceS = string.IsNullOrEmpty(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Offer)) ? 0 : Convert.ToDouble(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Offer));
                 orderSellMini1.Price = dblPriceS.ToString();
             }
             else
