@@ -10,14 +10,12 @@ SERVER=stubs/TradingServer/bin/Debug/net48/TradingServer.exe
 [ -f "$OUT/TALRANIA.Net.exe" ] && [ -f "$SERVER" ] || dotnet build TALRANIA.sln
 mkdir -p run
 cp -r "$OUT/." run/
-sed -i -e 's#<value>203.0.113.22;203.0.113.109</value>#<value>127.0.0.1</value>#' \
-       -e 's#<value>443;443</value>#<value>5443</value>#' \
-       -e 's#http://203.0.113.24:7777/#http://127.0.0.1:7777/#' \
+sed -i -e 's#http://203.0.113.24:7777/#http://127.0.0.1:7777/#' \
        -e 's#https://m2.trading.example/Intraday/#http://127.0.0.1:7777/Intraday/#' \
        -e 's#https://watchlist.example/Watchlist/WatchlistService.svc/#http://127.0.0.1:7777/Watchlist/#' \
        run/TALRANIA.Net.exe.config
-# Mono reads user-scoped settings only from the user.config it keeps per exe path, not from the
-# exe's .config, so the server list is put there too.
+# The server list is user-scoped (no entry in the exe's .config), so it is put in the user.config
+# Mono keeps per exe path, unless a Save in the setting window has put it there already.
 U=${XDG_DATA_HOME:-$HOME/.local/share}/TALRANIA/TALRANIA.Net.exe_Url_$(printf 'file://%s' "$PWD/run/TALRANIA.Net.exe" | sha1sum | cut -c1-40)
 mkdir -p "$U"
 [ -f "$U/user.config" ] || echo '<configuration><userSettings><TALRANIA.Net.Properties.Settings></TALRANIA.Net.Properties.Settings></userSettings></configuration>' > "$U/user.config"
