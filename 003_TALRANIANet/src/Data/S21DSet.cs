@@ -554,6 +554,14 @@ namespace TALRANIA.Net.Data
                     if (OnMessage != null)
                         OnMessage(this, new RTMessageEventArgs { Message = new RTMessageData(data).Message });
                     break;
+                case EnumRemoteTradingFrame.ChangePassword:
+                    if (OnMessage != null)
+                        OnMessage(this, new RTMessageEventArgs { Message = new RTChangePasswordData(data).Message });
+                    break;
+                case EnumRemoteTradingFrame.ChangePin:
+                    if (OnMessage != null)
+                        OnMessage(this, new RTMessageEventArgs { Message = new RTChangePINData(data).Message });
+                    break;
                 case EnumRemoteTradingFrame.CheckConnect:
                     if (OnCheckConnectStatusData != null)
                         OnCheckConnectStatusData(this, new RTCheckConnectStatusEventArgs());
