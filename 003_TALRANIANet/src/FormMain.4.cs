@@ -112,6 +112,7 @@ namespace TALRANIA.Net
             panelSplitToolbar.Top = MainMenu.Size.Height;
             // Centres the split toolbar panel on the toolbar's right edge, just below the menu.
             panelSplitToolbar.Left = Toolbar.Width - (panelSplitToolbar.Width / 2);
+            Toolbar.PerformLayout();
         }
 
         private void mnuItem_LoguotApp_Click(object sender, EventArgs e)

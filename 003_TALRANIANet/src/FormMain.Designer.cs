@@ -458,6 +458,7 @@ namespace TALRANIA.Net
             this.FormClosing += new FormClosingEventHandler(this.frmMain_FormClosing);
             this.KeyDown += new KeyEventHandler(this.frmMain_KeyDown);
             this.Resize += new System.EventHandler(this.FormMain_Resize);
+            this.Shown += new System.EventHandler(this.FormMain_Resize);
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
             this.Toolbar.ResumeLayout(false);
