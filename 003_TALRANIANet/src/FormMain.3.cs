@@ -110,7 +110,7 @@ namespace TALRANIA.Net
       
                 // Unless the order list is the last active form, the all-orders screen is opened
                 // instead and the amend waits for the next click.
-                if (Program.LastActiveForm.Name != "Form200")
+                if (Program.LastActiveForm == null || Program.LastActiveForm.Name != "Form200")
                 {
                     this.MenuItemClick(this.mnuitem_Allorder, new EventArgs());
                     return;
@@ -167,7 +167,7 @@ namespace TALRANIA.Net
                     return;
                 }
             }
-            if (Program.LastActiveForm.Name != "Form200")
+            if (Program.LastActiveForm == null || Program.LastActiveForm.Name != "Form200")
                 {
                     this.MenuItemClick(this.mnuitem_Allorder, new EventArgs());
                     return;
@@ -228,7 +228,7 @@ namespace TALRANIA.Net
             }
             // Withdraw works only from the order list or Form021; from any other form the
             // all-orders screen opens instead.
-            if (Program.LastActiveForm.Name != "Form200" && Program.LastActiveForm.Name != "Form021")
+            if (Program.LastActiveForm == null || Program.LastActiveForm.Name != "Form200" && Program.LastActiveForm.Name != "Form021")
             {
                 this.MenuItemClick(this.mnuitem_Allorder, new EventArgs());
                 return;

@@ -360,12 +360,12 @@ namespace TALRANIA.Net
             Program.makeSureTempsContent("Forex.XML");
             Program.makeSureTempsContent("Regional.XML");
 
-            Program.makeSureTempsContent("Workspace1.XML");
-            Program.makeSureTempsContent("Workspace2.XML");
-            Program.makeSureTempsContent("Workspace3.XML");
-            Program.makeSureTempsContent("Workspace4.XML");
-            Program.makeSureTempsContent("Workspace5.XML");
-            Program.makeSureTempsContent("Workspace6.XML");
+            Program.makeSureTempsContent("workspace1.xml");
+            Program.makeSureTempsContent("workspace2.xml");
+            Program.makeSureTempsContent("workspace3.xml");
+            Program.makeSureTempsContent("workspace4.xml");
+            Program.makeSureTempsContent("workspace5.xml");
+            Program.makeSureTempsContent("workspace6.xml");
             Program.makeSureTempsContent("logo.bmp");
             Program.makeSureTempsContent("waiting.gif");
             Program.makeSureTempsContent("help.chm");
