@@ -459,6 +459,7 @@ namespace TALRANIA.Net
             this.KeyDown += new KeyEventHandler(this.frmMain_KeyDown);
             this.Resize += new System.EventHandler(this.FormMain_Resize);
             this.Shown += new System.EventHandler(this.FormMain_Resize);
+            this.MdiChildActivate += delegate { Program.LastActiveForm = this.ActiveMdiChild; };
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
             this.Toolbar.ResumeLayout(false);

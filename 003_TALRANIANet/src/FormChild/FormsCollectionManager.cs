@@ -328,6 +328,7 @@ namespace TALRANIA.Net.FormChild
 				// rather than refresh it.
 				frm.Show();
 				frm.BringToFront();
+				frm.Activate();
 			}
 			else
 			{
