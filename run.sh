@@ -7,9 +7,11 @@ set -e
 cd "$(dirname "$0")"
 OUT=003_TALRANIANet/bin/Debug/net48
 SERVER=stubs/TradingServer/bin/Debug/net48/TradingServer.exe
-[ -f "$OUT/TALRANIA.Net.exe" ] && [ -f "$SERVER" ] || dotnet build TALRANIA.sln
-mkdir -p run
+UPDATER=stubs/Updater/bin/Debug/net48/bl.exe
+[ -f "$OUT/TALRANIA.Net.exe" ] && [ -f "$SERVER" ] && [ -f "$UPDATER" ] || dotnet build TALRANIA.sln
+mkdir -p run/repo
 cp -r "$OUT/." run/
+cp "$UPDATER" run/repo/
 sed -i -e 's#http://203.0.113.24:7777/#http://127.0.0.1:7777/#' \
        -e 's#https://m2.trading.example/Intraday/#http://127.0.0.1:7777/Intraday/#' \
        -e 's#https://watchlist.example/Watchlist/WatchlistService.svc/#http://127.0.0.1:7777/Watchlist/#' \
@@ -27,3 +29,5 @@ sleep 1
 cd run
 if [ -z "$DISPLAY" ]; then XVFB="xvfb-run -a"; fi
 MONO_IOMAP=all $XVFB mono TALRANIA.Net.exe "$@"
+# After Check for Update the updater stand-in (repo/bl.exe) starts the client again: the server stays for it.
+while pgrep -f "$PWD/(repo/bl|TALRANIA.Net).exe" >/dev/null; do sleep 1; done
