@@ -656,6 +656,9 @@ namespace TALRANIA.Net
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            // Mono ignores that mode and hands such an exception to ThreadException: thrown on from there,
+            // it leaves Application.DoEvents() for the catch blocks below that show FormExceptionReport.
+            Application.ThreadException += delegate (object sender, ThreadExceptionEventArgs e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.Exception).Throw(); };
             CALDANOWebUrlLink = new CALDANOWebUrl("");
 
             bool runApplication = true;
