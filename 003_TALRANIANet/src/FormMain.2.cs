@@ -180,7 +180,6 @@ namespace TALRANIA.Net
 		}
 		private void DSetTALRANIA_OnQuoteLQ45Data(object sender, QuoteLQ45DataEventArgs e)
 		{
-			compositeTicker1.setTickerValue("LQ45 : ", e.Last, e.Change);
 			txtLQ45_Menu.Text = "LQ45 " + e.Last + " " + e.Change + " " + e.Percent;
 			double chg = 0;
 			// If the change fails to parse, it stays 0 and the label is shown in yellow.
