@@ -1,14 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using TALRANIA.Net;
+using TALRANIA.Net.Communication;
 using TALRANIA.Net.CustomizedControl;
 using TALRANIA.Net.FormChild;
 using TALRANIA.ProtocolFraming;
 using TALRANIA.ProtocolFraming.IqpFraming;
 using TALRANIA.ProtocolFraming.RemoteTrading;
+using TALRANIA.SecureMultiSocket;
+using Server = TradingServer.Server;
 using Xunit;
 using static TALRANIA.Tests.TestProgram;
 
@@ -119,6 +125,58 @@ namespace TALRANIA.Tests
                 Rt(new RTLogOnPinAccepted { UserId = "U1", Reason = "", DataCreatedTime = "" });
                 Assert.Equal(Program.ePINState.eStLogin, Program.PINState);
                 Assert.True(pin.IsDisposed);
+            });
+        }
+
+        [Theory]
+        [InlineData("mnuitem_ChangePassword", "demo123", "newpass99", "Password")]
+        [InlineData("mnuitem_ChangePin", "123456", "654320", "PIN")]
+        public void ChangeShowsTheServersAnswerAWrongOldOneRefused(string menu, string old, string next, string what)
+        {
+            OnMain(main =>
+            {
+                using (Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
+                using (SecureClientSocket trading = new SecureClientSocket(7, false, false))
+                {
+                    server.Start(0, 0, 0);
+                    trading.Connect("127.0.0.1", server.TradingPort);
+                    Assert.True(SpinWait.SpinUntil(() => trading.Connected, 5000));
+                    Program.RTradeComm = new RTCommunication();
+                    Program.RTradeComm.Initialize(trading);
+                    Program.RTradeComm.DataQueue = Program.DSetTALRANIA;
+                    bool logged = false;
+                    Program.DSetTALRANIA.OnLoginData += delegate { logged = true; };
+                    trading.SendDataRT(new RemoteTradingFraming().CreateFrame(new RTLogOnData { UserId = "DEMO", Password = "demo123", TerminalId = "T1", TradingChannel = "1", Version = "1", AppCode = "" }, 0));
+                    Assert.True(Until(() => logged));
+                    Program.DSetTALRANIA.LoginData.UserId = "DEMO";
+
+                    foreach (string[] attempt in new[] { new[] { "wrong", what + " not changed: old " }, new[] { old, what + " changed" } })
+                    {
+                        Field<ToolStripMenuItem>(main, menu).PerformClick();
+                        Form001 change = main.MdiChildren.OfType<Form001>().Single();
+                        Field<TextBox>(change, "txtOld").Text = attempt[0];
+                        Field<TextBox>(change, "txtNew").Text = Field<TextBox>(change, "txtConfirm").Text = next;
+                        Field<Button>(change, "btnOK").PerformClick();
+                        Assert.True(Until(() => main.MdiChildren.OfType<Form999>().Any(m => m.lblMessage.Text.StartsWith(attempt[1]))));
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void GrayThemeColoursTheOpenWindowsAndTheOnesOpenedAfter()
+        {
+            OnMain(main =>
+            {
+                Color gray = Color.FromArgb(95, 95, 95);
+                Form orders = main.FormCollectionManager.DisplayForm(200);
+                Assert.NotEqual(gray, Field<Panel>(orders, "pnlFilter").BackColor);
+                Field<ToolStripMenuItem>(main, "mnuitem_GrayTheme").PerformClick();
+                Assert.Equal(gray, Field<Panel>(orders, "pnlFilter").BackColor);
+                orders.Close();
+
+                Form again = main.FormCollectionManager.DisplayForm(200);
+                Assert.True(Until(() => Field<Panel>(again, "pnlFilter").BackColor == gray));
             });
         }
     }

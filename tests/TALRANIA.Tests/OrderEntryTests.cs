@@ -288,5 +288,24 @@ namespace TALRANIA.Tests
                 Assert.Contains("Total Done SELL", trades);
             });
         }
+
+        [Fact]
+        public void ToolbarAmendAmendsTheOrderChosenInTheOrderListInFront()
+        {
+            OnForms(forms =>
+            {
+                ToolStripButton amend = Field<ToolStripButton>(Program.AppFrmMain, "tsButton_Amend");
+                // Right after the log-on no window was active yet: the order list opens to choose from.
+                amend.PerformClick();
+                Form orders = forms.DisplayForm(200);
+                forms.DisplayForm(704);
+                // The toolbar's Orders brings the list back to the front.
+                Assert.Same(orders, forms.DisplayForm(200));
+                Find<GridEXAdv>(orders, "grdxOrder").GridEXObject.Row = 0;
+                amend.PerformClick();
+                Assert.Equal("7", Program.OrderId);
+                Assert.Single(Program.AppFrmMain.MdiChildren, f => f is Form011);
+            });
+        }
     }
 }

@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using TALRANIA.Net;
+using TALRANIA.Net.FormChild;
 using TALRANIA.ProtocolFraming;
+using TALRANIA.ProtocolFraming.IqpFraming;
 using TALRANIA.ProtocolFraming.RemoteTrading;
 using Xunit;
 using static TALRANIA.Tests.TestProgram;
@@ -126,6 +130,56 @@ namespace TALRANIA.Tests
 
             Assert.Equal("C;A;B", TALRANIA.Net.Properties.Settings.Default.ServerAddress);
             Assert.Equal("3;1;2", TALRANIA.Net.Properties.Settings.Default.ServerPort);
+        }
+
+        [Fact]
+        public void ConnectionSettingsSavedFromTheMenuAreWhatTheNextStartShows()
+        {
+            OnUiThread(() =>
+            {
+                using (Form834 menuWindow = new Form834())
+                {
+                    menuWindow.Show();
+                    menuWindow.txtServers.Text = "127.0.0.1;localhost";
+                    menuWindow.txtPorts.Text = "5443;5444";
+                    menuWindow.btnSave.PerformClick();
+                }
+                TALRANIA.Net.Properties.Settings.Default.Reload();
+                using (FormSetting next = new FormSetting())
+                {
+                    Assert.Equal("127.0.0.1;localhost", next.txtServers.Text);
+                    Assert.Equal("5443;5444", next.txtPorts.Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void AnErrorInTheProgramsLoopShowsTheCrashReportWithItsText()
+        {
+            OnUiThread(() =>
+            {
+                // A window taking the live trades fails on one, in Program's trade loop.
+                Program.DSetTALRANIA.OnOneDataLiveTrade += delegate { throw new InvalidOperationException("trade window failed"); };
+                Program.DSetTALRANIA.PushQueueTrade(new TradeFrameData());
+                string shown = null;
+                // The user reads the report and closes it, which ends the run; or the run ends after 5 s.
+                Timer user = new Timer { Interval = 50 };
+                user.Tick += delegate
+                {
+                    foreach (FormExceptionReport report in Application.OpenForms.OfType<FormExceptionReport>().ToArray())
+                    {
+                        shown = Field<TextBox>(report, "textBoxMessage").Text;
+                        report.DialogResult = DialogResult.Cancel;
+                        Program.ProgramState = Program.eProgramState.eStStop;
+                    }
+                };
+                user.Start();
+                Program.ProgramState = Program.eProgramState.eStRun;
+                using (new System.Threading.Timer(delegate { Program.ProgramState = Program.eProgramState.eStStop; }, null, 5000, Timeout.Infinite))
+                    typeof(Program).GetMethod("processQuoteTrade", Hidden).Invoke(null, null);
+                user.Dispose();
+                Assert.Contains("trade window failed", shown);
+            });
         }
     }
 }

@@ -148,6 +148,8 @@ namespace TALRANIA.Tests
         [ModuleInitializer]
         internal static void StartUiThread()
         {
+            // The settings the tests save go to a user.config of this run's own, not the one all runs share.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "talrania-tests-" + Guid.NewGuid().ToString("N")));
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
