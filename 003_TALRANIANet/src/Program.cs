@@ -360,12 +360,12 @@ namespace TALRANIA.Net
             Program.makeSureTempsContent("Forex.XML");
             Program.makeSureTempsContent("Regional.XML");
 
-            Program.makeSureTempsContent("Workspace1.XML");
-            Program.makeSureTempsContent("Workspace2.XML");
-            Program.makeSureTempsContent("Workspace3.XML");
-            Program.makeSureTempsContent("Workspace4.XML");
-            Program.makeSureTempsContent("Workspace5.XML");
-            Program.makeSureTempsContent("Workspace6.XML");
+            Program.makeSureTempsContent("workspace1.xml");
+            Program.makeSureTempsContent("workspace2.xml");
+            Program.makeSureTempsContent("workspace3.xml");
+            Program.makeSureTempsContent("workspace4.xml");
+            Program.makeSureTempsContent("workspace5.xml");
+            Program.makeSureTempsContent("workspace6.xml");
             Program.makeSureTempsContent("logo.bmp");
             Program.makeSureTempsContent("waiting.gif");
             Program.makeSureTempsContent("help.chm");
@@ -656,6 +656,9 @@ namespace TALRANIA.Net
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            // Mono ignores that mode and hands such an exception to ThreadException: thrown on from there,
+            // it leaves Application.DoEvents() for the catch blocks below that show FormExceptionReport.
+            Application.ThreadException += delegate (object sender, ThreadExceptionEventArgs e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.Exception).Throw(); };
             CALDANOWebUrlLink = new CALDANOWebUrl("");
 
             bool runApplication = true;
@@ -784,9 +787,9 @@ namespace TALRANIA.Net
                             AppSplash.Dispose();
                             ProgramState = eProgramState.eStLogin;
                             // Moves the server that answered to the front of the saved list, so
-                            // the next start tries it first; this runs only after the market
-                            // socket is connected, so RemoteHost and RemotePort are set.
-                            promoteServerPriority(AllComm.RemoteHost.ToString(), AllComm.RemotePort);
+                            // the next start tries it first; it is the list entry Reconnect gave
+                            // the trading socket (the market socket's port is always 444).
+                            promoteServerPriority(servers[idxServer], ports[idxServer]);
                             break;
 
 
