@@ -787,9 +787,9 @@ namespace TALRANIA.Net
                             AppSplash.Dispose();
                             ProgramState = eProgramState.eStLogin;
                             // Moves the server that answered to the front of the saved list, so
-                            // the next start tries it first; it is the list entry Reconnect gave
-                            // the trading socket (the market socket's port is always 444).
-                            promoteServerPriority(servers[idxServer], ports[idxServer]);
+                            // the next start tries it first; the trading socket's host and port
+                            // are the list's (the market socket's port is always 444).
+                            promoteServerPriority(AllCommTrd.RemoteHost.ToString(), AllCommTrd.RemotePort);
                             break;
 
 
