@@ -98,6 +98,26 @@ namespace TALRANIA.Tests
             });
         }
 
+        // Without the PIN log-in a send asks for the PIN typed; the server's yes logs the PIN in
+        // and sends the order, once.
+        [Fact]
+        public void BuyBeforeThePinLogInSendsThePinThenTheOrder()
+        {
+            OnForms(forms =>
+            {
+                Program.PINState = Program.ePINState.eStLogoff;
+                Form form = forms.DisplayForm(9);
+                Find<TextBox>(form, "txtPIN").Text = "123456";
+                Enter(Find<OrderBuy>(form, "orderBuy1"), "1025", "3");
+                Assert.Equal("123456", NextRt(EnumRemoteTradingFrame.LogOnPin)[3 + 1]);
+                Send(Trade, 2, new RemoteTradingFraming().CreateFrame(new RTLogOnPinAccepted { UserId = "U1", Reason = "", DataCreatedTime = "" }, 0));
+
+                Assert.True(Until(() => Program.PINState == Program.ePINState.eStLogin));
+                Assert.Equal("B", NextRt(EnumRemoteTradingFrame.OrderSave)[3 + 6]);
+                Assert.Null(NextRt(EnumRemoteTradingFrame.LogOnPin, 300));
+            });
+        }
+
         [Fact]
         public void SellThroughForm008SellTabSendsSideS()
         {
