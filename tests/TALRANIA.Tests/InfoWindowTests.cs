@@ -15,8 +15,6 @@ using TALRANIA.Net.Communication;
 using TALRANIA.Net.CustomizedControl.StockChartX;
 using TALRANIA.Net.FormChild;
 using TALRANIA.ProtocolFraming.RemoteTrading;
-using TALRANIA.SecureMultiSocket;
-using Server = TradingServer.Server;
 using Xunit;
 using static TALRANIA.Tests.TestProgram;
 
@@ -107,20 +105,8 @@ namespace TALRANIA.Tests
         {
             OnUi(() =>
             {
-                using (Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
-                using (SecureClientSocket trading = new SecureClientSocket(7, false, false))
+                using (StandIn())
                 {
-                    server.Start(0, 0, 0);
-                    trading.Connect("127.0.0.1", server.TradingPort);
-                    Assert.True(SpinWait.SpinUntil(() => trading.Connected, 5000));
-                    Program.RTradeComm = new RTCommunication();
-                    Program.RTradeComm.Initialize(trading);
-                    Program.RTradeComm.DataQueue = Program.DSetTALRANIA;
-                    bool logged = false;
-                    Program.DSetTALRANIA.OnLoginData += delegate { logged = true; };
-                    trading.SendDataRT(new RemoteTradingFraming().CreateFrame(new RTLogOnData { UserId = "DEMO", Password = "demo123", TerminalId = "T1", TradingChannel = "1", Version = "1", AppCode = "" }, 0));
-                    Pump(() => logged);
-
                     using (Form101 form = new Form101())
                     {
                         form.Show();

@@ -13,8 +13,6 @@ using TALRANIA.Net.FormChild;
 using TALRANIA.ProtocolFraming;
 using TALRANIA.ProtocolFraming.IqpFraming;
 using TALRANIA.ProtocolFraming.RemoteTrading;
-using TALRANIA.SecureMultiSocket;
-using Server = TradingServer.Server;
 using Xunit;
 using static TALRANIA.Tests.TestProgram;
 
@@ -135,21 +133,8 @@ namespace TALRANIA.Tests
         {
             OnMain(main =>
             {
-                using (Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
-                using (SecureClientSocket trading = new SecureClientSocket(7, false, false))
+                using (StandIn())
                 {
-                    server.Start(0, 0, 0);
-                    trading.Connect("127.0.0.1", server.TradingPort);
-                    Assert.True(SpinWait.SpinUntil(() => trading.Connected, 5000));
-                    Program.RTradeComm = new RTCommunication();
-                    Program.RTradeComm.Initialize(trading);
-                    Program.RTradeComm.DataQueue = Program.DSetTALRANIA;
-                    bool logged = false;
-                    Program.DSetTALRANIA.OnLoginData += delegate { logged = true; };
-                    trading.SendDataRT(new RemoteTradingFraming().CreateFrame(new RTLogOnData { UserId = "DEMO", Password = "demo123", TerminalId = "T1", TradingChannel = "1", Version = "1", AppCode = "" }, 0));
-                    Assert.True(Until(() => logged));
-                    Program.DSetTALRANIA.LoginData.UserId = "DEMO";
-
                     foreach (string[] attempt in new[] { new[] { "wrong", what + " not changed: old " }, new[] { old, what + " changed" } })
                     {
                         Field<ToolStripMenuItem>(main, menu).PerformClick();
