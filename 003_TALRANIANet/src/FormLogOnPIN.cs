@@ -6,8 +6,8 @@ namespace TALRANIA.Net
 {
     /// <summary>
     /// PIN log-on. OK sends the PIN through FormMain.RequestLoginPIN. The accepted reply for this
-    /// user moves the PIN state to log-in and closes the form; a denied reply shows its reason and
-    /// leaves the state as it was.
+    /// user closes the form (FormMain.LogPinSucess moves the PIN state to log-in); a denied reply
+    /// shows its reason and leaves the state as it was.
     /// </summary>
     public partial class FormLogOnPIN : Form
     {
@@ -43,7 +43,6 @@ namespace TALRANIA.Net
         {
             if (Program.DSetTALRANIA.LoginData.UserId.ToUpper() != e.Data.UserId.ToUpper())
                 return;
-            Program.PINState = Program.ePINState.eStLogin;
             Program.IsPINLogonCheck(true);
             Close();
         }
