@@ -185,7 +185,7 @@ namespace TALRANIA.Net
 
                     // OrderId is parsed as an integer, which also keeps text out of this filter; a
                     // non-numeric id throws here.
-                    S21DSet.OrderRow[] orderRow = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("OrderID = " + Convert.ToInt32(Program.OrderId).ToString());
+                    S21DSet.OrderRow[] orderRow = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("OrderID = '" + Convert.ToInt32(Program.OrderId).ToString() + "'");
                     if (orderRow == null || orderRow.Length == 0)
                         return;
 
