@@ -457,6 +457,9 @@ namespace TALRANIA.Net.FormChild
 
 			layout.RemoveData(sender.GetType().ToString());
 			mArrayForm.Remove(sender);
+			// Mono raises no MdiChildActivate when the last child closes.
+			if (Program.LastActiveForm == sender)
+				Program.LastActiveForm = null;
 		}
 	}
 
