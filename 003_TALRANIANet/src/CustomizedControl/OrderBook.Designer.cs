@@ -302,7 +302,11 @@ namespace TALRANIA.Net.CustomizedControl {
                 return;
             }
 
-            // A book whose both sides are empty is shown empty: DisplayData clears the grid first.
+            var rows = (S21DSet.OrderBookRow[])Program.DSetTALRANIA.OrderBook.Select("StockCode='" + lastStockId + "'");
+            if (rows == null || rows.Length == 0)
+            {
+                return;
+            }
             DisplayData();
         }
 

@@ -467,7 +467,10 @@ namespace TradingServer
             foreach (string side in new[] { "B", "S" })
             {
                 BestQuoteOrderBookFrameData f = new BestQuoteOrderBookFrameData { Status = "0", Code = s.Id, OrderBookType = side };
-                foreach (double[] l in Levels(s, side))
+                List<double[]> levels = Levels(s, side);
+                // An empty side is sent as one 0;0;0 level: the client keeps the last book when no level
+                // comes, and drops zero levels when it shows the book.
+                foreach (double[] l in levels.Count > 0 ? levels : new List<double[]> { new double[3] })
                 {
                     f.BestQuoteOrderBookData.Add(new OrderBookUnitData { Price = Str(l[0]), Lot = Str(l[1]), NumberOfOrders = Str(l[2]) });
                 }
