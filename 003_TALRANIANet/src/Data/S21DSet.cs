@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using System.Linq;
 using TALRANIA.Net.Common;
 using TALRANIA.ProtocolFraming;
 using TALRANIA.ProtocolFraming.IqpFraming;
@@ -617,8 +616,8 @@ namespace TALRANIA.Net.Data
                         {
                             MIDataAllRTTrade t = new MIDataAllRTTrade(data);
                             // A trade between two of the user's clients comes once for each side.
-                            RT_TradeRow row = RT_Trade.Rows.Cast<RT_TradeRow>().FirstOrDefault(r => r.RowState != DataRowState.Deleted && r.MarketTradeID == t.MarketTradeId && r.BuySell == t.BuySell)
-                                ?? (RT_TradeRow)RT_Trade.NewRow();
+                            RT_TradeRow[] found = (RT_TradeRow[])RT_Trade.Select("MarketTradeID = '" + t.MarketTradeId.Replace("'", "''") + "' AND BuySell = '" + t.BuySell.Replace("'", "''") + "'");
+                            RT_TradeRow row = found.Length > 0 ? found[0] : (RT_TradeRow)RT_Trade.NewRow();
                             row.MarketTradeID = t.MarketTradeId;
                             row.OrderID = t.OrderID;
                             row.MarketOrderID = t.MarketOrderId;

@@ -100,13 +100,11 @@ namespace TALRANIA.Net.Data
 
     public enum EnumClipboardName
     {
-        Action, Bid, BidPrice, BuySell, ClBBTHPrice, ClBETHPrice, ClBStock, ClBtnBuySell, CurrentDate, IsDialogOpen, IsUpdateToText,
-        OfferPrice, OrderAmendSell, OrderID, OrderNoMask, OrderStatus, Orig, PRICE, PanyaBuySell, RapidOrder, SELECTEDKEY, SELECTEDTYPECODE,
-        STOCK_INPUT, STOCK_INPUT_V2, STOCK_INPUT_V6, SelectedOrderID, SelectedPrice, SelectedStock, SelectedStockId, StockBuyPrice, StockCode,
-        StockId, StockIdFromPortfolio, StockSellPrice, StockText, WindowNames, clipMarketDepth_From_TradeList_OrderId, clipOrderAddorAmendCode,
-        clipOrderAddorAmendDelOrderStatus, clipOrderAddorAmendOrDelOrderId, clipOrderAddorAmendOrDel_BuySell, clipOrderAddorAmendState,
-        clipOrderEntry_Bid, clipOrderEntry_Code, clipOrderEntry_Offer, clipOrderEnty_state, clp_MarketCode, clp_PageName, clp_SYSTEM_MESSAGE,
-        clp_StockCode, clp_StockCodeFull, clp_StockPrice, clp_lblOrder, eActRtOrdLstBtn, eOrderMode, ssLastServerTime, ssViewOrderFirst
+        Action, Bid, ClBtnBuySell, CurrentDate, IsDialogOpen, IsUpdateToText, OrderAmendSell, OrderID, OrderNoMask, Orig,
+        PanyaBuySell, RapidOrder, STOCK_INPUT, STOCK_INPUT_V2, STOCK_INPUT_V6, SelectedPrice, SelectedStock, StockCode,
+        StockId, StockIdFromPortfolio, StockText, WindowNames, clipMarketDepth_From_TradeList_OrderId, clipOrderEntry_Bid,
+        clipOrderEntry_Code, clipOrderEntry_Offer, clipOrderEnty_state, clp_MarketCode, clp_PageName, clp_SYSTEM_MESSAGE,
+        clp_StockCode, clp_StockCodeFull, clp_StockPrice, clp_lblOrder, eOrderMode, ssLastServerTime, ssViewOrderFirst
     }
 
     /// <summary>
