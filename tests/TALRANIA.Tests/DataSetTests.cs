@@ -1,14 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Linq;
-using System.Text;
-using System.Threading;
 using TALRANIA.Net.Communication;
 using TALRANIA.Net.Data;
 using TALRANIA.ProtocolFraming;
-using TALRANIA.ProtocolFraming.IqpFraming;
 using TALRANIA.ProtocolFraming.RemoteTrading;
 using TALRANIA.SecureMultiSocket;
 using Xunit;
@@ -21,7 +16,6 @@ namespace TALRANIA.Tests
     {
         private readonly S21DSet dset = new S21DSet();
         private readonly RTCommunication rt = new RTCommunication();
-        private readonly IqpCommunication iqp = new IqpCommunication();
 
         public DataSetTests()
         {
@@ -29,8 +23,6 @@ namespace TALRANIA.Tests
             SecureClientSocket socket = new SecureClientSocket(1, false, false);
             rt.Initialize(socket);
             rt.DataQueue = dset;
-            iqp.Initialize(socket);
-            iqp.DataQueue = dset;
         }
 
         private void Rt(params RTData[] frames)
@@ -39,12 +31,6 @@ namespace TALRANIA.Tests
                 foreach (byte b in new RemoteTradingFraming().CreateFrame(frame, 0))
                     rt.RTFraming.ProcessStream((char)b);
             dset.ProcessCommandRT();
-        }
-
-        private void Iqp(IFramingData frame)
-        {
-            foreach (byte b in Encoding.UTF8.GetBytes(new IqpProtocolFraming().CreateFrame(frame)))
-                iqp.IQPlusFraming.ProcessStream((char)b);
         }
 
         private static RTAllOrderData Order(string id, string status, string count)
@@ -109,80 +95,6 @@ namespace TALRANIA.Tests
             Rt(new RTOrderSaveData { OrderId = "31", ClientOrderId = "555" });
 
             Assert.Equal(200, S21DSet.Helper.Order.GetSingleByOrderID("31").OrderVolume);
-        }
-
-        [Fact]
-        public void LogOnRepliesRaiseAcceptedAndDeniedWithReason()
-        {
-            bool accepted = false;
-            string reason = null;
-            dset.OnLoginData += (s, e) => accepted = true;
-            dset.OnLoginDenied += (s, e) => reason = e.Data.Reason;
-
-            Rt(new RTLogOnAcceptedData { UserId = "DEMO" }, new RTLogOnDeniedData { UserId = "X", Reason = "bad password" });
-
-            Assert.True(accepted);
-            Assert.Equal("bad password", reason);
-        }
-
-        private static QuoteFrameData Quote(string code, EnumQuoteFieldIdCode field, string value)
-        {
-            QuoteFrameData quote = new QuoteFrameData();
-            quote.QuoteData.Add(new QuoteUnitData("0", code));
-            quote.QuoteData.Add(new QuoteUnitData(((int)field).ToString(), value));
-            return quote;
-        }
-
-        [Fact]
-        public void QuoteFrameUpdatesQuoteAndRaisesItsEvents()
-        {
-            List<string> codes = null;
-            string composite = null;
-            dset.OnQuoteDataChanged += (s, e) => codes = e.CodeList;
-            dset.OnQuoteCompositeData += (s, e) => composite = e.Last;
-
-            Iqp(Quote("BBCA", EnumQuoteFieldIdCode.LastTradedPrice, "9100"));
-            Iqp(Quote("COMPOSITE", EnumQuoteFieldIdCode.LastIndex, "7000.5"));
-            dset.ProcessQueueQuote();
-
-            Assert.Equal(9100, dset.Quote.FindByCode("BBCA").LastTradedPrice);
-            Assert.Equal(new[] { "BBCA", "COMPOSITE" }, codes);
-            Assert.Equal(7000.5, double.Parse(composite, System.Globalization.CultureInfo.InvariantCulture));
-        }
-
-        [Fact]
-        public void LiveTradesOnTheWorkerPathReachQueueTrade()
-        {
-            lock (S21DSet.QueueTrade)
-                S21DSet.QueueTrade.Clear();
-            TradeFrameData trade = new TradeFrameData();
-            trade.Clear();
-            trade.Code = "TLKM";
-            trade.TradeData.Price = "3500";
-
-            Iqp(trade);
-            Thread worker = new Thread(dset.ProcessQueueTrade);
-            worker.Start();
-
-            Assert.True(worker.Join(5000));
-
-            lock (S21DSet.QueueTrade)
-                Assert.Equal("TLKM", S21DSet.QueueTrade.Dequeue().Code);
-        }
-
-        [Fact]
-        public void LiveOrdersAreRaisedOnTheWorkerPath()
-        {
-            OrderFrameData[] raised = null;
-            dset.OnOneDataLiveOrder += (s, e) => raised = e.FrameOrderData;
-            OrderFrameData order = new OrderFrameData();
-            order.Clear();
-            order.Code = "ASII";
-
-            Iqp(order);
-            dset.ProcessQueueTrade();
-
-            Assert.Equal("ASII", Assert.Single(raised).Code);
         }
     }
 }

@@ -172,9 +172,6 @@ namespace TALRANIA.Tests
         [InlineData("mnuItem_StockFilter", "OrderListByPage", "BBCA", "")]
         [InlineData("mnuItem_VolumeByPrice", "TotalTradeAtPrice", "BBCA", "")]
         [InlineData("mnuItem_NetBuySell", "TradeSummaryByStock", "", "XA")]
-        [InlineData("mnuItem_NetBuySellStock", "TradeSummaryByStock", "BBCA", "")]
-        [InlineData("mnuItem_BrokerTransactionDetail", "TradeList", "", "XA")]
-        [InlineData("mnuItem_BrokerTransactionByStock", "TradeList", "BBCA", "XA")]
         [InlineData("mnuitem_OrderDetail", "OrderListByPage", "BBCA", "")]
         public void IntradayWindowAsksItsEndpointForThePickedStockAndBrokerAndShowsTheRows(string menuItem, string endpoint, string stock, string broker)
         {

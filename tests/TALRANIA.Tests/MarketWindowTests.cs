@@ -133,7 +133,7 @@ namespace TALRANIA.Tests
         }
 
         [Fact]
-        public void Top20WindowAsksForItsTypeAndFillsTwentyRows()
+        public void Top20WindowAsksForItsTypeAndShowsRankOneFirst()
         {
             OnMain(main =>
             {
@@ -147,9 +147,12 @@ namespace TALRANIA.Tests
                 for (int i = 1; i <= 20; i++)
                     typeof(Top20FrameData).GetProperty("Top" + i).SetValue(top, "S" + i, null);
                 Iqp(top);
+                SendQuote("S20", "100");
 
+                // The list comes lowest first; the window shows rank 1 at the top.
                 GridEX grid = Field<GridEXAdv>(form, "grdxTop20").GridEX1;
-                Assert.True(Until(() => grid.RowCount == 20), "rows: " + grid.RowCount);
+                Assert.True(Until(() => grid.RowCount == 20 && grid.GetRow(0).Cells["StockCode"].Text == "S20"), "first row: " + (grid.RowCount > 0 ? grid.GetRow(0).Cells["StockCode"].Text : ""));
+                Assert.Equal("1", grid.GetRow(0).Cells["Rank"].Text);
             });
         }
 
@@ -366,6 +369,37 @@ namespace TALRANIA.Tests
                     }
 
                     Assert.True(Until(() => rows() == "XA 2000 18000000 2,XB 0 0 0,XC 0 0 0,XD 0 0 0"), rows());
+                }
+            });
+        }
+
+        // Form600 against the server stand-in, switched from BBCA to a stock with no offers, then to
+        // one with no orders: the empty sides show empty.
+        [Fact]
+        public void OrderBookSwitchedToAStockWithAnEmptySideShowsItEmpty()
+        {
+            OnUiThread(() =>
+            {
+                using (StandIn())
+                {
+                    RemoteTradingFraming framing = new RemoteTradingFraming();
+                    string[][] orders = { new[] { "C002", "B", "BBCA", "8,900" }, new[] { "C001", "S", "BBCA", "9,100" }, new[] { "C002", "B", "TLKM", "3,400" } };
+                    for (int i = 0; i < orders.Length; i++)
+                    {
+                        Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTOrderSaveDataRequest { OrderId = "0", ClientOrderId = "E" + i, ClientId = orders[i][0], StockId = orders[i][2], BoardId = "RG",
+                            BuySell = orders[i][1], OrderType = "LO", OrderPrice = orders[i][3], OrderLot = "10", InvestorType = "D", PrevOrderId = "0" }, 0));
+                        Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTSendOrderData { OrderId = (i + 1).ToString(), Status = "o" }, 0));
+                    }
+                    Form600 book = (Form600)Main().FormCollectionManager.DisplayForm(600);
+                    GridEX grid = Field<OrderBook>(book, "orderBook1").GridEXAdvOrderBook.GridEX1;
+                    Func<string> levels = () => string.Join(",", Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRow(i).Cells["BidPrice"].Text + "/" + grid.GetRow(i).Cells["OfferPrice"].Text));
+
+                    book.StockId = "BBCA";
+                    Assert.True(Until(() => levels() == 8900.ToString("N0") + "/" + 9100.ToString("N0")), levels());
+                    book.StockId = "TLKM";
+                    Assert.True(Until(() => levels() == 3400.ToString("N0") + "/"), levels());
+                    book.StockId = "ASII";
+                    Assert.True(Until(() => levels() == ""), levels());
                 }
             });
         }

@@ -62,14 +62,19 @@ namespace TALRANIA.Tests
                 Row(ds.Client, "ClientID", "C1", "ClientName", "One", "ClientCategory", "", "Nationality", "D", "OfficeID", "O", "SalesPersonID", "S", "DealerID", "D", "ControllerID", "C", "ComplianceID", "X1", "CashMargin", "0");
                 Row(ds.Stock, "StockID", "BBCA", "Lot", 100, "Liquidity", "1");
                 Row(ds.PriceFraksi, "PriceFrom", 0d, "PriceTo", 5000d, "Fraksi", 25d);
-                Row(ds.Order, "OrderID", "7", "MarketOrderID", "0", "ClientID", "C1", "StockID", "BBCA", "BoardID", "RG", "MarketID", "BEJ", "BuySell", "B",
-                    "OrderPrice", "1000", "OrderLot", "2", "OrderVolume", 200d, "DoneLot", "0", "DoneVolume", 0d, "Amount", 200000d, "OrderStatus", "O", "OrderExpire", "1",
-                    "EntryBy", "U1", "Nationality", "D", "StockBalance", "0", "Selected", true);
+                OpenBuy("7");
                 ds.AcceptChanges();
                 FormMain main = Main();
                 Program._CPorfolioLoaded = true;
                 body(main.FormCollectionManager);
             });
+        }
+
+        private static void OpenBuy(string id)
+        {
+            Row(Program.DSetTALRANIA.Order, "OrderID", id, "MarketOrderID", "0", "ClientID", "C1", "StockID", "BBCA", "BoardID", "RG", "MarketID", "BEJ", "BuySell", "B",
+                "OrderPrice", "1000", "OrderLot", "2", "OrderVolume", 200d, "DoneLot", "0", "DoneVolume", 0d, "Amount", 200000d, "OrderStatus", "O", "OrderExpire", "1",
+                "EntryBy", "U1", "Nationality", "D", "StockBalance", "0", "Selected", true);
         }
 
         // Types the order into a new-order control and presses its button.
@@ -325,6 +330,36 @@ namespace TALRANIA.Tests
                 amend.PerformClick();
                 Assert.Equal("7", Program.OrderId);
                 Assert.Single(Program.AppFrmMain.MdiChildren, f => f is Form011);
+            });
+        }
+
+        // Order IDs are text: with fifteen orders, order 14 is found as the list's choice.
+        [Fact]
+        public void ToolbarAmendFindsTheChosenOrderAmongTenOrMore()
+        {
+            OnForms(forms =>
+            {
+                for (int id = 8; id <= 15; id++)
+                    OpenBuy(id.ToString());
+                GridEX grid = Find<GridEXAdv>(forms.DisplayForm(200), "grdxOrder").GridEXObject;
+                grid.Row = Enumerable.Range(0, grid.RowCount).First(i => grid.GetRow(i).Cells["OrderID"].Text == "14");
+                Field<ToolStripButton>(Program.AppFrmMain, "tsButton_Amend").PerformClick();
+                Assert.Equal("14", Program.OrderId);
+                Assert.Single(Program.AppFrmMain.MdiChildren, f => f is Form011);
+            });
+        }
+
+        // The order list was the last window and is closed: the toolbar opens a new one, as after the log-on.
+        [Fact]
+        public void ToolbarAmendAfterTheLastWindowClosedOpensTheOrderList()
+        {
+            OnForms(forms =>
+            {
+                Form orders = forms.DisplayForm(200);
+                orders.Close();
+                Application.DoEvents();
+                Field<ToolStripButton>(Program.AppFrmMain, "tsButton_Amend").PerformClick();
+                Assert.Single(Program.AppFrmMain.MdiChildren, f => f is Form200 && f != orders);
             });
         }
     }

@@ -81,6 +81,9 @@ namespace TALRANIA.Tests
                 new FakeServer(market);
                 FakeServer server = new FakeServer(trading);
                 Program.TempsPath = Program.LayoutsPath = System.IO.Path.GetTempPath() + "startup-" + Guid.NewGuid().ToString("N") + "/";
+                // As in a new process, which asks for the lists once.
+                typeof(Program).GetField("has_raw_data", Hidden).SetValue(null, false);
+                typeof(Program).GetField("hasAskForDataBefore", Hidden).SetValue(null, false);
                 typeof(Program).GetMethod("loadStaticObjects", Hidden).Invoke(null, null);
                 Program.servers = new[] { "127.0.0.2" };
                 Program.ports = new[] { ((IPEndPoint)trading.LocalEndpoint).Port };
@@ -154,15 +157,29 @@ namespace TALRANIA.Tests
         }
 
         [Fact]
-        public void AnErrorInTheProgramsLoopShowsTheCrashReportWithItsText()
+        public void AnErrorInAWindowsEventShowsTheCrashReportWithItsText()
         {
             OnUiThread(() =>
             {
-                // A window taking the live trades fails on one, in Program's trade loop.
-                Program.DSetTALRANIA.OnOneDataLiveTrade += delegate { throw new InvalidOperationException("trade window failed"); };
-                Program.DSetTALRANIA.PushQueueTrade(new TradeFrameData());
+                TcpListener market = Listen(444), trading = Listen(0);
+                new FakeServer(market);
+                new FakeServer(trading);
+                TALRANIA.Net.Properties.Settings.Default.ServerDomains = "127.0.0.2";
+                TALRANIA.Net.Properties.Settings.Default.ServerDomainPorts = ((IPEndPoint)trading.LocalEndpoint).Port.ToString();
+                // The log-on window's paint fails inside the log-on loop's DoEvents.
+                Timer window = new Timer { Interval = 50 };
+                window.Tick += delegate
+                {
+                    foreach (FormLogOn logOn in Application.OpenForms.OfType<FormLogOn>().ToArray())
+                    {
+                        window.Stop();
+                        logOn.Paint += delegate { throw new InvalidOperationException("log-on window failed"); };
+                        logOn.Invalidate();
+                    }
+                };
+                window.Start();
                 string shown = null;
-                // The user reads the report and closes it, which ends the run; or the run ends after 5 s.
+                // The user reads the report and closes it, then the program is stopped; or after 30 s.
                 Timer user = new Timer { Interval = 50 };
                 user.Tick += delegate
                 {
@@ -170,16 +187,20 @@ namespace TALRANIA.Tests
                     {
                         shown = Field<TextBox>(report, "textBoxMessage").Text;
                         report.DialogResult = DialogResult.Cancel;
-                        Program.ProgramState = Program.eProgramState.eStStop;
                     }
+                    if (shown != null)
+                        Program.ProgramState = Program.eProgramState.eStStop;
                 };
                 user.Start();
-                Program.ProgramState = Program.eProgramState.eStRun;
-                using (new System.Threading.Timer(delegate { Program.ProgramState = Program.eProgramState.eStStop; }, null, 5000, Timeout.Infinite))
-                    typeof(Program).GetMethod("processQuoteTrade", Hidden).Invoke(null, null);
+                using (new System.Threading.Timer(delegate { Program.ProgramState = Program.eProgramState.eStStop; }, null, 30000, Timeout.Infinite))
+                    typeof(Program).GetMethod("Main", Hidden).Invoke(null, new object[] { new string[0] });
                 user.Dispose();
-                Assert.Contains("trade window failed", shown);
-            });
+                window.Dispose();
+                market.Stop();
+                trading.Stop();
+                ClearWindowError();
+                Assert.Contains("log-on window failed", shown);
+            }, 45);
         }
     }
 }

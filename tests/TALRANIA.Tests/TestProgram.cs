@@ -164,9 +164,20 @@ namespace TALRANIA.Tests
                 };
                 answer.Start();
                 ready.Set();
-                for (Action next; ; Application.DoEvents())
+                for (Action next; ; )
+                {
                     if (work.TryTake(out next, 10))
                         next();
+                    // Program.Main's ThreadException handler throws a window's error on out of DoEvents.
+                    try
+                    {
+                        Application.DoEvents();
+                    }
+                    catch (Exception e)
+                    {
+                        uiError = uiError ?? e;
+                    }
+                }
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -210,6 +221,12 @@ namespace TALRANIA.Tests
             Assert.True(done.WaitOne(seconds * 1000), "the UI thread did not finish");
             if (error != null)
                 throw new Exception("UI thread failed", error);
+        }
+
+        // The error a test raised in a window's event on purpose.
+        public static void ClearWindowError()
+        {
+            uiError = null;
         }
 
         // Program's run loop until done() or 5 s.
