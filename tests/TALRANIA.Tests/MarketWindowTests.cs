@@ -247,6 +247,52 @@ namespace TALRANIA.Tests
             }
         }
 
+        // Issue 27: a double click on a favourite opens Quick Order with its stock, and the quote's
+        // bid and offer fill the Buy and Sell prices.
+        [Fact]
+        public void FavouriteDoubleClickGivesQuickOrderTheStockAndItsBidAndOffer()
+        {
+            using (Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
+            {
+                server.Start(0, 0, 0);
+                string watchlist = "http://127.0.0.1:" + server.HttpPort + "/Watchlist/";
+                object shipped = TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"];
+                TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"] = watchlist;
+                try
+                {
+                    new WebClient().DownloadString(watchlist + "setwatchlist?userid=U1&stock=BBCA-11111&channel=Desktop");
+                    OnUiThread(() =>
+                    {
+                        Keep(Market);
+                        Drain(Trade);
+                        SendStock("BBCA", "");
+                        Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count == 1));
+                        Form000 form = (Form000)Main().FormCollectionManager.DisplayForm(0);
+                        Assert.True(Until(() => Field<Quote>(form, "quote1").ListData.Contains("BBCA")), "watchlist not loaded");
+                        QuoteFrameData quote = new QuoteFrameData();
+                        quote.QuoteData.Add(new QuoteUnitData("0", "BBCA"));
+                        quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.BidPrice).ToString(), "8900"));
+                        quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.OfferPrice).ToString(), "9100"));
+                        Iqp(quote);
+                        GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
+                        Assert.True(Until(() => grid.RowCount == 1 && grid.GetRow(0).Cells["OfferPrice"].Text == "9100"), "quote not shown");
+
+                        grid.CurrentCell = grid.Rows[0].Cells["Code"];
+                        typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+
+                        Form008 quick = Application.OpenForms.OfType<Form008>().Single();
+                        OrderSellMini buy = Find<OrderSellMini>(quick, "orderBuyMini1"), sell = Find<OrderSellMini>(quick, "orderSellMini1");
+                        Assert.Equal("BBCA", buy.StockId);
+                        Assert.True(Until(() => buy.Price == "8900" && sell.Price == "9100"), buy.Price + " " + sell.Price);
+                    });
+                }
+                finally
+                {
+                    TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"] = shipped;
+                }
+            }
+        }
+
         [Fact]
         public void RunningTradeAndLiveOrderAskForTheirFeedAndShowIt()
         {

@@ -185,6 +185,7 @@ namespace TALRANIA.Net.FormChild
             {
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Code, dr.Cells["Code"].Value.ToString());
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.StockCode, dr.Cells["Code"].Value.ToString());
+                Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.StockText, dr.Cells["Code"].Value.ToString());
                 // These cells are read without a null check, so an empty price cell throws here.
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Offer, dr.Cells["OfferPrice"].Value.ToString());
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Bid, dr.Cells["BidPrice"].Value.ToString());
@@ -523,7 +524,7 @@ namespace TALRANIA.Net.FormChild
         {
             GetStock();
             Program.AppFrmMain.PubDisplayForm((int)DisplayForm.OrderBuySell);
-            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.ClBtnBuySell, "BUY");
+            Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.WindowNames, "BUY");
         }
 
         private void cboWatchList_SelectedIndexChanged(object sender, EventArgs e)
