@@ -188,7 +188,6 @@ namespace TALRANIA.Net
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(478, 309);
             this.ControlBox = false;
             this.Controls.Add(this.buttonReLogin);
             this.Controls.Add(this.textBoxMessage);
@@ -197,6 +196,7 @@ namespace TALRANIA.Net
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "FormExceptionReport";
             this.Text = "TALNENIX iTrade ID iTrade Exception Report";
+            this.ClientSize = new System.Drawing.Size(478, 309);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
