@@ -100,7 +100,7 @@ namespace TALRANIA.Net.Data
 
     public enum EnumClipboardName
     {
-        Action, Bid, ClBtnBuySell, CurrentDate, IsDialogOpen, IsUpdateToText, OrderAmendSell, OrderID, OrderNoMask, Orig,
+        Action, Bid, CurrentDate, IsDialogOpen, IsUpdateToText, OrderAmendSell, OrderID, OrderNoMask, Orig,
         PanyaBuySell, RapidOrder, STOCK_INPUT, STOCK_INPUT_V2, STOCK_INPUT_V6, SelectedPrice, SelectedStock, StockCode,
         StockId, StockIdFromPortfolio, StockText, WindowNames, clipMarketDepth_From_TradeList_OrderId, clipOrderEntry_Bid,
         clipOrderEntry_Code, clipOrderEntry_Offer, clipOrderEnty_state, clp_MarketCode, clp_PageName, clp_SYSTEM_MESSAGE,
