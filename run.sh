@@ -30,4 +30,5 @@ cd run
 if [ -z "$DISPLAY" ]; then XVFB="xvfb-run -a"; fi
 MONO_IOMAP=all $XVFB mono TALRANIA.Net.exe "$@"
 # After Check for Update the updater stand-in (repo/bl.exe) starts the client again: the server stays for it.
-while pgrep -f "$PWD/(repo/bl|TALRANIA.Net).exe" >/dev/null; do sleep 1; done
+# The client starts the updater as run\repo\bl.exe (backslashes), so either separator is matched.
+while pgrep -f "$PWD[/\\](repo[/\\]bl|TALRANIA.Net).exe" >/dev/null; do sleep 1; done
