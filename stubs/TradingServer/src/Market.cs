@@ -106,6 +106,8 @@ namespace TradingServer
         private readonly List<Trade> trades = new List<Trade>();
         private readonly List<string[]> bots = new List<string[]>();
         private readonly Dictionary<string, string> watchlists = new Dictionary<string, string>();
+        // The watchlists outlast the stand-in: saved to this file of its data folder, read back at start.
+        private readonly string watchlistFile;
         private int seq;
 
         public Server(string dataDir)
@@ -146,6 +148,11 @@ namespace TradingServer
                 List<Bar> bars = history.Where(b => b.Code == r["Code"]).OrderBy(b => b.Date).ToList();
                 Bar last = bars.Last(), before = bars.Count > 1 ? bars[bars.Count - 2] : last;
                 stocks[r["Code"]] = new Stock { Id = r["Code"], Name = r["Name"], Kind = r["Type"], Prev = before.Close, Open = last.Open, High = last.High, Low = last.Low, Last = last.Close };
+            }
+            watchlistFile = Path.Combine(dataDir, "watchlists.txt");
+            foreach (var r in File.Exists(watchlistFile) ? Load(dataDir, "watchlists.txt") : new List<Dictionary<string, string>>())
+            {
+                watchlists[r["UserId"]] = r["Lists"];
             }
         }
 

@@ -186,6 +186,7 @@ namespace TradingServer
                         }
                     case "setwatchlist":
                         watchlists[arg("userid").ToUpperInvariant()] = arg("stock");
+                        File.WriteAllLines(watchlistFile, new[] { "UserId|Lists" }.Concat(watchlists.Select(kv => kv.Key + "|" + kv.Value)));
                         text = "{\"res\":\"OK\"}";
                         break;
                     default:
