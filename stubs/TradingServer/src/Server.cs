@@ -665,22 +665,26 @@ namespace TradingServer
                             && MiMatch(c.User, x.Item2, x.Item1.Price, r.StockId, r.BuySell, r.BoardId, r.ClientId, r.MarketOrderId, r.Price)).ToList();
                         foreach (var x in list)
                         {
-                            Trade t = x.Item1;
-                            Order o = x.Item2;
-                            Client cl = clients[o.ClientId];
-                            SendMi(c, new MIDataAllRTTrade
-                            {
-                                MarketTradeId = t.Id.ToString(CultureInfo.InvariantCulture), TradeTime = t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), OrderTime = o.EntryTime,
-                                BoardId = t.BoardId, CounterpartBrokerId = settings.Get("BrokerId"), BuySell = o.BuySell, StockId = t.StockId, InvestorType = o.InvestorType,
-                                TradePrice = Str(t.Price), TradeLot = Str(t.Lot), TradeVolume = Str(t.Volume), Amount = Str(t.Price * t.Volume), MarketReference = o.ClientOrderId,
-                                MarketOrderId = o.MarketOrderId, TradeStatus = "M", MarketId = "BEJ", BrokerId = settings.Get("BrokerId"), RecordCount = list.Count.ToString(CultureInfo.InvariantCulture),
-                                ComplianceID = cl.Row.Get("ComplianceID"), ClientID2 = o.ClientId, OrderID = o.Id.ToString(CultureInfo.InvariantCulture), ClientName = cl.Row.Get("ClientName"),
-                                SalesPersonID = cl.Row.Get("SalesId"), ClintALT = "", ClientID = o.ClientId, SalesName = ""
-                            });
+                            SendMi(c, AllTradeRow(x.Item1, x.Item2, list.Count));
                         }
                     }
                     break;
             }
+        }
+
+        /// <summary>One side of a trade as a row of the all-trades (AllTradeList) reply.</summary>
+        private MIDataAllRTTrade AllTradeRow(Trade t, Order o, int count)
+        {
+            Client cl = clients[o.ClientId];
+            return new MIDataAllRTTrade
+            {
+                MarketTradeId = t.Id.ToString(CultureInfo.InvariantCulture), TradeTime = t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), OrderTime = o.EntryTime,
+                BoardId = t.BoardId, CounterpartBrokerId = settings.Get("BrokerId"), BuySell = o.BuySell, StockId = t.StockId, InvestorType = o.InvestorType,
+                TradePrice = Str(t.Price), TradeLot = Str(t.Lot), TradeVolume = Str(t.Volume), Amount = Str(t.Price * t.Volume), MarketReference = o.ClientOrderId,
+                MarketOrderId = o.MarketOrderId, TradeStatus = "M", MarketId = "BEJ", BrokerId = settings.Get("BrokerId"), RecordCount = count.ToString(CultureInfo.InvariantCulture),
+                ComplianceID = cl.Row.Get("ComplianceID"), ClientID2 = o.ClientId, OrderID = o.Id.ToString(CultureInfo.InvariantCulture), ClientName = cl.Row.Get("ClientName"),
+                SalesPersonID = cl.Row.Get("SalesId"), ClintALT = "", ClientID = o.ClientId, SalesName = ""
+            };
         }
 
         /// <summary>
@@ -709,6 +713,8 @@ namespace TradingServer
                     MarketDoneVolume = Str(t.Volume), OrderType = o.OrderType, OrderExpire = o.OrderExpire, ExpireDate = "", ConfirmTime = t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
                     ComplianceID = cl.Row.Get("ComplianceID"), ClientName = cl.Row.Get("ClientName"), SPID = cl.Row.Get("SalesId"), SalesName = ""
                 });
+                // The trade also comes as a row of the all-trades reply, which open trade lists take in as it arrives.
+                SendMi(c, AllTradeRow(t, o, 1));
             }
         }
 
