@@ -196,8 +196,9 @@ namespace TALRANIA.Tests
             return string.Join(",", Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRow(i).Cells["Code"].Text).OrderBy(c => c));
         }
 
-        [Fact]
-        public void FavouriteStocksShowsTheSavedWatchlistAddsToItAndKeepsItsColumnsOverCloseAndReopen()
+        // U1's first watchlist holds BBCA on the server stand-in's watchlist service, which the
+        // client's setting points at while body runs on the UI thread with the service's address.
+        private static void OnWatchlist(Action<string> body)
         {
             using (Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
             {
@@ -207,40 +208,12 @@ namespace TALRANIA.Tests
                 TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"] = watchlist;
                 try
                 {
-                    // U1's first list holds BBCA.
                     new WebClient().DownloadString(watchlist + "setwatchlist?userid=U1&stock=BBCA-11111&channel=Desktop");
                     OnUiThread(() =>
                     {
                         Keep(Market);
                         Drain(Trade);
-                        SendStock("BBCA", "");
-                        SendStock("TLKM", "");
-                        Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count == 2));
-                        FormMain main = Main();
-                        Func<Form000> open = () =>
-                        {
-                            Form000 opened = (Form000)main.FormCollectionManager.DisplayForm(0);
-                            Assert.True(Until(() => Field<Quote>(opened, "quote1").ListData.Contains("BBCA")), "watchlist not loaded");
-                            return opened;
-                        };
-                        Form000 form = open();
-                        Find<TextBox>(form, "txtStockID").Text = "TLKM";
-                        Find<Button>(form, "btnAdd").PerformClick();
-                        SendQuote("BBCA", "9100");
-                        SendQuote("TLKM", "3500");
-                        GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
-                        Assert.True(Until(() => Codes(grid) == "BBCA,TLKM"), Codes(grid));
-                        Func<GridEX, string> columns = g => string.Join(",", g.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name));
-                        string shown = columns(grid);
-                        Assert.True(SpinWait.SpinUntil(() => new WebClient().DownloadString(watchlist + "getWatchlist?userid=U1").Contains("BBCA-TLKM-"), 5000), "watchlist not saved");
-
-                        form.Close();
-                        form = open();
-                        SendQuote("BBCA", "9150");
-                        SendQuote("TLKM", "3550");
-                        grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
-                        Assert.True(Until(() => Codes(grid) == "BBCA,TLKM"), Codes(grid));
-                        Assert.Equal(shown, columns(grid));
+                        body(watchlist);
                     });
                 }
                 finally
@@ -250,50 +223,69 @@ namespace TALRANIA.Tests
             }
         }
 
+        [Fact]
+        public void FavouriteStocksShowsTheSavedWatchlistAddsToItAndKeepsItsColumnsOverCloseAndReopen()
+        {
+            OnWatchlist(watchlist =>
+            {
+                SendStock("BBCA", "");
+                SendStock("TLKM", "");
+                Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count == 2));
+                FormMain main = Main();
+                Func<Form000> open = () =>
+                {
+                    Form000 opened = (Form000)main.FormCollectionManager.DisplayForm(0);
+                    Assert.True(Until(() => Field<Quote>(opened, "quote1").ListData.Contains("BBCA")), "watchlist not loaded");
+                    return opened;
+                };
+                Form000 form = open();
+                Find<TextBox>(form, "txtStockID").Text = "TLKM";
+                Find<Button>(form, "btnAdd").PerformClick();
+                SendQuote("BBCA", "9100");
+                SendQuote("TLKM", "3500");
+                GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
+                Assert.True(Until(() => Codes(grid) == "BBCA,TLKM"), Codes(grid));
+                Func<GridEX, string> columns = g => string.Join(",", g.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name));
+                string shown = columns(grid);
+                Assert.True(SpinWait.SpinUntil(() => new WebClient().DownloadString(watchlist + "getWatchlist?userid=U1").Contains("BBCA-TLKM-"), 5000), "watchlist not saved");
+
+                form.Close();
+                form = open();
+                SendQuote("BBCA", "9150");
+                SendQuote("TLKM", "3550");
+                grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
+                Assert.True(Until(() => Codes(grid) == "BBCA,TLKM"), Codes(grid));
+                Assert.Equal(shown, columns(grid));
+            });
+        }
+
         // Issue 27: a double click on a favourite opens Quick Order with its stock, and the quote's
         // bid and offer fill the Buy and Sell prices.
         [Fact]
         public void FavouriteDoubleClickGivesQuickOrderTheStockAndItsBidAndOffer()
         {
-            using (Server server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
+            OnWatchlist(watchlist =>
             {
-                server.Start(0, 0, 0);
-                string watchlist = "http://127.0.0.1:" + server.HttpPort + "/Watchlist/";
-                object shipped = TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"];
-                TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"] = watchlist;
-                try
-                {
-                    new WebClient().DownloadString(watchlist + "setwatchlist?userid=U1&stock=BBCA-11111&channel=Desktop");
-                    OnUiThread(() =>
-                    {
-                        Keep(Market);
-                        Drain(Trade);
-                        SendStock("BBCA", "");
-                        Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count == 1));
-                        Form000 form = (Form000)Main().FormCollectionManager.DisplayForm(0);
-                        Assert.True(Until(() => Field<Quote>(form, "quote1").ListData.Contains("BBCA")), "watchlist not loaded");
-                        QuoteFrameData quote = new QuoteFrameData();
-                        quote.QuoteData.Add(new QuoteUnitData("0", "BBCA"));
-                        quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.BidPrice).ToString(), "8900"));
-                        quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.OfferPrice).ToString(), "9100"));
-                        Iqp(quote);
-                        GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
-                        Assert.True(Until(() => grid.RowCount == 1 && grid.GetRow(0).Cells["OfferPrice"].Text == "9100"), "quote not shown");
+                SendStock("BBCA", "");
+                Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count == 1));
+                Form000 form = (Form000)Main().FormCollectionManager.DisplayForm(0);
+                Assert.True(Until(() => Field<Quote>(form, "quote1").ListData.Contains("BBCA")), "watchlist not loaded");
+                QuoteFrameData quote = new QuoteFrameData();
+                quote.QuoteData.Add(new QuoteUnitData("0", "BBCA"));
+                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.BidPrice).ToString(), "8900"));
+                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.OfferPrice).ToString(), "9100"));
+                Iqp(quote);
+                GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
+                Assert.True(Until(() => grid.RowCount == 1 && grid.GetRow(0).Cells["OfferPrice"].Text == "9100"), "quote not shown");
 
-                        grid.CurrentCell = grid.Rows[0].Cells["Code"];
-                        typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+                grid.CurrentCell = grid.Rows[0].Cells["Code"];
+                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
 
-                        Form008 quick = Application.OpenForms.OfType<Form008>().Single();
-                        OrderSellMini buy = Find<OrderSellMini>(quick, "orderBuyMini1"), sell = Find<OrderSellMini>(quick, "orderSellMini1");
-                        Assert.Equal("BBCA", buy.StockId);
-                        Assert.True(Until(() => buy.Price == "8900" && sell.Price == "9100"), buy.Price + " " + sell.Price);
-                    });
-                }
-                finally
-                {
-                    TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"] = shipped;
-                }
-            }
+                Form008 quick = Application.OpenForms.OfType<Form008>().Single();
+                OrderSellMini buy = Find<OrderSellMini>(quick, "orderBuyMini1"), sell = Find<OrderSellMini>(quick, "orderSellMini1");
+                Assert.Equal("BBCA", buy.StockId);
+                Assert.True(Until(() => buy.Price == "8900" && sell.Price == "9100"), buy.Price + " " + sell.Price);
+            });
         }
 
         [Fact]
