@@ -384,6 +384,19 @@ namespace TALRANIA.Tests
             });
         }
 
+        // Enters each order (client, side, stock, price) of 10 lots on the server stand-in and sends
+        // it; the stand-in numbers the day's orders from 1.
+        private static void EnterAndSend(params string[][] orders)
+        {
+            RemoteTradingFraming framing = new RemoteTradingFraming();
+            for (int i = 0; i < orders.Length; i++)
+            {
+                Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTOrderSaveDataRequest { OrderId = "0", ClientOrderId = "E" + i, ClientId = orders[i][0], StockId = orders[i][2], BoardId = "RG",
+                    BuySell = orders[i][1], OrderType = "LO", OrderPrice = orders[i][3], OrderLot = "10", InvestorType = "D", PrevOrderId = "0" }, 0));
+                Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTSendOrderData { OrderId = (i + 1).ToString(), Status = "o" }, 0));
+            }
+        }
+
         // Form805 against the server stand-in: two orders of its clients cross, and the broker's row
         // shows what it bought and sold (both sides are its own), the others none.
         [Fact]
@@ -397,14 +410,7 @@ namespace TALRANIA.Tests
                     Func<string> rows = () => string.Join(",", Enumerable.Range(0, grid.RowCount).Select(i => string.Join(" ", new[] { "Code", "Volume", "Value", "Freq" }.Select(c => grid.GetRow(i).Cells[c].Text))));
                     Assert.True(Until(() => rows() == "XA 0 0 0,XB 0 0 0,XC 0 0 0,XD 0 0 0"), rows());
 
-                    RemoteTradingFraming framing = new RemoteTradingFraming();
-                    string[][] orders = { new[] { "C001", "S", "9,000" }, new[] { "C002", "B", "9,025" } };
-                    for (int i = 0; i < orders.Length; i++)
-                    {
-                        Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTOrderSaveDataRequest { OrderId = "0", ClientOrderId = "W" + i, ClientId = orders[i][0], StockId = "BBCA", BoardId = "RG",
-                            BuySell = orders[i][1], OrderType = "LO", OrderPrice = orders[i][2], OrderLot = "10", InvestorType = "D", PrevOrderId = "0" }, 0));
-                        Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTSendOrderData { OrderId = (i + 1).ToString(), Status = "o" }, 0));
-                    }
+                    EnterAndSend(new[] { "C001", "S", "BBCA", "9,000" }, new[] { "C002", "B", "BBCA", "9,025" });
 
                     Assert.True(Until(() => rows() == "XA 2000 18000000 2,XB 0 0 0,XC 0 0 0,XD 0 0 0"), rows());
                 }
@@ -420,14 +426,7 @@ namespace TALRANIA.Tests
             {
                 using (StandIn())
                 {
-                    RemoteTradingFraming framing = new RemoteTradingFraming();
-                    string[][] orders = { new[] { "C002", "B", "BBCA", "8,900" }, new[] { "C001", "S", "BBCA", "9,100" }, new[] { "C002", "B", "TLKM", "3,400" } };
-                    for (int i = 0; i < orders.Length; i++)
-                    {
-                        Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTOrderSaveDataRequest { OrderId = "0", ClientOrderId = "E" + i, ClientId = orders[i][0], StockId = orders[i][2], BoardId = "RG",
-                            BuySell = orders[i][1], OrderType = "LO", OrderPrice = orders[i][3], OrderLot = "10", InvestorType = "D", PrevOrderId = "0" }, 0));
-                        Program.AllCommTrd.SendDataRT(framing.CreateFrame(new RTSendOrderData { OrderId = (i + 1).ToString(), Status = "o" }, 0));
-                    }
+                    EnterAndSend(new[] { "C002", "B", "BBCA", "8,900" }, new[] { "C001", "S", "BBCA", "9,100" }, new[] { "C002", "B", "TLKM", "3,400" });
                     Form600 book = (Form600)Main().FormCollectionManager.DisplayForm(600);
                     GridEX grid = Field<OrderBook>(book, "orderBook1").GridEXAdvOrderBook.GridEX1;
                     Func<string> levels = () => string.Join(",", Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRow(i).Cells["BidPrice"].Text + "/" + grid.GetRow(i).Cells["OfferPrice"].Text));
