@@ -88,10 +88,11 @@ namespace TALRANIA.ProtocolFraming.Administrator
         public bool ProcessStream(char dataByte)
         {
             // ETX is checked before the state, so it ends a message in any state. The pending text
-            // is always added as the last field, even when it is empty.
+            // is added as the last field, even when it is empty, unless it is still the packet type.
             if (dataByte == cETX)
             {
-                this._data.AddField(this._dataraw);
+                if (this.adm_state == eState.PacketType) this._data.PacketType = this._dataraw;
+                else this._data.AddField(this._dataraw);
                 // Listeners run before the reset, while the message still holds its fields. Once
                 // they return, the same object is cleared.
                 if (this.OnNewFrame != null) OnNewFrame(this, new NewFrameEventArgs(this._data));
