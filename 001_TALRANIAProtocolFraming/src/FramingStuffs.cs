@@ -53,10 +53,12 @@ namespace TALRANIA.ProtocolFraming
         /// <returns>Crc value</returns>
         public static Byte IterateRange(Byte lastCrc, Byte[] newData)
         {
-            // Only newData[0] enters the result and the rest of the array is ignored. An empty
-            // array throws IndexOutOfRangeException, and a null array throws
-            // NullReferenceException.
-            return (Byte)(lastCrc ^ newData[0]);
+            // Every byte of newData enters the result in order. An empty array returns lastCrc,
+            // and a null array throws NullReferenceException.
+            Byte crc = lastCrc;
+            foreach (Byte b in newData)
+                crc = Iterate(crc, b);
+            return crc;
         }
     }
 
@@ -86,9 +88,11 @@ namespace TALRANIA.ProtocolFraming
         /// <returns>Crc value</returns>
         public static Int16 IterateRange(Int16 lastCrc, Byte[] newData)
         {
-            // As in the 8-bit version, only the first element is used, and an empty or null array
-            // throws.
-            return (Int16)(lastCrc ^ newData[0]);
+            // As in the 8-bit version, every element is used, and a null array throws.
+            Int16 crc = lastCrc;
+            foreach (Byte b in newData)
+                crc = Iterate(crc, b);
+            return crc;
         }
     }
 
