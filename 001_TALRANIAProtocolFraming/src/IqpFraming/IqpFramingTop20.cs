@@ -117,8 +117,9 @@ namespace TALRANIA.ProtocolFraming.IqpFraming
 						{
 							// The first character of the type becomes the request type through its
 							// character code. For example, a type of "A" gives (EnumTop20Type)65.
-							// An empty type reaching a CR makes Top20Type[0] throw
-							// IndexOutOfRangeException.
+							// An empty type reaching a CR drops the frame with no event.
+							if (string.IsNullOrEmpty(_Top20Data.Top20Type))
+								return false;
 							_ReqTop20Data.Top20Type = (EnumTop20Type)((int)_Top20Data.Top20Type[0]);
 							if (OnNewFrame != null)
 								OnNewFrame(this,
