@@ -23,7 +23,7 @@ namespace GALRIVIO.SystemFramework
             String PathApp = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "Applications" + Path.DirectorySeparatorChar;
 
             //search all dlls
-            String[] FileEntries = Directory.GetFiles(PathApp, "*.dll");
+            String[] FileEntries = Directory.Exists(PathApp) ? Directory.GetFiles(PathApp, "*.dll") : new String[0];
             //by using reflection, instantiate all the application....
             foreach (String Filename in FileEntries)
             {
@@ -39,7 +39,7 @@ namespace GALRIVIO.SystemFramework
                 //loaded an assembly
                 if (assembly != null)
                 {
-                    foreach (Type type in assembly.GetTypes())
+                    foreach (Type type in GetLoadableTypes(assembly, Filename))
                     {
                         if (Type_ITask.IsAssignableFrom(type) && type.IsClass)
                         {
@@ -89,6 +89,19 @@ namespace GALRIVIO.SystemFramework
                 }
             }
             return true;
+        }
+
+        private static Type[] GetLoadableTypes(Assembly assembly, String Filename)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                Trace.WriteLine("Exception loading types from " + Filename);
+                return Array.FindAll(e.Types, t => t != null);
+            }
         }
 
     }
