@@ -60,7 +60,16 @@ namespace GALRIVIO.SystemFramework
             Type Type_ITask = typeof(AllLib);
 
             //search all dlls
-            var FileEntries = Directory.GetFiles(PathA, "*.dll");
+            string[] FileEntries;
+            try
+            {
+                FileEntries = Directory.GetFiles(PathA, "*.dll");
+            }
+            catch
+            {
+                Trace.WriteLine("Exception listing folder " + PathA);
+                return false;
+            }
 
             //by using reflection, instantiate all the devices....
             foreach (string Filename in FileEntries)
@@ -73,8 +82,8 @@ namespace GALRIVIO.SystemFramework
                     // so only an exact ".dll" extension is loaded; the test is case sensitive.
                     if (Path.GetExtension(Filename) != ".dll")
                         continue;
-                    // LoadFrom throws if PathA does not exist before this point is reached,
-                    // because Directory.GetFiles throws first and is not caught.
+                    // A missing PathA never reaches this point, because the folder listing above
+                    // fails first and returns false.
                     assembly = Assembly.LoadFrom(Filename);
                 }
                 catch
@@ -86,13 +95,23 @@ namespace GALRIVIO.SystemFramework
                 //loaded an assembly
                 if (assembly != null)
                 {
-                    // GetTypes can throw when a dependent type fails to load; that exception is
-                    // not caught here and ends the whole load.
-                    foreach (Type type in assembly.GetTypes())
+                    // GetTypes can throw when a dependent type fails to load; in that case only
+                    // the types that did load are scanned.
+                    Type[] types;
+                    try
+                    {
+                        types = assembly.GetTypes();
+                    }
+                    catch (ReflectionTypeLoadException ex)
+                    {
+                        Trace.WriteLine("Exception loading types from " + Filename);
+                        types = ex.Types;
+                    }
+                    foreach (Type type in types)
                     {
                         // Abstract subclasses also pass this test; they are dropped later when
                         // Invoke throws.
-                        if (Type_ITask.IsAssignableFrom(type) && type.IsClass)
+                        if (type != null && Type_ITask.IsAssignableFrom(type) && type.IsClass)
                         {
                             // Skips the base class itself, comparing by full type name.
                             if (type.ToString() != typeof(AllLib).ToString())
