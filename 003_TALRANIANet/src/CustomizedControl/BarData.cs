@@ -45,13 +45,14 @@ namespace TALRANIA.Net.CustomizedControl
             for (int i = 0; i < tmpList.Count; i++)
             {
                 // A bar on or after the boundary closes the running bar, and the boundary moves
-                // one period on.
+                // on by whole periods until it lies past that bar.
                 if (BarData.FromJulianDate(tmpList[i].jDate) >= tmpDateTime)
                 {
                     if (barData.jDate > 0)
                         tmpDataList.Add(barData);
                     barData = new BarData();
-                    tmpDateTime = tmpDateTime.AddDays(7);
+                    while (BarData.FromJulianDate(tmpList[i].jDate) >= tmpDateTime)
+                        tmpDateTime = tmpDateTime.AddDays(7);
                 }
                 // Zero means unset, so the first daily bar seeds low and open. High and low take
                 // only positive prices, close is the last day's, and volume is summed. The
@@ -98,7 +99,8 @@ namespace TALRANIA.Net.CustomizedControl
                     if (barData.jDate > 0)
                         tmpDataList.Add(barData);
                     barData = new BarData();
-                    tmpDateTime = tmpDateTime.AddMonths(1);
+                    while (BarData.FromJulianDate(tmpList[i].jDate) >= tmpDateTime)
+                        tmpDateTime = tmpDateTime.AddMonths(1);
                 }
                 if (barData.LowPrice == 0)
                     barData.LowPrice = tmpList[i].LowPrice;
@@ -144,7 +146,8 @@ namespace TALRANIA.Net.CustomizedControl
                     if (barData.jDate > 0)
                         tmpDataList.Add(barData);
                     barData = new BarData();
-                    tmpDateTime = tmpDateTime.AddMonths(3);
+                    while (BarData.FromJulianDate(tmpList[i].jDate) >= tmpDateTime)
+                        tmpDateTime = tmpDateTime.AddMonths(3);
                 }
                 if (barData.LowPrice == 0)
                     barData.LowPrice = tmpList[i].LowPrice;
@@ -190,7 +193,8 @@ namespace TALRANIA.Net.CustomizedControl
                     if (barData.jDate > 0)
                         tmpDataList.Add(barData);
                     barData = new BarData();
-                    tmpDateTime = tmpDateTime.AddYears(1);
+                    while (BarData.FromJulianDate(tmpList[i].jDate) >= tmpDateTime)
+                        tmpDateTime = tmpDateTime.AddYears(1);
                 }
                 if (barData.LowPrice == 0)
                     barData.LowPrice = tmpList[i].LowPrice;
