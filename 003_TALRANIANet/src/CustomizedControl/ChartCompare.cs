@@ -171,11 +171,11 @@ namespace TALRANIA.Net.CustomizedControl
                                     {
                                         if (j > 0)
                                         {
-                                            data.Bars.Insert(j - 1, generateBlankData(datStart));
+                                            data.Bars.Insert(j, generateBlankData(datStart));
                                         }
                                         else
                                         {
-                                            data.Bars.Add(generateBlankData(datStart));
+                                            data.Bars.Insert(0, generateBlankData(datStart));
                                         }
                                         break;
                                     }
@@ -210,11 +210,11 @@ namespace TALRANIA.Net.CustomizedControl
                                     {
                                         if (c > 0)
                                         {
-                                            dataRealList[d].Bars.Insert(c - 1, baxAppend[a]);
+                                            dataRealList[d].Bars.Insert(c, baxAppend[a]);
                                         }
                                         else
                                         {
-                                            dataRealList[d].Bars.Add(baxAppend[a]);
+                                            dataRealList[d].Bars.Insert(0, baxAppend[a]);
                                         }
                                     }
                                     break;
@@ -248,7 +248,7 @@ namespace TALRANIA.Net.CustomizedControl
             if (data.Bars.Count <= 0)
                 return;
 
-            validateIncomingData(data, data.Color);
+            validateIncomingData(data, color);
             stockChart1.ClearAllSeries();
             stockChart1.ClearDrawings();
             stockChart1.RemoveAllSeries();
@@ -481,7 +481,7 @@ namespace TALRANIA.Net.CustomizedControl
                     {
                         // The real close comes from the unconverted data. It is shown with no
                         // decimals beside the percentage.
-                        tagReal = getChartRealValue(strName, e.record - 1);
+                        tagReal = getChartRealValue(strName, e.record - 5);
                         tTip.TextList.Add(strName + " : " + tagReal.ToString("N0") + " (" + tagVal.ToString() + " %)");
                         tTip.TextColor.Add(System.Drawing.ColorTranslator.FromOle(stockChart1.get_SeriesColor(strName)));
                     }
