@@ -364,10 +364,10 @@ namespace TALRANIA.Net.CustomizedControl
                     data.StockBalance = txtStockBalanceNewAS.Text;
                     data.OverLimit = "0";
                     data.Short = (txtShortNewAS.Text == "Y" ? "1" : "0");
-                    data.ClientOfficeId = drClient.OfficeID;
-                    data.SalesId = drClient.SalesPersonID;
-                    data.DealerId = drClient.DealerID;
-                    data.ControllerId = drClient.ControllerID;
+                    data.ClientOfficeId = (drClient != null ? drClient.OfficeID : "");
+                    data.SalesId = (drClient != null ? drClient.SalesPersonID : "");
+                    data.DealerId = (drClient != null ? drClient.DealerID : "");
+                    data.ControllerId = (drClient != null ? drClient.ControllerID : "");
                     data.DoneVolume = _ammendS.DoneVolume;
                     data.EntryTime = DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
                     data.EntryBy = Program.DSetTALRANIA.LoginData.UserId;
@@ -375,7 +375,7 @@ namespace TALRANIA.Net.CustomizedControl
                     data.SaveStatus = _ammendS.SaveStatus;
                     data.UserId = Program.DSetTALRANIA.LoginData.UserId;
                     data.NewClientId = lblClientId.Text;
-                    data.NewInvestorType = drClient.Nationality;
+                    data.NewInvestorType = (drClient != null ? drClient.Nationality : rwOrder.Nationality);
                     data.NewTradeLimit = "0";
                     data.NewOverLimit = "0";
                     data.Liquidity = liq;
@@ -1285,7 +1285,7 @@ namespace TALRANIA.Net.CustomizedControl
             // 
             this.txtPriceNewAS.BackColor = System.Drawing.Color.White;
             this.txtPriceNewAS.DecimalDigits = 0;
-            this.txtPriceNewAS.EditMode = Janus.Windows.GridEX.NumericEditMode.Percent;
+            this.txtPriceNewAS.EditMode = Janus.Windows.GridEX.NumericEditMode.Value;
             this.txtPriceNewAS.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtPriceNewAS.Location = new System.Drawing.Point(70, 53);
             this.txtPriceNewAS.Name = "txtPriceNewAS";

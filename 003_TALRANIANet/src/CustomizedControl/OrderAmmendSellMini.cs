@@ -294,10 +294,10 @@ namespace TALRANIA.Net.CustomizedControl
                 data.StockBalance = txtStockBalanceNewAS.Text;
                 data.OverLimit = "0";
                 data.Short = (txtShortNewAS.Text == "Y" ? "1" : "0");
-                data.ClientOfficeId = clientRow.OfficeID;
-                data.SalesId = clientRow.SalesPersonID;
-                data.DealerId = clientRow.DealerID;
-                data.ControllerId = clientRow.ControllerID;
+                data.ClientOfficeId = (clientRow != null ? clientRow.OfficeID : "");
+                data.SalesId = (clientRow != null ? clientRow.SalesPersonID : "");
+                data.DealerId = (clientRow != null ? clientRow.DealerID : "");
+                data.ControllerId = (clientRow != null ? clientRow.ControllerID : "");
                 data.DoneVolume = _ammendS.DoneVolume;
                 data.EntryTime = System.DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
                 data.EntryBy = Program.DSetTALRANIA.LoginData.UserId;
@@ -305,7 +305,7 @@ namespace TALRANIA.Net.CustomizedControl
                 data.SaveStatus = _ammendS.SaveStatus;
                 data.UserId = Program.DSetTALRANIA.LoginData.UserId;
                 data.NewClientId = cboClientIDNewAS.Text;
-                data.NewInvestorType = clientRow.Nationality;
+                data.NewInvestorType = (clientRow != null ? clientRow.Nationality : order.Nationality);
                 data.NewTradeLimit = "0";
                 data.NewOverLimit = "0";
                 data.Liquidity = LiquidityRemoteTrading;
