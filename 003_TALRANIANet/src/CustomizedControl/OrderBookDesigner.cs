@@ -59,7 +59,7 @@ namespace TALRANIA.Net.CustomizedControl
         }
         private void OnLoadLayout(object sender, EventArgs e)
         {
-            var OrderBook = (GridEXAdv)this.Component;
+            var OrderBook = GrdOrderBook;
 
             var layoutDialog = new OpenFileDialog();
             layoutDialog.Filter = "Layout File (*.gxl)|*.gxl";
@@ -76,7 +76,7 @@ namespace TALRANIA.Net.CustomizedControl
         }
         private void OnCheckInLayout(object sender, EventArgs e)
         {
-            var OrderBook = (GridEXAdv)this.Component;
+            var OrderBook = GrdOrderBook;
 
             var openDialog = new OpenFileDialog();
             openDialog.Filter = "Xml File (*.xml)|*.xml";
@@ -101,7 +101,7 @@ namespace TALRANIA.Net.CustomizedControl
         }
         private void OnCheckOutLayout(object sender, EventArgs e)
         {
-            var OrderBook = (GridEXAdv)this.Component;
+            var OrderBook = GrdOrderBook;
 
             var openDialog = new OpenFileDialog();
             openDialog.Filter = "Xml File (*.xml)|*.xml";
