@@ -135,9 +135,9 @@ namespace TALRANIA.Net.CustomizedControl
                     else
                         props = indName;
                     break;
-                // Both words must be present here, whereas GetIndicatorKeys accepts either one.
+                // Either word triggers the strip here, as in GetIndicatorKeys.
                 case STOCKCHARTXLib.Indicator.siPriceChannelsBottom:
-                    if (newName.Contains("TOP") && newName.Contains("BOTTOM"))
+                    if (newName.Contains("TOP") || newName.Contains("BOTTOM"))
                         props = string.Join(" ", tmpArray, 0, tmpArray.Length - 1);
                     else
                         props = indName;
@@ -149,7 +149,7 @@ namespace TALRANIA.Net.CustomizedControl
                         props = indName;
                     break;
                 case STOCKCHARTXLib.Indicator.siDI:
-                    if (newName.Contains("DI+") && newName.Contains("DI-"))
+                    if (newName.Contains("DI+") || newName.Contains("DI-"))
                         props = string.Join(" ", tmpArray, 0, tmpArray.Length - 1);
                     else
                         props = indName;
@@ -161,7 +161,7 @@ namespace TALRANIA.Net.CustomizedControl
                         props = indName;
                     break;
                 case STOCKCHARTXLib.Indicator.siHHVBars:
-                    if (newName.Contains("TOP") && newName.Contains("BOTTOM"))
+                    if (newName.Contains("TOP") || newName.Contains("BOTTOM"))
                         props = string.Join(" ", tmpArray, 0, tmpArray.Length - 1);
                     else
                         props = indName;
