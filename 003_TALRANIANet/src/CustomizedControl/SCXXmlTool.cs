@@ -73,7 +73,7 @@ namespace TALRANIA.Net.CustomizedControl
                     xs.Attributes.Append(xdoc.CreateAttribute("Name")).Value = s.Name;
                     foreach (PropertyInfo oProperty in s.GetType().GetProperties())
                     {
-                        object val = oProperty.GetValue(draw, null);
+                        object val = oProperty.GetValue(s, null);
                         Type valType = val.GetType();
                         if (valType == typeof(Color))
                         {
@@ -86,7 +86,7 @@ namespace TALRANIA.Net.CustomizedControl
                         else
                         {
                             xs.Attributes.Append(xdoc.CreateAttribute(oProperty.Name)
-                                ).Value = oProperty.GetValue(draw, null).ToString();
+                                ).Value = oProperty.GetValue(s, null).ToString();
                         }
                     }
                     xSeries.AppendChild(xs);
