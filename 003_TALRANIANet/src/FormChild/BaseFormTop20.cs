@@ -240,7 +240,7 @@ namespace TALRANIA.Net.FormChild
             grdx.Cells["OfferPrice"].Value = row.OfferPrice;
 
             grdx.Cells["HighPrice"].Value = row.HighTradedPrice;
-            grdx.Cells["LowPrice"].Value = row.LowBidPrice;
+            grdx.Cells["LowPrice"].Value = row.LowTradePrice;
             grdx.Cells["OpenPrice"].Value = row.OpenPrice;
           }
 
