@@ -16,6 +16,9 @@ namespace TALRANIA.Net.FormChild
     public class Form007 : System.Windows.Forms.Form, IFormHandleShortcut
     {
 
+        // Quote code (stock code plus market suffix) last subscribed by this window.
+        private string subscribedQuoteCode;
+
         public Form007( )
         {
             InitializeComponent();
@@ -98,8 +101,8 @@ namespace TALRANIA.Net.FormChild
             catch (Exception)
             {
             }
-            // Drops quote interest for whatever stock code the clipboard holds at close time.
-            Program.IqpInfoComm.DeinterestingOnQuote(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clp_StockCode));
+            // Drops quote interest for the code this window last subscribed, or the clipboard stock code if none.
+            Program.IqpInfoComm.DeinterestingOnQuote(subscribedQuoteCode ?? Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clp_StockCode));
         }
 
         /// <summary>
@@ -178,6 +181,7 @@ namespace TALRANIA.Net.FormChild
                 // with market "XX" gives "ABCXX".
                 Program.IqpInfoComm.InterestingOnQuote(StockCode + (StockQCode == "RG" ? "" : StockQCode));
                 send_quote_subscribtion(StockCode + (StockQCode == "RG" ? "" : StockQCode));
+                subscribedQuoteCode = StockCode + (StockQCode == "RG" ? "" : StockQCode);
                 //clear 
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clp_PageName, "");
 
