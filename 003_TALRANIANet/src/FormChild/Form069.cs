@@ -112,7 +112,7 @@ namespace TALRANIA.Net.FormChild
             else if (this.grdxOrderListWithdraw.RowCount <= 0)
             {
                 MessageBox.Show("No Order Data, Withdraw failed");
-                this.ParentForm.Close();
+                this.Close();
             }
             else
             {
@@ -464,6 +464,7 @@ namespace TALRANIA.Net.FormChild
             // potential-ratio reply for this client arrives, the 80% check sees 0.
             this.PotentialRatio = 0.0;
             Program.AppFrmMain.RequestCurrentRatio(this.cboClientID.Text);
+            Program.AppFrmMain.RequestPotentialRatio(this.cboClientID.Text, this.txtWithdrawAmount.Text);
         }
 
         private void cboClientIDStockFrom_SelectedIndexChanged(object sender, EventArgs e)
