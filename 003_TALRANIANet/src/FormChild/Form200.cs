@@ -164,6 +164,7 @@ namespace TALRANIA.Net.FormChild
         {
             Program.BuySell = "";
             Program.OrderId = "";
+            Program.DSetTALRANIA.OnAllOrderLastData -= DSetTALRANIA_OnAllOrderLastData;
 
             string SettingName = "AllOrder.gxl";
             try
