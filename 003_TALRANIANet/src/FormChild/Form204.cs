@@ -403,7 +403,7 @@ namespace TALRANIA.Net.FormChild
                     {
                         if (!String.IsNullOrEmpty(row.Cells["OrderID"].Value.ToString()))
                         {
-                            if (i == 0)
+                            if (OrdID.EndsWith("("))
                             {
                                 OrdID = OrdID + row.Cells["OrderID"].Value.ToString();
                             }
@@ -421,8 +421,8 @@ namespace TALRANIA.Net.FormChild
 
             OrdID = OrdID + ")";
 
-            // An empty grid sends "(0)" instead of an empty "in ()" list.
-            if (grdxRTTrade.GridEXObject.RowCount <= 0)
+            // When no OrderID was collected, "(0)" is sent instead of an empty "in ()" list.
+            if (OrdID.EndsWith("()"))
             {
                 OrdID = "(0)";
             }
