@@ -25,10 +25,10 @@ namespace TALRANIA.Net.FormChild
                 this.grdxBotList.GridEXObject.LoadLayoutFile(fs);
             }
             // Set after the layout load, so these modes apply whatever the saved layout contains.
-            this.grdxBotList.GridEXObject.BoundMode = BoundMode.Bound;
+            this.grdxBotList.GridEXObject.BoundMode = BoundMode.Unbound;
             for (int i = 0; i < grdxBotList.GridEX1.RootTable.Columns.Count; i++)
             {
-                this.grdxBotList.GridEX1.RootTable.Columns[i].BoundMode = ColumnBoundMode.Bound;
+                this.grdxBotList.GridEX1.RootTable.Columns[i].BoundMode = ColumnBoundMode.Unbound;
             }
             Program.AllCommTrd.OnReceiveDataArm += new EventHandler<TALRANIA.SecureMultiSocket.ReceiveEventArgs>(AllComm_OnReceiveDataArm);
             // Shows the cached list at once, then asks the server for a fresh one.
