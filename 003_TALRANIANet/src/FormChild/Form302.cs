@@ -381,7 +381,7 @@ namespace TALRANIA.Net.FormChild
         /// </summary>
         private double getDividedValue(double value)
         {
-            double output = value;
+            double output = Math.Abs(value);
 
             bool signFlag = false;
             if (value < 0)
