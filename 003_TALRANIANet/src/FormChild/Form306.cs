@@ -49,6 +49,7 @@ namespace TALRANIA.Net.FormChild
             }
 
             cboStockID.Text = "AALI";
+            Code = cboStockID.Text;
             RequestData();
         }
         
