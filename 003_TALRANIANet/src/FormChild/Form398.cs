@@ -171,7 +171,13 @@ namespace TALRANIA.Net.FormChild
             {
                 // Set before sending, so live quotes are matched against the new stock straight
                 // away.
-                this.lastStockID = e.StockCode;
+                if (this.lastStockID != e.StockCode)
+                {
+                    if (!string.IsNullOrEmpty(this.lastStockID))
+                        Program.IqpInfoComm.DeinterestingOnQuote(this.lastStockID);
+                    this.lastStockID = e.StockCode;
+                    this.send_quote_subscribtion();
+                }
                 // Dates are sent as four-digit year, two-digit month and two-digit day, with no
                 // time part.
                 string jsonRequest = @"{""stockid"": """ + e.StockCode + @""",""From"": """ + e.DateStart.ToString("yyyy-MM-dd") + @""",""To"": """  + e.DateEnd.ToString("yyyy-MM-dd") + @""",""version"": ""0""}";
