@@ -59,14 +59,14 @@ namespace TALRANIA.Net.FormChild
             // Tick is reset to 1 after each request, so this fires on the second update that does
             // not advance the counter, keeping the rotation moving when the current stock never
             // reports.
-            if ((lastCounter == StockCounter) && (Tick >= 2))
+            if ((lastCounter == StockCounter) && (Tick > 2))
             {
                 RequestData();
             }
 
             // ListStock is empty until a filter runs; this guard keeps the index from going out of
             // range.
-            if ((ListStock.Count > 0) && e.CodeList.Contains(ListStock[StockCounter]))
+            else if ((ListStock.Count > 0) && e.CodeList.Contains(ListStock[StockCounter]))
             {
                 RequestData();
             }
