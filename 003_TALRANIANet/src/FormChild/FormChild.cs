@@ -105,9 +105,9 @@ namespace TALRANIA.Net.FormChild
             {
               ((Form)ctlx).BackColor = e.Color;
             }
-            else if (ctlx.GetType().ToString().ToUpper().Substring(0, 25) == "TALRANIA.Net.CustomizedControl".ToUpper())
+            else if (string.Equals(ctlx.GetType().Namespace, "TALRANIA.Net.CustomizedControl", StringComparison.OrdinalIgnoreCase))
             {
-              switch (ctlx.GetType().ToString().ToUpper().Substring(26, ctlx.GetType().ToString().ToUpper().Length - 26))
+              switch (ctlx.GetType().Name.ToUpper())
               {
                 case "ORDERAMMENDBUY":
                   ((OrderAmmendBuy)ctlx).BackColor = e.Color;
@@ -235,9 +235,9 @@ namespace TALRANIA.Net.FormChild
             {
               ((Form)ctlx).BackColor = e;
             }
-            else if (ctlx.GetType().ToString().ToUpper().Substring(0, 25) == "TALRANIA.Net.CustomizedControl".ToUpper())
+            else if (string.Equals(ctlx.GetType().Namespace, "TALRANIA.Net.CustomizedControl", StringComparison.OrdinalIgnoreCase))
             {
-              switch (ctlx.GetType().ToString().ToUpper().Substring(26, ctlx.GetType().ToString().ToUpper().Length - 26))
+              switch (ctlx.GetType().Name.ToUpper())
               {
                 case "ORDERAMMENDBUY":
                   ((OrderAmmendBuy)ctlx).BackColor = e;
