@@ -418,8 +418,15 @@ namespace TALRANIA.Net.FormChild
                 return;
             }
             Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Code, strCodeName);
-            // Unlike Buy and Sell, empty prices are not reset to "0" here. Values set by the host
-            // are expected.
+            // As in Buy and Sell, empty prices are reset to "0" here.
+            if (string.IsNullOrEmpty(_strBidPrice))
+            {
+                _strBidPrice = "0";
+            }
+            if (string.IsNullOrEmpty(_strOfferPrice))
+            {
+                _strOfferPrice = "0";
+            }
             if (Convert.ToDouble(_strBidPrice) != 0 && Convert.ToDouble(_strOfferPrice) != 0)
             {
                 Program.DSetTALRANIA.CommonClipBoard.Set(EnumClipboardName.clipOrderEntry_Bid, _strBidPrice);
