@@ -219,9 +219,14 @@ namespace TALRANIA.Net
         {
             // for invalid user - Added Date:11-July-2016
             S21DSet.RTUserRow[] userRow = (S21DSet.RTUserRow[])Program.DSetTALRANIA.RTUser.Select("UserID = '" + EscapeFilterValue(Program.DSetTALRANIA.LoginData.UserId) + "'");
-            // Unlike the other handlers, a user with no matching row is not refused here; only a
-            // row with the withdraw right set to "0" is denied.
-            if (userRow != null && userRow.Length != 0 && userRow[0].WithdrawOrder == "0")
+            // As in the other handlers, a user with no matching row is refused, and a row with
+            // the withdraw right set to "0" is denied.
+            if (userRow == null || userRow.Length == 0)
+            {
+                show_warning_message_box("Invalid User, Access Denied!");
+                return;
+            }
+            if (userRow[0].WithdrawOrder == "0")
             {
                 show_warning_message_box("Access Denied!");
                 return;
