@@ -787,9 +787,13 @@ namespace TALRANIA.Net
                 }
             }
 
-            // Zero or negative ratios are clamped to 0. With no stock, 500/0 is +Infinity and is
-            // returned as is, while 0/0 is NaN and also fails the <= 0 test.
-            if ((cashBallance / (totalstockvalue)) <= 0)
+            // Zero or negative ratios are clamped to 0. With no stock value, the result is 0 when
+            // the client is not in debit, otherwise 99.9999.
+            if (totalstockvalue == 0)
+            {
+                result = (cashBallance <= 0) ? 0 : 99.9999;
+            }
+            else if ((cashBallance / (totalstockvalue)) <= 0)
             {
                 result = 0;
             }
