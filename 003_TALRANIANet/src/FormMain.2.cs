@@ -153,9 +153,9 @@ namespace TALRANIA.Net
 			double tVol = (string.IsNullOrEmpty(e.Totalvolbroker)) ? (0) : (Convert.ToDouble(e.Totalvolbroker,CultureInfo.InvariantCulture) / 1000000000);
 			double tVal = (string.IsNullOrEmpty(e.Totalvalbroker)) ? (0) : (Convert.ToDouble(e.Totalvalbroker,CultureInfo.InvariantCulture) / 1000000000000);
 			string chgComp = chg.ToString("#,##0.00");
-			// The percent change is measured against the previous close. For example, chg 35 on
-			// close 7000 gives 0.50.
-			string chgPer = ((chg / close) * 100).ToString("#,##0.00");
+			// The percent change is measured against the previous close, or zero when the close is
+			// zero. For example, chg 35 on close 7000 gives 0.50.
+			string chgPer = (close != 0 ? (chg / close) * 100 : 0).ToString("#,##0.00");
 			compositeTicker1.setTickerValue("IDX : ", last.ToString("#,##0.00#"), chgComp);
 			compositeTicker1.setTickerValue("Chg : ", chg.ToString("#,##0.00#") + " (" + chgPer + " %)", "");
 			compositeTicker1.setTickerValue("Open : ", open.ToString("#,##0.00#"), (open - close).ToString("#,##0.00"));

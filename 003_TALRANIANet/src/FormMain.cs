@@ -514,8 +514,8 @@ namespace TALRANIA.Net
             if (quote != null)
             {
                 compositeTicker1.setTickerValue("IDX : ", quote.LastIndex.ToString("N2"), quote.IndexChange.ToString("N2"));
-                // The percent shown is IndexChange divided by CloseIndex as it stands.
-                compositeTicker1.setTickerValue("Chg : ", quote.IndexChange.ToString("N2") + "(" + (quote.IndexChange / quote.CloseIndex).ToString("N2") + " %)", "");
+                // The percent shown is IndexChange as a percentage of CloseIndex, or zero when CloseIndex is zero.
+                compositeTicker1.setTickerValue("Chg : ", quote.IndexChange.ToString("N2") + "(" + (quote.CloseIndex != 0 ? quote.IndexChange / quote.CloseIndex * 100 : 0).ToString("N2") + " %)", "");
                 // The second value for Open, Hi and Lo is the difference from the previous close.
                 // For example, Open 7,050 against Close 7,000 shows 50.00.
                 compositeTicker1.setTickerValue("Open : ", quote.OpenIndex.ToString("N2"), (quote.OpenIndex - quote.CloseIndex).ToString("N2"));
