@@ -186,6 +186,12 @@ namespace TALRANIA.Net
 
                 for (int i = 0; i < _clientrows.Length; i++)
                 {
+                    if (i > 0)
+                    {
+                        DoWrite("<tr><td style='font-size: 1px' colspan='12'><hr></td></tr>", tw);
+                        DoWrite("</table>", tw);
+                        DoWrite("</td></tr>", tw);
+                    }
                     DoWrite("<tr>", tw);
                     DoWrite("<td width='70%'>&nbsp;SalesPersonID : " + _clientrows[i].SalesPersonID + "</td>", tw);
                     DoWrite("<td width='30%' align='right' style='font-size: 10px; font-face:arial;font-weight:bold'>Draft Only</td>", tw);
@@ -542,6 +548,12 @@ namespace TALRANIA.Net
                 // it, every client section lists the same set of trades.
                 for (int i = 0; i < _clientrows.Length; i++)
                 {
+                    if (i > 0)
+                    {
+                        DoWrite("<tr><td style='font-size: 1px' colspan='12'><hr></td></tr>", tw);
+                        DoWrite("</table>", tw);
+                        DoWrite("</td></tr>", tw);
+                    }
                     DoWrite("<td width='100%' colspan='2'>Client : " + _clientrows[i].ClientID + " - " + _clientrows[i].ClientName + "</td>", tw);
                     DoWrite("<tr>", tw);
                     DoWrite("<td width='100%' colspan='2'>", tw);
