@@ -626,12 +626,15 @@ namespace TALRANIA.Net
 
                     if (curProcess != null)
                     {
-                        // Kills the second process in the returned array; GetProcessesByName gives
-                        // no order, so that entry is not always the other instance.
+                        // Kills every process in the returned array except this one;
+                        // GetProcessesByName gives no order, so entries are matched by Id.
                         if (curProcess.Length > 1)
                         {
                             // remove current process "found in same name
-                            curProcess[1].Kill();
+                            int currentId = Process.GetCurrentProcess().Id;
+                            foreach (Process p in curProcess)
+                                if (p.Id != currentId)
+                                    p.Kill();
                         }
                         else
                         {
@@ -823,7 +826,10 @@ namespace TALRANIA.Net
                                 Thread.Sleep(10);
 
                                 if (RestartRequest)
+                                {
+                                    ProgramState = eProgramState.eStStop;
                                     Application.Restart();
+                                }
                             }
                             AppFrmLogin.Dispose();
                             break;
@@ -866,6 +872,7 @@ namespace TALRANIA.Net
                                 // new process with RestartParameter as its arguments.
                                 if (RestartRequest)
                                 {
+                                    ProgramState = eProgramState.eStStop;
                                     Stop();
                                     System.Windows.Forms.Application.Exit();
                                     System.Threading.Thread.Sleep(10);
