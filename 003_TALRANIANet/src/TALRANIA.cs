@@ -49,11 +49,11 @@ namespace TALRANIA.Net
                     if (Price > arrFraksi[i].PriceFrom)
                     {
 
-                        // Convert.ToInt32 rounds to the nearest whole number, with ties going to
-                        // the even number. For example, with PriceFrom 200 and Fraksi 2, a price
+                        // Math.Floor rounds down to the whole number at or below the value.
+                        // For example, with PriceFrom 200 and Fraksi 2, a price
                         // of 205 gives 2.5, then step 2, then 204. A price of 207 gives 3.5, then
-                        // step 4, then 208.
-                        int step = Convert.ToInt32((Price - arrFraksi[i].PriceFrom) / arrFraksi[i].Fraksi);
+                        // step 3, then 206.
+                        int step = (int)Math.Floor((Price - arrFraksi[i].PriceFrom) / arrFraksi[i].Fraksi);
                         double PriceFloor = arrFraksi[i].PriceFrom + (step * arrFraksi[i].Fraksi);
 
                         return PriceFloor;
