@@ -379,7 +379,7 @@ namespace TALRANIA.LayoutTools{
         /// </summary>
         /// <param name="owner">TextBox object.</param>
         private void checkin_TextBox(TextBox owner) {
-            XmlNode locnode = ldom.CreateNode(XmlNodeType.Element, "Location", "");
+            XmlNode locnode = RepositoryDom.CreateNode(XmlNodeType.Element, "Location", "");
             XmlNode propnode = RepositoryDom.CreateNode(XmlNodeType.Attribute, "X", "");
             // Invariant culture keeps the stored numbers readable under any locale.
             propnode.Value = owner.Location.X.ToString(CultureInfo.InvariantCulture);
