@@ -137,8 +137,8 @@ namespace TALRANIA.LayoutTools
                 {
                     string name;
                     name = (string)prop.GetValue(sGrdEx);
-                    prop = TypeDescriptor.GetProperties(sGrdEx)["Name"];
-                    prop.SetValue(sGrdEx, name);
+                    prop = TypeDescriptor.GetProperties(grdEx)["Name"];
+                    prop.SetValue(grdEx, name);
                 }
                 
                 FileRepositoryManager theRepoMgr = new FileRepositoryManager(theDialog.FileName);
