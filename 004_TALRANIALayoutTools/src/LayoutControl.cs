@@ -22,15 +22,20 @@ namespace TALRANIA.LayoutTools{
 
 		public LayoutControl(IXPathNavigable dataSource):base("") {
 			try {
-				lDom.AppendChild(dataSource as System.Xml.XmlNode);
+				System.Xml.XmlNode src = dataSource as System.Xml.XmlNode;
+				if(src == null || src is System.Xml.XmlDocument) {
+					lDom.XmlResolver = null;
+					lDom.LoadXml(dataSource.CreateNavigator().OuterXml);
+				}else{
+					lDom.AppendChild(lDom.ImportNode(src, true));
+				}
 			}catch(System.InvalidOperationException){
 			}catch(System.ArgumentException){
 			}catch{
 				throw;
 			}
-			// The layout id is the name of whichever node ends up first in lDom. A node that
-			// cannot be appended is skipped.
-			base.LayoutId = lDom.FirstChild.Name;
+			// The layout id is the name of the root element of lDom.
+			base.LayoutId = lDom.DocumentElement.Name;
 			this.Data = lDom.OuterXml;
 		}
 
@@ -49,11 +54,11 @@ namespace TALRANIA.LayoutTools{
 
 			// Empty or malformed data leaves lDom empty, so a root named after name is used
 			// instead: "" with "Main" gives "<Main />".
-			if(lDom.FirstChild==null) {
+			if(lDom.DocumentElement==null) {
 				System.Xml.XmlNode n=lDom.CreateNode(System.Xml.XmlNodeType.Element, name, null);
 				lDom.AppendChild(n);
 			}
-			base.LayoutId = lDom.FirstChild.Name;
+			base.LayoutId = lDom.DocumentElement.Name;
 			this.Data=lDom.OuterXml;
 		}
 
@@ -85,7 +90,7 @@ namespace TALRANIA.LayoutTools{
 		/// </summary>
 		/// <param name="dataName"></param>
 		public void RemoveData(string dataName){
-			System.Xml.XmlNode layoutNode=lDom.FirstChild;
+			System.Xml.XmlNode layoutNode=lDom.DocumentElement;
 			// get_data_node adds the node if it is absent, so there is always a child to remove.
 			System.Xml.XmlNode dataNode = get_data_node(dataName);
 
@@ -98,6 +103,7 @@ namespace TALRANIA.LayoutTools{
 					throw;
 				}
 			}
+			this.Data=lDom.OuterXml;
 		}
 
 		/// <summary>
@@ -105,7 +111,7 @@ namespace TALRANIA.LayoutTools{
 		/// </summary>
 		/// <returns></returns>
 		public string[] GetNameList() {
-			System.Xml.XmlNode layoutNode=lDom.FirstChild;
+			System.Xml.XmlNode layoutNode=lDom.DocumentElement;
 			string[] list;
 			if(layoutNode==null) {
 				list=new string[0];
