@@ -154,11 +154,15 @@ namespace TALRANIA.Tests
             });
         }
 
-        [Fact]
-        public void AmendThroughForm011SendsTheNewPriceOfTheChosenOrder()
+        // C9: a client not in the client table.
+        [Theory]
+        [InlineData("C1")]
+        [InlineData("C9")]
+        public void AmendThroughForm011SendsTheNewPriceOfTheChosenOrder(string client)
         {
             OnForms(forms =>
             {
+                Program.DSetTALRANIA.Order[0].ClientID = client;
                 Program.OrderId = "7";
                 OrderAmmendBuy amend = Find<OrderAmmendBuy>(forms.DisplayForm(11), "orderAmmend1");
                 amend.txtPriceNewAB.Text = "1050";
@@ -228,6 +232,21 @@ namespace TALRANIA.Tests
             });
         }
 
+        // Withdraw on the list tab with no withdrawals listed closes Form069 only.
+        [Fact]
+        public void WithdrawWithNoWithdrawalsListedClosesForm069Only()
+        {
+            OnForms(forms =>
+            {
+                Form form = forms.DisplayForm(69);
+                Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Find<Button>(form, "btnWithdraw").PerformClick();
+                Application.DoEvents();
+                Assert.True(form.IsDisposed);
+                Assert.False(Program.AppFrmMain.IsDisposed);
+            });
+        }
+
         [Fact]
         public void Form021WithdrawsEveryTickedOrder()
         {
@@ -248,24 +267,31 @@ namespace TALRANIA.Tests
         }
 
         // Amend Hit from the order list's menu, on order 7 as the server lists it (investor type
-        // F), goes out at the offer two ticks up.
-        [Fact]
-        public void AmendHitFromTheOrderListSendsTheOrderAtTheOfferTwoTicksUp()
+        // F), goes out at the offer two ticks up, also for a client not in the client table (C9);
+        // at the order's own price (offer 950) it is refused, nothing changed.
+        [Theory]
+        [InlineData("C1", 1000d, "1,050")]
+        [InlineData("C9", 1000d, "1,050")]
+        [InlineData("C1", 950d, null)]
+        public void AmendHitFromTheOrderListSendsTheOrderAtTheOfferTwoTicksUp(string client, double offer, string price)
         {
             OnForms(forms =>
             {
-                Send(Trade, 2, new RemoteTradingFraming().CreateFrame(new RTAllOrderData { OrderId = "7", MarketOrderId = "0", ClientId = "C1", StockId = "BBCA", BoardID = "RG", MarketId = "BEJ",
+                Send(Trade, 2, new RemoteTradingFraming().CreateFrame(new RTAllOrderData { OrderId = "7", MarketOrderId = "0", ClientId = client, StockId = "BBCA", BoardID = "RG", MarketId = "BEJ",
                     BuySell = "B", OrderPrice = "1,000", OrderLot = "2", OrderVolume = "200", DoneLot = "0", DoneVolume = "0", Amount = "200000", OrderStatus = "O", OrderExpire = "1",
                     EntryBy = "U1", InvestorType = "F", StockBalance = "0", RecordCount = "1" }, 0));
                 Assert.True(Until(() => Program.DSetTALRANIA.Order[0].OrderPrice == "1,000"));
-                Row(Program.DSetTALRANIA.Quote, "Code", "BBCA", "OfferPrice", 1000d);
+                Row(Program.DSetTALRANIA.Quote, "Code", "BBCA", "OfferPrice", offer);
                 GridEX grid = Find<GridEXAdv>(forms.DisplayForm(200), "grdxOrder").GridEXObject;
                 grid.MoveTo(0);
                 grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Amend Hit").PerformClick();
                 Application.DoEvents();
                 Find<OrderAmmendBuyBang>(Application.OpenForms.OfType<Form007>().Single(), "orderAmmendBuyBang1").BtnAmmendBClick(null, EventArgs.Empty);
-                string[] f = NextRt(EnumRemoteTradingFrame.OrderSave);
-                Assert.Equal(new[] { "7", "B", "BBCA", "C1", "F", "1,050", "2" }, new[] { f[3 + 0], f[3 + 6], f[3 + 10], f[3 + 16], f[3 + 17], f[3 + 21], f[3 + 22] });
+                string[] f = NextRt(EnumRemoteTradingFrame.OrderSave, price == null ? 500 : 5000);
+                if (price == null)
+                    Assert.Null(f);
+                else
+                    Assert.Equal(new[] { "7", "B", "BBCA", client, "F", price, "2" }, new[] { f[3 + 0], f[3 + 6], f[3 + 10], f[3 + 16], f[3 + 17], f[3 + 21], f[3 + 22] });
             });
         }
 
@@ -293,24 +319,29 @@ namespace TALRANIA.Tests
         }
 
         // The reports as FormMain's Print Order List and the Trade List's Print write them: an
-        // order just entered, and both sides of a trade.
+        // order just entered, and both sides of a trade listed after one without an order ID;
+        // with two clients, each client's table is closed.
         [Fact]
         public void ReportsListAnOrderJustEnteredAndBothSidesOfATrade()
         {
             OnForms(forms =>
             {
+                Row(Program.DSetTALRANIA.Client, "ClientID", "C2", "ClientName", "Two", "SalesPersonID", "S");
                 Enter(Find<OrderBuy>(forms.DisplayForm(9), "orderBuy1"), "1025", "3");
                 Field<ToolStripMenuItem>(Program.AppFrmMain, "mnuItem_PrintOrderList").PerformClick();
                 Assert.Contains("1,025</td>", File.ReadAllText(Program.LayoutsPath + "allorder.html"));
                 Assert.EndsWith("</HTML>", File.ReadAllText(Program.LayoutsPath + "allorder.html").Trim());
                 Form form = forms.DisplayForm(204);
+                Trade204("0", "", "B", "1000000");
                 Trade204("1", "7", "B", "2700000");
                 Trade204("1", "8", "S", "2700000");
-                Assert.True(Until(() => { Program.DSetTALRANIA.ProcessCommandMI(); return Program.DSetTALRANIA.RT_Trade.Count == 2; }));
+                Assert.True(Until(() => { Program.DSetTALRANIA.ProcessCommandMI(); return Program.DSetTALRANIA.RT_Trade.Count == 3; }));
                 Find<Button>(form, "btnPrint").PerformClick();
                 string trades = File.ReadAllText(Program.LayoutsPath + "alltrade.html");
                 Assert.Contains("Total Done BUY", trades);
                 Assert.Contains("Total Done SELL", trades);
+                foreach (string report in new[] { File.ReadAllText(Program.LayoutsPath + "allorder.html"), trades })
+                    Assert.Equal(report.Split(new[] { "<table" }, StringSplitOptions.None).Length, report.Split(new[] { "</table>" }, StringSplitOptions.None).Length);
             });
         }
 
