@@ -147,12 +147,38 @@ namespace TALRANIA.Tests
                 for (int i = 1; i <= 20; i++)
                     typeof(Top20FrameData).GetProperty("Top" + i).SetValue(top, "S" + i, null);
                 Iqp(top);
-                SendQuote("S20", "100");
+                QuoteFrameData quote = new QuoteFrameData();
+                quote.QuoteData.Add(new QuoteUnitData("0", "S20"));
+                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LastTradedPrice).ToString(), "100"));
+                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LowTradePrice).ToString(), "95"));
+                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LowBidPrice).ToString(), "90"));
+                Iqp(quote);
 
                 // The list comes lowest first; the window shows rank 1 at the top.
                 GridEX grid = Field<GridEXAdv>(form, "grdxTop20").GridEX1;
                 Assert.True(Until(() => grid.RowCount == 20 && grid.GetRow(0).Cells["StockCode"].Text == "S20"), "first row: " + (grid.RowCount > 0 ? grid.GetRow(0).Cells["StockCode"].Text : ""));
                 Assert.Equal("1", grid.GetRow(0).Cells["Rank"].Text);
+                Assert.Equal("95", grid.GetRow(0).Cells["LowPrice"].Text);
+            });
+        }
+
+        // Form302 on COMPOSITE: net foreign selling shows as a minus value.
+        [Fact]
+        public void PriceByTimeShowsNetForeignSellingWithAMinus()
+        {
+            OnUiThread(() =>
+            {
+                Drain(Market);
+                Drain(Trade);
+                Program.DSetTALRANIA.Stock.Rows.Add("BBCA", "Bank Central Asia", "RG");
+                Form form = Main().FormCollectionManager.DisplayForm(302);
+                QuoteFrameData quote = new QuoteFrameData();
+                quote.QuoteData.Add(new QuoteUnitData("0", "COMPOSITE"));
+                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.BrokerForeignSellerValue).ToString(), "500"));
+                Iqp(quote);
+
+                Label value = Find<Label>(form, "lblFVal");
+                Assert.True(Until(() => value.Text.StartsWith((-500).ToString("N2") + " ")), value.Text);
             });
         }
 
