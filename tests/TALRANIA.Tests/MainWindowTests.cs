@@ -68,20 +68,44 @@ namespace TALRANIA.Tests
             });
         }
 
+        // A COMPOSITE quote of the field and value pairs, read as Program reads the market feed.
+        private static void Composite(params string[] fields)
+        {
+            QuoteFrameData quote = new QuoteFrameData();
+            quote.QuoteData.Add(new QuoteUnitData("0", "COMPOSITE"));
+            for (int i = 0; i < fields.Length; i += 2)
+                quote.QuoteData.Add(new QuoteUnitData(((int)Enum.Parse(typeof(EnumQuoteFieldIdCode), fields[i])).ToString(), fields[i + 1]));
+            foreach (byte b in Encoding.UTF8.GetBytes(new IqpProtocolFraming().CreateFrame(quote)))
+                Program.IqpInfoComm.IQPlusFraming.ProcessStream((char)b);
+            Program.DSetTALRANIA.ProcessQueueQuote();
+        }
+
+        // The quote has no close yet, so its percent change is no number to divide out.
         [Fact]
         public void CompositeQuoteReachesTheTicker()
         {
             OnMain(main =>
             {
-                QuoteFrameData quote = new QuoteFrameData();
-                quote.QuoteData.Add(new QuoteUnitData("0", "COMPOSITE"));
-                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LastIndex).ToString(), "7000.5"));
-                foreach (byte b in Encoding.UTF8.GetBytes(new IqpProtocolFraming().CreateFrame(quote)))
-                    Program.IqpInfoComm.IQPlusFraming.ProcessStream((char)b);
-                Program.DSetTALRANIA.ProcessQueueQuote();
+                Composite("LastIndex", "7000.5");
 
                 Control ticker = Field<CompositeTicker>(main, "compositeTicker1").Controls[0];
                 Assert.Contains("IDX : " + 7000.5.ToString("#,##0.00#"), ticker.Text);
+                Assert.DoesNotContain("NaN", ticker.Text);
+            });
+        }
+
+        // A COMPOSITE quote already in when the main window opens shows its change in percent of the close.
+        [Fact]
+        public void CompositeQuoteBeforeTheMainWindowShowsItsChangeInPercent()
+        {
+            OnUiThread(() =>
+            {
+                Drain(Market);
+                Drain(Trade);
+                Composite("IndexChange", "35", "CloseIndex", "7000");
+
+                Control ticker = Field<CompositeTicker>(Main(), "compositeTicker1").Controls[0];
+                Assert.Contains("(" + 0.5.ToString("N2") + " %)", ticker.Text);
             });
         }
 
