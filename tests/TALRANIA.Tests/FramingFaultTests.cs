@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using TALRANIA.ProtocolFraming;
+using TALRANIA.ProtocolFraming.Administrator;
 using TALRANIA.ProtocolFraming.IqpFraming;
 using TALRANIA.ProtocolFraming.MIFrame;
 using TALRANIA.ProtocolFraming.RemoteTrading;
@@ -144,6 +145,31 @@ namespace TALRANIA.Tests
 
             Assert.Equal(new[] { "BBCA:0", "TLKM:1" }, books.Select(b => b.Code + ":" + b.BestQuoteOrderBookData.Count));
             Assert.Equal("20", books[1].BestQuoteOrderBookData[0].Lot);
+        }
+
+        // IqpFramingTop20 (through IqpProtocolFraming)
+
+        [Fact]
+        public void Top20FrameWithNoTypeIsDroppedAndTheNextFrameParses()
+        {
+            QuoteFrameData quote = Assert.Single(ParseQuotes("IQP|4|\rIQP|1|0|0;BBCA|56;1250\r"));
+
+            Assert.Equal("BBCA", quote.Code);
+        }
+
+        // AdministratorFraming
+
+        [Fact]
+        public void AdminFrameWithNoFieldsKeepsItsPacketType()
+        {
+            AdministratorFraming framing = new AdministratorFraming();
+            framing.InitStateMachine();
+            string read = null;
+            framing.OnNewFrame += (s, e) => read = ((AdminData)e.Data).PacketType + ":" + ((AdminData)e.Data).Fields.Count;
+
+            Feed(framing, framing.CreateFrame(new AdminData(0, AdminDataType.Authenticate), 0));
+
+            Assert.Equal("4:0", read);
         }
     }
 }
