@@ -122,6 +122,12 @@ namespace TALRANIA.Tests
                 mgr.AddOHLC(0, "TLKM", Bars(Daily("TLKM", 14)), StockChartXMgr.ChartCompression.Weekly);
                 Assert.Equal(2, scx.RecordCount);
                 Assert.Equal(new DateTime(2024, 1, 8), BarData.FromJulianDate(scx.GetJDate("TLKM.close", 1)));
+
+                // After a gap of weeks the days of one week still make one bar: 1-5 and 29-31 Jan.
+                scx = new AxStockChartX { Size = new Size(800, 500) };
+                new StockChartXMgr(scx).AddOHLC(0, "TLKM", Bars(Daily("TLKM", 31)).Where((b, i) => i < 5 || i >= 28).ToArray(), StockChartXMgr.ChartCompression.Weekly);
+                Assert.Equal(2, scx.RecordCount);
+                Assert.Equal(new DateTime(2024, 1, 29), BarData.FromJulianDate(scx.GetJDate("TLKM.close", 1)));
             });
         }
 
@@ -166,6 +172,23 @@ namespace TALRANIA.Tests
                     Assert.Contains("\"stockid\": \"TLKM\"", web.Body);
                     Assert.Equal(3520, compare.GetChartCompareCodeList().First(d => d.StockId == "TLKM").Bars[0].Close);
                 }
+            });
+        }
+
+        // Stored 2-5 Jan and new 4, 5 and 7 Jan: both get blank bars for the days they miss, in date order.
+        [Fact]
+        public void CompareChartPadsSeriesOfOtherDaysInDateOrder()
+        {
+            OnUiThread(() =>
+            {
+                ChartComparison compare = new ChartComparison { Size = new Size(800, 500) };
+                S21ChartData stored = Daily("BBCA", 5), added = Daily("TLKM", 7);
+                stored.Bars.RemoveAt(0);
+                added.Bars.RemoveAll(b => b.Stamp.Day < 4 || b.Stamp.Day == 6);
+                compare.SetChartData(stored, Color.Red);
+                compare.SetChartData(added, Color.Blue);
+
+                Assert.All(compare.GetChartCompareCodeList(), d => Assert.Equal(new[] { 2, 3, 4, 5, 7 }, d.Bars.Select(b => b.Stamp.Day)));
             });
         }
 
