@@ -1,5 +1,5 @@
 // Stand-in for the maker's updater, repo\bl.exe, which can't be had: "Check for Update"
-// (FormMain.4.cs) closes the client and starts it. This one fetches nothing: it waits for the
+// (FormMain.OrdersAndSmartOrders.cs) closes the client and starts it. This one fetches nothing: it waits for the
 // client that started it to end, then starts the client in the folder above it again.
 using System;
 using System.Diagnostics;
