@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TALRANIA.Tests
 {
-    // Issue 7: S21DSet joined to 006's communication classes as Program joins them (DataQueue),
+    // S21DSet joined to 006's communication classes as Program joins them (DataQueue),
     // fed with frames made by 001's framers.
     public class DataSetTests
     {

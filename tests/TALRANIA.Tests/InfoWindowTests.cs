@@ -20,7 +20,7 @@ using static TALRANIA.Tests.TestProgram;
 
 namespace TALRANIA.Tests
 {
-    // Issue 13: the portfolio, intraday and web page windows, against the stand-in or a loopback web server.
+    // The portfolio, intraday and web page windows, against the stand-in or a loopback web server.
     public class InfoWindowTests
     {
         // Answers every request with one JSON body; keeps the last path and every body asked for.

@@ -18,7 +18,7 @@ using static TALRANIA.Tests.TestProgram;
 
 namespace TALRANIA.Tests
 {
-    // Issue 9: the main window as Program builds it after a log-on, on its own UI thread.
+    // The main window as Program builds it after a log-on, on its own UI thread.
     public class MainWindowTests
     {
         private static void OnMain(Action<FormMain> body)

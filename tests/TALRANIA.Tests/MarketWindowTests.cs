@@ -24,7 +24,7 @@ using static TALRANIA.Tests.TestProgram;
 
 namespace TALRANIA.Tests
 {
-    // Issue 12: the order book, Top 20 and broker windows, opened by number as FormMain opens them,
+    // The order book, Top 20 and broker windows, opened by number as FormMain opens them,
     // fed by frames that the loopback servers send through the sockets and 006's DataQueue.
     public class MarketWindowTests
     {
@@ -285,7 +285,7 @@ namespace TALRANIA.Tests
             });
         }
 
-        // Issue 27: a double click on a favourite opens Quick Order with its stock, and the quote's
+        // A double click on a favourite opens Quick Order with its stock, and the quote's
         // bid and offer fill the Buy and Sell prices.
         [Fact]
         public void FavouriteDoubleClickGivesQuickOrderTheStockAndItsBidAndOffer()

@@ -17,7 +17,7 @@ using static TALRANIA.Tests.TestProgram;
 
 namespace TALRANIA.Tests
 {
-    // Issue 10: order entry through the forms as FormMain opens them (FormsCollectionManager),
+    // Order entry through the forms as FormMain opens them (FormsCollectionManager),
     // with the trading socket on a loopback listener that reads the RT frames sent.
     public class OrderEntryTests
     {

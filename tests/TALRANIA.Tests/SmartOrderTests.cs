@@ -15,7 +15,7 @@ using static TALRANIA.Tests.TestProgram;
 
 namespace TALRANIA.Tests
 {
-    // Issue 11: smart orders (ARMS) from Form022 to Form299 over the ARM channel.
+    // Smart orders (ARMS) from Form022 to Form299 over the ARM channel.
     public class SmartOrderTests
     {
         // ARM requests received, in order. The server keeps the bots created and answers as the
