@@ -116,7 +116,7 @@ namespace TALRANIA.Net.FormChild
             }
             else
             {
-                bool flag = false;
+                bool dataIncomplete = false;
                 GridEXRow row = null;
                 List<RTData> list = new List<RTData>();
                 RemoteTradingFraming framing = null;
@@ -129,12 +129,12 @@ namespace TALRANIA.Net.FormChild
                 {
                     if (index >= this.grdxOrderListWithdraw.RowCount)
                     {
-                        int num3 = 0;
+                        int sendIndex = 0;
                         while (true)
                         {
-                            if (num3 >= list.Count)
+                            if (sendIndex >= list.Count)
                             {
-                                if (flag)
+                                if (dataIncomplete)
                                 {
                                     MessageBox.Show("Data not Complete, please check your Order List ");
                                     Program.RTradeComm.RequestAllOrder(Program.DSetTALRANIA.LoginData.UserId, Program.StatusUser);
@@ -146,8 +146,8 @@ namespace TALRANIA.Net.FormChild
                                 break;
                             }
                             framing = new RemoteTradingFraming();
-                            Program.RTradeComm.ClientSocket.SendDataRT(framing.CreateFrame(list[num3], 0));
-                            num3++;
+                            Program.RTradeComm.ClientSocket.SendDataRT(framing.CreateFrame(list[sendIndex], 0));
+                            sendIndex++;
                         }
                         break;
                     }
@@ -156,15 +156,15 @@ namespace TALRANIA.Net.FormChild
                     {
                         // Upper-cased so status codes match in either case. Only E and B rows can
                         // be cancelled.
-                        string str = row.Cells["OrderStatus"].Text.ToUpper();
-                        if ((str == "E") || (str == "B"))
+                        string status = row.Cells["OrderStatus"].Text.ToUpper();
+                        if ((status == "E") || (status == "B"))
                         {
                             // OrderID "0" means the request was recorded locally but has no server
                             // id yet. It cannot be cancelled, and the user is told the data is
                             // incomplete.
                             if (row.Cells["OrderID"].Value.ToString() == "0")
                             {
-                                flag = true;
+                                dataIncomplete = true;
                             }
                             else
                             {
@@ -195,8 +195,8 @@ namespace TALRANIA.Net.FormChild
 
         private void btnWithdrawStock_Click(object sender, EventArgs e)
         {
-            double num = Program.AppFrmMain.doubletryparse(this.txtWithdrawStock.Text);
-            if (num == 0.0)
+            double stockAmount = Program.AppFrmMain.doubletryparse(this.txtWithdrawStock.Text);
+            if (stockAmount == 0.0)
             {
                 MessageBox.Show("Withdraw stock not valid or zero, please input again");
                 this.txtWithdrawStock.Text = "0";
@@ -206,7 +206,7 @@ namespace TALRANIA.Net.FormChild
                 MessageBox.Show("Order price not valid or zero, please input again");
                 this.txtOrderPrice.Text = "0";
             }
-            else if (Program.AppFrmMain.doubletryparse(this.txtNetBalance.Text) >= num)
+            else if (Program.AppFrmMain.doubletryparse(this.txtNetBalance.Text) >= stockAmount)
             {
                 Program.AppFrmMain.GenerateClientOrderID();
                 RemoteTradingFraming framing = new RemoteTradingFraming();
@@ -234,7 +234,7 @@ namespace TALRANIA.Net.FormChild
                     CounterpartUserId = "",
                     CounterpartInvestorType = "",
                     OrderPrice = this.txtOrderPrice.Text,
-                    OrderLot = num.ToString("N0"),
+                    OrderLot = stockAmount.ToString("N0"),
                     BasketOrder = "0",
                     BasketSendTime = "00:00:00",
                     OrderStatus = "o",
@@ -284,11 +284,11 @@ namespace TALRANIA.Net.FormChild
 
         private void btnWithdrawCash_Click(object sender, EventArgs e)
         {
-            double num = Program.AppFrmMain.doubletryparse(this.txtWithdrawAmount.Text);
+            double amount = Program.AppFrmMain.doubletryparse(this.txtWithdrawAmount.Text);
             // Setting Text here raises txtWithdrawAmount_TextChanged, which re-validates the
             // amount and may clamp it before the checks below run.
-            this.txtWithdrawAmount.Text = num.ToString("N0");
-            if (num == 0.0)
+            this.txtWithdrawAmount.Text = amount.ToString("N0");
+            if (amount == 0.0)
             {
                 MessageBox.Show("Withdraw amount not valid or  zero, please input again");
                 this.txtWithdrawAmount.Text = "0";
@@ -300,24 +300,24 @@ namespace TALRANIA.Net.FormChild
             }
             else
             {
-                double num2;
+                double available;
                 // Margin clients must fit within both NetAC and NetCash. Other clients are only
                 // checked against NetCash after the confirmation.
                 if (this.ClientCategory == "MARGIN")
                 {
-                    num2 = Program.AppFrmMain.doubletryparse(this.txtNetAC.Text);
-                    if (num > num2)
+                    available = Program.AppFrmMain.doubletryparse(this.txtNetAC.Text);
+                    if (amount > available)
                     {
                         MessageBox.Show("Withdraw cash can’t be proceed. Withdraw amount more than net ac - bid");
                         return;
                     }
-                    double num3 = Program.AppFrmMain.doubletryparse(this.txtNetCash.Text);
-                    // This reads the box text rather than num, because the TextChanged handler may
+                    double netCash = Program.AppFrmMain.doubletryparse(this.txtNetCash.Text);
+                    // This reads the box text rather than amount, because the TextChanged handler may
                     // have clamped the text.
-                    if (Program.AppFrmMain.doubletryparse(this.txtWithdrawAmount.Text) > num3)
+                    if (Program.AppFrmMain.doubletryparse(this.txtWithdrawAmount.Text) > netCash)
                     {
                         MessageBox.Show("Withdraw cash can’t be proceed. Withdraw amount more than cash available - interest!");
-                        if (num3 > 0.0)
+                        if (netCash > 0.0)
                         {
                             this.txtWithdrawAmount.Text = this.txtNetCash.Text;
                         }
@@ -335,12 +335,12 @@ namespace TALRANIA.Net.FormChild
                 else
                 {
                     // The default button is No. Only an explicit Yes continues.
-                    if (MessageBox.Show("Withdraw\rAmount : " + num.ToString("N0"), "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) != DialogResult.No)
+                    if (MessageBox.Show("Withdraw\rAmount : " + amount.ToString("N0"), "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) != DialogResult.No)
                     {
-                        num2 = Program.AppFrmMain.doubletryparse(this.txtNetCash.Text);
+                        available = Program.AppFrmMain.doubletryparse(this.txtNetCash.Text);
                         // NetCash is read again after the confirmation. If it no longer covers the
                         // amount, nothing is sent and no message is shown.
-                        if (num2 >= num)
+                        if (available >= amount)
                         {
                             // This runs before ClientOrderId is read in the initializer below, so
                             // the request carries whatever id it produces.
@@ -370,7 +370,7 @@ namespace TALRANIA.Net.FormChild
                                 CounterpartUserId = "",
                                 CounterpartInvestorType = "",
                                 OrderPrice = "1",
-                                OrderLot = num.ToString("N0"),
+                                OrderLot = amount.ToString("N0"),
                                 BasketOrder = "0",
                                 BasketSendTime = "00:00:00",
                                 OrderStatus = "o",
@@ -438,12 +438,12 @@ namespace TALRANIA.Net.FormChild
                 dealerId = row.AsDealer;
                 controllerId = row.AsController;
             }
-            S21DSet.ClientRow row2 = Program.DSetTALRANIA.Client.FindByClientID(this.cboClientID.Text);
-            if (row2 != null)
+            S21DSet.ClientRow clientRow = Program.DSetTALRANIA.Client.FindByClientID(this.cboClientID.Text);
+            if (clientRow != null)
             {
                 // Three requests go out: position portfolio, portfolio detail and portfolio
                 // header. Their replies come back through the handlers subscribed in Form69_Load.
-                Program.RTradeComm.RequestClientPositionPortfolio(DateTime.Now.ToString("MM/dd/yy"), Program.DSetTALRANIA.LoginData.UserId, salesId, dealerId, controllerId, "0", "0", row2.ClientID, row2.OfficeID);
+                Program.RTradeComm.RequestClientPositionPortfolio(DateTime.Now.ToString("MM/dd/yy"), Program.DSetTALRANIA.LoginData.UserId, salesId, dealerId, controllerId, "0", "0", clientRow.ClientID, clientRow.OfficeID);
                 Thread.Sleep(10);
                 Program.RTradeComm.RequestClientPortfolioDetail(DateTime.Now, this.cboClientID.Text);
                 RemoteTradingFraming framing = new RemoteTradingFraming();
@@ -452,13 +452,13 @@ namespace TALRANIA.Net.FormChild
                 Program.RTradeComm.ClientSocket.SendDataRT(framing.CreateFrame(request, 0));
                 // These are cached for later order requests. If the client ID is not found, they
                 // keep the values of the previously selected client.
-                this.OfficeID = row2.OfficeID;
-                this.SalesPersonID = row2.SalesPersonID;
-                this.DealerID = row2.DealerID;
-                this.ControllerID = row2.ControllerID;
-                this.TradingAccount = row2.Nationality;
-                this.ComplianceID = row2.ComplianceID;
-                this.ClientCategory = row2.ClientCategory;
+                this.OfficeID = clientRow.OfficeID;
+                this.SalesPersonID = clientRow.SalesPersonID;
+                this.DealerID = clientRow.DealerID;
+                this.ControllerID = clientRow.ControllerID;
+                this.TradingAccount = clientRow.Nationality;
+                this.ComplianceID = clientRow.ComplianceID;
+                this.ClientCategory = clientRow.ClientCategory;
             }
             // Resetting means the previous client's ratio is never applied to this one. Until a
             // potential-ratio reply for this client arrives, the 80% check sees 0.
@@ -493,12 +493,12 @@ namespace TALRANIA.Net.FormChild
                     }
                     this.txtBalance.Text = row.Balance.ToString("N0");
                     this.txtOffer.Text = row.Offer;
-                    double num = Program.AppFrmMain.doubletryparse(row.Offer);
-                    double num2 = Program.AppFrmMain.doubletryparse(row.Sell);
+                    double offer = Program.AppFrmMain.doubletryparse(row.Offer);
+                    double sell = Program.AppFrmMain.doubletryparse(row.Sell);
                     // Net balance is what is left after pending sells and offers. Example: Balance
                     // 10,000 - Sell 2,000 - Offer 3,000 = 5,000 shares.
-                    double num3 = row.Balance - num2 - num;
-                    this.txtNetBalance.Text = num3.ToString("N0");
+                    double netBalance = row.Balance - sell - offer;
+                    this.txtNetBalance.Text = netBalance.ToString("N0");
                 }
             }
         }
@@ -574,24 +574,24 @@ namespace TALRANIA.Net.FormChild
             S21DSet.Client_CashRow row = Program.DSetTALRANIA.Client_Cash.FindByClientID(this.cboClientID.Text);
             if (row != null)
             {
-                double num = Program.AppFrmMain.doubletryparse(row.Deposit);
-                double num2 = Program.AppFrmMain.doubletryparse(row.AC);
-                double num3 = Program.AppFrmMain.doubletryparse(row.Buy);
-                double num4 = Program.AppFrmMain.doubletryparse(row.Sell);
-                double num5 = Program.AppFrmMain.doubletryparse(row.Bid);
+                double deposit = Program.AppFrmMain.doubletryparse(row.Deposit);
+                double ac = Program.AppFrmMain.doubletryparse(row.AC);
+                double buy = Program.AppFrmMain.doubletryparse(row.Buy);
+                double sell = Program.AppFrmMain.doubletryparse(row.Sell);
+                double bid = Program.AppFrmMain.doubletryparse(row.Bid);
                 // Interest is taken as an absolute value, so it always reduces NetAC and NetCash
                 // whatever sign the server sends.
-                double num6 = Math.Abs(Program.AppFrmMain.doubletryparse(row.Interest));
+                double interest = Math.Abs(Program.AppFrmMain.doubletryparse(row.Interest));
                 // Example: Deposit 10,000,000 + AC 2,000,000 - Buy 3,000,000 + Sell 1,000,000 =
                 // 10,000,000. Then subtract Bid 500,000 and Interest -200,000 (taken as 200,000)
                 // to get NetAC 9,300,000.
-                double num7 = ((num + num2) - num3) + num4;
-                double num8 = (num7 - num5) - num6;
-                this.txtNetAC.Text = num8.ToString("N0");
-                this.txtBid.Text = num5.ToString("N0");
+                double cash = ((deposit + ac) - buy) + sell;
+                double netAC = (cash - bid) - interest;
+                this.txtNetAC.Text = netAC.ToString("N0");
+                this.txtBid.Text = bid.ToString("N0");
                 // NetCash ignores Buy, Sell and Bid. With the numbers above it is 10,000,000 +
                 // 2,000,000 - 200,000 = 11,800,000.
-                this.txtNetCash.Text = ((num + num2) - num6).ToString("N0");
+                this.txtNetCash.Text = ((deposit + ac) - interest).ToString("N0");
             }
         }
 
@@ -599,8 +599,8 @@ namespace TALRANIA.Net.FormChild
         {
             if (e.ClientID == this.cboClientID.Text)
             {
-                double num = Program.AppFrmMain.doubletryparse(e.ClientRatio) * 100.0;
-                this.txtCurrentRatio.Text = num.ToString("N2") + "%";
+                double ratioPercent = Program.AppFrmMain.doubletryparse(e.ClientRatio) * 100.0;
+                this.txtCurrentRatio.Text = ratioPercent.ToString("N2") + "%";
             }
         }
 
@@ -1194,18 +1194,18 @@ namespace TALRANIA.Net.FormChild
             }
             else
             {
-                double num = Program.AppFrmMain.doubletryparse(this.txtNetCash.Text);
+                double limit = Program.AppFrmMain.doubletryparse(this.txtNetCash.Text);
                 // Margin clients are limited here by NetAC only; btnWithdrawCash_Click also checks
                 // NetCash. When over the limit, the amount is clamped to the limit, or to 0 if the
                 // limit is not positive. Setting Text raises this handler again with the clamped
                 // value.
                 if (this.ClientCategory == "MARGIN")
                 {
-                    num = Program.AppFrmMain.doubletryparse(this.txtNetAC.Text);
-                    if (Program.AppFrmMain.doubletryparse(this.txtWithdrawAmount.Text) > num)
+                    limit = Program.AppFrmMain.doubletryparse(this.txtNetAC.Text);
+                    if (Program.AppFrmMain.doubletryparse(this.txtWithdrawAmount.Text) > limit)
                     {
                         MessageBox.Show("Withdraw cash can’t be proceed. Withdraw amount more than net ac - bid!");
-                        if (num > 0.0)
+                        if (limit > 0.0)
                         {
                             this.txtWithdrawAmount.Text = this.txtNetAC.Text;
                         }
@@ -1216,10 +1216,10 @@ namespace TALRANIA.Net.FormChild
                         return;
                     }
                 }
-                else if (Program.AppFrmMain.doubletryparse(this.txtWithdrawAmount.Text) > num)
+                else if (Program.AppFrmMain.doubletryparse(this.txtWithdrawAmount.Text) > limit)
                 {
                     MessageBox.Show("Withdraw cash can’t be proceed. Withdraw amount more than cash available - interest!");
-                    if (num > 0.0)
+                    if (limit > 0.0)
                     {
                         this.txtWithdrawAmount.Text = this.txtNetCash.Text;
                     }
@@ -1241,9 +1241,9 @@ namespace TALRANIA.Net.FormChild
             {
                 this.txtWithdrawStock.Text = "0";
             }
-            double num = Program.AppFrmMain.doubletryparse(this.txtNetBalance.Text);
+            double netBalance = Program.AppFrmMain.doubletryparse(this.txtNetBalance.Text);
             // The stock quantity is clamped to the net balance.
-            if (Program.AppFrmMain.doubletryparse(this.txtWithdrawStock.Text) > num)
+            if (Program.AppFrmMain.doubletryparse(this.txtWithdrawStock.Text) > netBalance)
             {
                 this.txtWithdrawStock.Text = this.txtNetBalance.Text;
             }
@@ -1268,9 +1268,9 @@ namespace TALRANIA.Net.FormChild
             else
             {
                 this.chkClientBroker.Text = "BrokerID";
-                foreach (S21DSet.BrokerRow row2 in Program.DSetTALRANIA.Broker)
+                foreach (S21DSet.BrokerRow brokerRow in Program.DSetTALRANIA.Broker)
                 {
-                    this.cboClientID_BrokerTo.Items.Add(row2.BrokerID);
+                    this.cboClientID_BrokerTo.Items.Add(brokerRow.BrokerID);
                 }
             }
         }
