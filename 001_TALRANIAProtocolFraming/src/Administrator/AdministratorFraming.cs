@@ -194,14 +194,14 @@ namespace TALRANIA.ProtocolFraming.Administrator
                 BinaryWriter bw = new BinaryWriter(ms);
 
                 // write sequence number
-                bw.Write((byte)cSOH);
+                bw.Write(cSOH);
                 // The text is UTF-8 encoded, while ProcessStream reads chars one at a time.
                 // Non-ASCII text therefore does not read back unchanged unless the caller decodes
                 // before passing chars in.
                 bw.Write(Encoding.UTF8.GetBytes(data.SequenceNumber));
 
                 // write packet type
-                bw.Write((byte)cSTX);
+                bw.Write(cSTX);
                 bw.Write(Encoding.UTF8.GetBytes(data.PacketType));
 
                 // write data fields
@@ -210,12 +210,12 @@ namespace TALRANIA.ProtocolFraming.Administrator
                 // the packet type with ETX.
                 for (int i=0; i<fields.Count; i++)
                 {
-                    bw.Write((byte)cSTX);
+                    bw.Write(cSTX);
                     bw.Write(Encoding.UTF8.GetBytes(fields[i]));
                 }
 
                 // write closing marker
-                bw.Write((byte)cETX);
+                bw.Write(cETX);
 
                 // dump memory stream to byte array
                 rawdata = new byte[ms.Length];

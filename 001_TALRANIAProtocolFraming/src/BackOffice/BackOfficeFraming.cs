@@ -101,7 +101,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice
               }
               break;
             case eRTBOFramingState.stT:
-              if (dataByte == 0x02)
+              if (dataByte == cSTX)
               {
                 // Clearing happens only when a full prefix and STX have been seen. This drops any
                 // leftovers from an earlier aborted frame.
@@ -140,7 +140,7 @@ namespace TALRANIA.ProtocolFraming.BackOffice
               }
               break;
             case eRTBOFramingState.stO:
-              if (dataByte == 0x02)
+              if (dataByte == cSTX)
               {
                 _data.Clear();
                 rtbo_state = eRTBOFramingState.stSequenceNumber;
@@ -155,11 +155,11 @@ namespace TALRANIA.ProtocolFraming.BackOffice
               }
               break;
             case eRTBOFramingState.stSequenceNumber:
-              if (dataByte == 0x02)
+              if (dataByte == cSTX)
               {
                 rtbo_state = eRTBOFramingState.stPacketType;
               }
-              else if (dataByte == 0x03)
+              else if (dataByte == cETX)
               {
                 rtbo_state = eRTBOFramingState.stIdle;
               }
@@ -169,12 +169,12 @@ namespace TALRANIA.ProtocolFraming.BackOffice
               }
               break;
             case eRTBOFramingState.stPacketType:
-              if (dataByte == 0x02)
+              if (dataByte == cSTX)
               {
                 _dataraw = "";
                 rtbo_state = eRTBOFramingState.stData;
               }
-              else if (dataByte == 0x03)
+              else if (dataByte == cETX)
               {
                 rtbo_state = eRTBOFramingState.stIdle;
               }
@@ -186,12 +186,12 @@ namespace TALRANIA.ProtocolFraming.BackOffice
             case eRTBOFramingState.stData:
               // Each data field is committed only when its STX arrives. Text between the last STX
               // and the ETX is not added as a field.
-              if (dataByte == 0x02)
+              if (dataByte == cSTX)
               {
                 _data.AddField(_dataraw.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 _dataraw = "";
               }
-              else if (dataByte == 0x03)
+              else if (dataByte == cETX)
               {
                 // The packet type is compared as text, so "00" or " 0" goes to OnNewFrame.
                 if (_data.PacketType == "0")
@@ -251,24 +251,24 @@ namespace TALRANIA.ProtocolFraming.BackOffice
           MemoryStream ms = new MemoryStream();
 
           ms.Write(System.Text.Encoding.UTF8.GetBytes("RTBO"), 0, "RTBO".Length);
-          ms.WriteByte(0x02);
+          ms.WriteByte(cSTX);
 
           //Sequence Number
           ms.Write(System.Text.Encoding.UTF8.GetBytes(data.SequenceNumber), 0, data.SequenceNumber.Length);
-          ms.WriteByte(0x02);
+          ms.WriteByte(cSTX);
 
           //packet type
           ms.Write(System.Text.Encoding.UTF8.GetBytes(data.PacketType), 0, data.PacketType.Length);
-          ms.WriteByte(0x02);
+          ms.WriteByte(cSTX);
           
           //Packet fields
           for (int i = 0; i <= data.DataLength - 1; i++)
           {
             byte[] fieldBytes = System.Text.Encoding.UTF8.GetBytes(data.Fields[i]);
             ms.Write(fieldBytes, 0, fieldBytes.Length);
-            ms.WriteByte(0x02);
+            ms.WriteByte(cSTX);
           }
-          ms.WriteByte(0x03);
+          ms.WriteByte(cETX);
 
           byte[] result = new byte[ms.Length];
           ms.Seek(0, SeekOrigin.Begin);

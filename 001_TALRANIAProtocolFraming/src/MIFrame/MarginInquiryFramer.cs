@@ -190,22 +190,22 @@ namespace TALRANIA.ProtocolFraming.MIFrame
 
       // The header is "S21", the one ProcessStream syncs on.
       mst.Write(Encoding.UTF8.GetBytes("S21"), 0, 3);
-      mst.WriteByte(0x02);
+      mst.WriteByte(ConstStx);
       // The length passed is the string's character count, which equals the byte count only for
       // single-byte UTF-8 text.
       mst.Write(Encoding.UTF8.GetBytes(data.SequenceNumber), 0, data.SequenceNumber.Length);
-      mst.WriteByte(0x02);
+      mst.WriteByte(ConstStx);
       mst.Write(Encoding.UTF8.GetBytes(data.PacketType), 0, data.PacketType.Length);
-      mst.WriteByte(0x02);
+      mst.WriteByte(ConstStx);
       // Every field, including the last, is followed by STX, which matches the parser keeping only
       // STX-terminated fields.
       for (int i = 0; i < data.DataLength; i++)
       {
         byte[] field = Encoding.UTF8.GetBytes(data.Fields[i]);
         mst.Write(field, 0, field.Length);
-        mst.WriteByte(0x02);
+        mst.WriteByte(ConstStx);
       }
-      mst.WriteByte(0x03);
+      mst.WriteByte(ConstEtx);
 
       // Copies the stream into an exact-size array. For example, 3 header bytes, "0", "5" and one
       // field "AB" give 3+1+1+1+1+1+2+1+1 = 12 bytes.
