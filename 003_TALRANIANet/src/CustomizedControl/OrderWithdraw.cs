@@ -48,12 +48,12 @@ namespace TALRANIA.Net.CustomizedControl
 				OrderWithdrawLoad();
 				// Unticks every order whose status is outside the withdrawable set, so only
 				// candidates stay visible under the Selected filter.
-				S21DSet.OrderRow[] array = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("OrderStatus not in ('o','O','P', 'E', 'B','S')");
-				if (array != null && array.Length != 0)
+				S21DSet.OrderRow[] orderRows = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("OrderStatus not in ('o','O','P', 'E', 'B','S')");
+				if (orderRows != null && orderRows.Length != 0)
 				{
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < orderRows.Length; i++)
 					{
-						array[i].Selected = false;
+						orderRows[i].Selected = false;
 					}
 					Program.DSetTALRANIA.Order.AcceptChanges();
 				}
@@ -61,14 +61,14 @@ namespace TALRANIA.Net.CustomizedControl
 				// contains "YUARM". Quotes in the user id are doubled for the Select expression.
 				if (Program.StatusUser == 4)
 				{
-					array = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("Selected = 1 and EntryBy not like '" + Program.DSetTALRANIA.LoginData.UserId.Replace("'", "''") + "%'");
-					if (array != null && array.Length != 0)
+					orderRows = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("Selected = 1 and EntryBy not like '" + Program.DSetTALRANIA.LoginData.UserId.Replace("'", "''") + "%'");
+					if (orderRows != null && orderRows.Length != 0)
 					{
-						for (int j = 0; j < array.Length; j++)
+						for (int j = 0; j < orderRows.Length; j++)
 						{
-							if (!array[j].EntryBy.Contains("YUARM"))
+							if (!orderRows[j].EntryBy.Contains("YUARM"))
 							{
-								array[j].Selected = false;
+								orderRows[j].Selected = false;
 							}
 						}
 						Program.DSetTALRANIA.Order.AcceptChanges();
@@ -190,7 +190,7 @@ namespace TALRANIA.Net.CustomizedControl
 				base.ParentForm.Close();
 				return;
 			}
-			bool flag = false;
+			bool dataIncomplete = false;
 			List<RTData> list = new List<RTData>();
 			GridEXRow gridEXRow = null;
 			// From the last row up: AcceptChanges below makes the grid fetch its rows again, which
@@ -198,22 +198,22 @@ namespace TALRANIA.Net.CustomizedControl
 			for (int i = grdxOrderListWithdraw.RowCount - 1; i >= 0; i--)
 			{
 				gridEXRow = grdxOrderListWithdraw.GetRow(i);
-				if (gridEXRow.RowType != 0 || !(bool)gridEXRow.Cells["Selected"].Value)
+				if (gridEXRow.RowType != RowType.Record || !(bool)gridEXRow.Cells["Selected"].Value)
 				{
 					continue;
 				}
-				string text = gridEXRow.Cells["OrderStatus"].Text.ToUpper();
+				string status = gridEXRow.Cells["OrderStatus"].Text.ToUpper();
 				// Only statuses O, P, E, B and S, compared upper-cased, can be withdrawn. Other
 				// ticked rows are skipped without a message.
-				if (!(text == "O") && !(text == "P") && !(text == "E") && !(text == "B") && !(text == "S"))
+				if (!(status == "O") && !(status == "P") && !(status == "E") && !(status == "B") && !(status == "S"))
 				{
 					continue;
 				}
-				// An OrderID of "0" is never sent. It sets the flag that later warns the user and
+				// An OrderID of "0" is never sent. It sets dataIncomplete, which later warns the user and
 				// requests the full order list again.
 				if (gridEXRow.Cells["OrderID"].Value.ToString() == "0")
 				{
-					flag = true;
+					dataIncomplete = true;
 					continue;
 				}
 				RTOrderWithdrawData rTOrderWithdrawData = new RTOrderWithdrawData();
@@ -238,7 +238,7 @@ namespace TALRANIA.Net.CustomizedControl
 				Program.RTradeComm.ClientSocket.SendDataRT(_RTframing.CreateFrame(list[j], 0));
 			}
 			txtPIN.Text = "";
-			if (flag)
+			if (dataIncomplete)
 			{
 				MessageBox.Show("Data not Complete, please check your Order List ");
 				Program.RTradeComm.RequestAllOrder(Program.DSetTALRANIA.LoginData.UserId, Program.StatusUser);
@@ -258,11 +258,11 @@ namespace TALRANIA.Net.CustomizedControl
 		{
 			Program.DSetTALRANIA.OnLogPinAccepted -= DSetTALRANIA_OnLogPinAccepted;
 			Program.DSetTALRANIA.OnLogPinDenied -= DSetTALRANIA_OnLogPinDenied;
-			string text = "OrderListWithdraw.gxl";
+			string layoutFile = "OrderListWithdraw.gxl";
 			try
 			{
 				// Overwrites the layout file, which the next load reads. Save errors are ignored.
-				System.IO.FileStream fileStream = new System.IO.FileStream(Program.LayoutsPath + text, System.IO.FileMode.Create);
+				System.IO.FileStream fileStream = new System.IO.FileStream(Program.LayoutsPath + layoutFile, System.IO.FileMode.Create);
 				grdxOrderListWithdraw.SaveLayoutFile(fileStream);
 				fileStream.Close();
 			}
