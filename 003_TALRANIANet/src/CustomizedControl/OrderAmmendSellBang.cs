@@ -262,12 +262,12 @@ namespace TALRANIA.Net.CustomizedControl
             double p = 0;
             if (Program._boolConnectionLost == true)
             {
-                show_warming_message_box("Connection Lost, Please wait after Connection established to send order");
+                show_warning_message_box("Connection Lost, Please wait after Connection established to send order");
                 return;
             }
             if (!Program._CPorfolioLoaded)
             {
-                show_warming_message_box("Porfolio data not loaded, Please wait...");
+                show_warning_message_box("Porfolio data not loaded, Please wait...");
                 return;
             }
             // Any non-zero PIN state asks for the PIN and stops here. If the request is made, the
@@ -424,7 +424,7 @@ namespace TALRANIA.Net.CustomizedControl
             if (txtPriceNewAS.Value.ToString() == "0")
             {
                 save = false;
-                show_warming_message_box("Data invalid!");
+                show_warning_message_box("Data invalid!");
                 return;
             }
             else
@@ -437,7 +437,7 @@ namespace TALRANIA.Net.CustomizedControl
             if (txtPriceAS.Value.ToString() == txtPriceNewAS.Value.ToString() && txtLotAS.Value.ToString() == txtLotNewAS.Value.ToString())
             {
                 save = false;
-                show_warming_message_box("Amend batal! Tidak ada perubahan data!");
+                show_warning_message_box("Amend batal! Tidak ada perubahan data!");
                 return;
             }
             else save = true;
@@ -500,7 +500,7 @@ namespace TALRANIA.Net.CustomizedControl
                     // sent.
                     txtStatusNewAS.Text = "R";
                     order_status = "R";
-                    show_warming_message_box("Short Sell, Order Canceled!");
+                    show_warning_message_box("Short Sell, Order Canceled!");
                     return;
                 }
             }
@@ -711,7 +711,7 @@ namespace TALRANIA.Net.CustomizedControl
             }
         }
 
-        private static void show_warming_message_box(string message)
+        private static void show_warning_message_box(string message)
         {
             MessageBox.Show(message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning
             , MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);

@@ -182,13 +182,13 @@ namespace TALRANIA.Net.CustomizedControl
         {
             if (Program._boolConnectionLost)
             {
-                show_warming_message_box("Connection Lost, Please wait after Connection established to send order");
+                show_warning_message_box("Connection Lost, Please wait after Connection established to send order");
                 return;
             }
 
             if (!Program._CPorfolioLoaded)
             {
-                show_warming_message_box("Porfolio data not loaded, Please wait...");
+                show_warning_message_box("Porfolio data not loaded, Please wait...");
                 return;
             }
 
@@ -203,13 +203,13 @@ namespace TALRANIA.Net.CustomizedControl
             // Convert.ToInt32 rounds the value, so a price that rounds to 0 is rejected.
             if (Convert.ToInt32(txtPriceNewAS.Value, CultureInfo.InvariantCulture) == 0)
             {
-                show_warming_message_box("Please fill the Price value");
+                show_warning_message_box("Please fill the Price value");
                 txtPriceNewAS.Focus();
                 return;
             }
             if (Convert.ToInt32(txtLotNewAS.Value, CultureInfo.InvariantCulture) == 0)
             {
-                show_warming_message_box("Please fill the Lot value");
+                show_warning_message_box("Please fill the Lot value");
                 txtLotNewAS.Focus();
                 return;
             }
@@ -343,11 +343,11 @@ namespace TALRANIA.Net.CustomizedControl
             string swARDSent = "0";
             bool boolSaving = false;
             string oldStatus = "";
-            string status2 = "";
-            string flag = "";
+            string newStatus = "";
+            string basketOrder = "";
             string expStr = "";
             string DateExp = "";
-            string up = "0";
+            string asController = "0";
 
             // Cleared first so that every early return below leaves IsSave false, and
             // BtnAmmendSClick then sends nothing.
@@ -359,7 +359,7 @@ namespace TALRANIA.Net.CustomizedControl
             if (this.txtPriceNewAS.Value.ToString() == "0")
             {
                 boolSaving = false;
-                show_warming_message_box("Data invalid!");
+                show_warning_message_box("Data invalid!");
             }
             else
             {
@@ -371,7 +371,7 @@ namespace TALRANIA.Net.CustomizedControl
             if ((txtPriceAS.Value.ToString() == this.txtPriceNewAS.Value.ToString()) && (txtLotAS.Value.ToString() == this.txtLotNewAS.Value.ToString()))
             {
                 boolSaving = false;
-                show_warming_message_box("Amend batal! Tidak ada perubahan data!");
+                show_warning_message_box("Amend batal! Tidak ada perubahan data!");
             }
             else
             {
@@ -387,8 +387,8 @@ namespace TALRANIA.Net.CustomizedControl
                 // with volume 5,000, done 2,000 and lotSize 100 gives 30 lots, so a balance of 25
                 // is short. Only users whose AsController is "1" are asked to confirm, and their
                 // order then goes out with Short "N".
-                up = Program.DSetTALRANIA.RTUser.FindByUserID(Program.DSetTALRANIA.LoginData.UserId).AsController;
-                if (up == "1")
+                asController = Program.DSetTALRANIA.RTUser.FindByUserID(Program.DSetTALRANIA.LoginData.UserId).AsController;
+                if (asController == "1")
                 {
                     if (MessageBox.Show("Order Short, Lanjutkan?", "Confirmation", MessageBoxButtons.YesNo,
                                                                  MessageBoxIcon.Question, MessageBoxDefaultButton.Button2,
@@ -417,19 +417,19 @@ namespace TALRANIA.Net.CustomizedControl
             //
             if (txtShortNewAS.Text == "Y")
             {
-                if (up == "1")
+                if (asController == "1")
                 {
                     if (txtStatusAS.Text == "o")
                     {
-                        flag = "1";
+                        basketOrder = "1";
                         oldStatus = "a";
-                        status2 = "o";
+                        newStatus = "o";
                     }
                     else
                     {
-                        flag = "0";
+                        basketOrder = "0";
                         oldStatus = "A";
-                        status2 = "a";
+                        newStatus = "a";
                     }
                 }
                 else
@@ -437,23 +437,23 @@ namespace TALRANIA.Net.CustomizedControl
                     // Users who are not controllers cannot send a short sell. Returning here keeps
                     // IsSave false.
                     txtStatusNewAS.Text = "R";
-                    status2 = "R";
-                    show_warming_message_box("Short Sell, Order Canceled!");
+                    newStatus = "R";
+                    show_warning_message_box("Short Sell, Order Canceled!");
                     return;
                 }
             }
             else if (txtStatusAS.Text == "o")
             {
-                flag = "1";
+                basketOrder = "1";
                 oldStatus = "a";
-                status2 = "o";
+                newStatus = "o";
                 txtStatusAS.Text = "o";
             }
             else
             {
-                flag = "0";
+                basketOrder = "0";
                 oldStatus = "A";
-                status2 = "a";
+                newStatus = "a";
                 txtStatusAS.Text = "a";
             }
 
@@ -489,10 +489,10 @@ namespace TALRANIA.Net.CustomizedControl
                 swARDSent = "0";
             }
 
-            // The argument order maps oldStatus to SaveStatus, status2 to OrderStatus, flag to
+            // The argument order maps oldStatus to SaveStatus, newStatus to OrderStatus, basketOrder to
             // BasketOrder, expStr to OrderExpire, DateExp to ExpireTime and swARDSent to
             // DoneVolume.
-            _ammendS = new AmmendVar(boolSaving, oldStatus, status2, flag, expStr, DateExp, swARDSent);
+            _ammendS = new AmmendVar(boolSaving, oldStatus, newStatus, basketOrder, expStr, DateExp, swARDSent);
         }
 
         /// <summary>
@@ -647,7 +647,7 @@ namespace TALRANIA.Net.CustomizedControl
             }
         }
 
-        private static void show_warming_message_box(string message)
+        private static void show_warning_message_box(string message)
         {
             MessageBox.Show(message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign);
         }
