@@ -730,8 +730,8 @@ namespace TALRANIA.Net
 			{
 				return;
 			}
-			int num = Convert.ToInt32((string)sender.GetType().GetProperty("Tag").GetValue(sender, null), CultureInfo.InvariantCulture);
-			mFormCollection.DisplayForm(num);
+			int formNumber = Convert.ToInt32((string)sender.GetType().GetProperty("Tag").GetValue(sender, null), CultureInfo.InvariantCulture);
+			mFormCollection.DisplayForm(formNumber);
 		}
 		public void PubDisplayForm(int tag)
 		{

@@ -53,21 +53,21 @@ namespace TALRANIA.Net.FormChild
 		private void CommonClipBoard_OnClipboardChanged(object sender, ClipboardChangeEArgs e)
 		{
 			string key = "";
-			double num = 0;
+			double price = 0;
 			if (e.Code == EnumClipboardName.clipOrderEnty_state)
 			{
 				key = Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Code);
 				if (e.Value == "SELLREG")
 				{
 					this.orderSell1.StockId = key;
-					num = (string.IsNullOrEmpty(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Bid))  ? 0 : Convert.ToDouble(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Bid) ));
+					price = (string.IsNullOrEmpty(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Bid))  ? 0 : Convert.ToDouble(Program.DSetTALRANIA.CommonClipBoard.Get(EnumClipboardName.clipOrderEntry_Bid) ));
 					// A zero price means none was given, so the bid/offer is requested from the
 					// quote for this stock.
-					if (num == 0)
+					if (price == 0)
 					{
 						Program.getBidOfferFromQuote(key, true);
 					}
-					this.orderSell1.Price = num.ToString();
+					this.orderSell1.Price = price.ToString();
 					this.Select();
                     this.orderSell1.cboStockIDS.Focus();
 				}
