@@ -149,8 +149,7 @@ namespace TALRANIA.LayoutTools{
             // get_node creates any missing nodes, so an unknown id gives empty Data. The new nodes
             // stay in memory and are saved with the next check-in.
             XmlNode node = get_node(nodeAddr);
-            XmlLayout layout = new XmlLayout(layoutId) { Data = node.InnerXml }; 
-            return layout;
+            return new XmlLayout(layoutId) { Data = node.InnerXml };
         }
         
         #region Private methods

@@ -342,12 +342,10 @@ namespace TALRANIA.Net.FormChild
         /// </summary>
         private int calculateRowCount(int height)
         {
-            double height_y = (double)height;
             double m = 0.0625;
             double c = n1 - (m * h1);
             // The cast truncates toward zero, so any height under 22 px yields 0 rows.
-            int rowCount = (int)((height_y * m) + c);
-            return rowCount;
+            return (int)((height * m) + c);
         }
 
         private void setRowCountProperly()
