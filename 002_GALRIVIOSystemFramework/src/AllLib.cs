@@ -170,14 +170,14 @@ namespace GALRIVIO.SystemFramework
         /// <returns></returns>
         public virtual IMessage TaskEntry(IMessage Message)
         {
-            return (IMessage)null;
+            return null;
         }
 
         /// <param name="Query"></param>
         /// <returns></returns>
         public virtual IMessage TaskQuery(IMessage Query)
         {
-            return (IMessage)null;
+            return null;
         }
 
         /// <summary>

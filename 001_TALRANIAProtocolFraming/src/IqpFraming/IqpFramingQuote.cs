@@ -136,7 +136,7 @@ namespace TALRANIA.ProtocolFraming.IqpFraming
                     {
                         // Each stock is stored when its separator arrives; SubscribeStock skips
                         // duplicates and stops adding past the list limit.
-                        _SubscribeData.SubscribeStock((string)_first_field);
+                        _SubscribeData.SubscribeStock(_first_field);
                         _first_field = "";
                     }
                     else if (dataByte == Constant.PackageSeparator)
