@@ -277,7 +277,7 @@ namespace TALRANIA.Net.CustomizedControl
             return
                 DaysFromDate(year, month, day) +
                 (((
-                    ((double)ms + 0.5) / 1000.0 + second) / 60.0 +
+                    (ms + 0.5) / 1000.0 + second) / 60.0 +
                     minute) / 60.0 + hour) / 24.0 - 0.5;
         }
 
@@ -299,7 +299,7 @@ namespace TALRANIA.Net.CustomizedControl
             return
                 DaysFromDate(year, month, day) +
                 (((
-                    ((double)ms + 0.5) / 1000.0 + second) / 60.0 +
+                    (ms + 0.5) / 1000.0 + second) / 60.0 +
                     minute) / 60.0 + hour) / 24.0 - 0.5;
         }
 

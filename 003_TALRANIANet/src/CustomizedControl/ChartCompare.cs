@@ -509,7 +509,7 @@ namespace TALRANIA.Net.CustomizedControl
             item.Text = "Delete " + e.name + " Series";
             // Only the part before the first '.' is kept, so right-clicking a label "X.Text"
             // deletes series X.
-            item.Tag = (Object)e.name.Split('.')[0];
+            item.Tag = e.name.Split('.')[0];
             item.Click += new EventHandler(tsItem_Click);
             ctmMenu.Items.Add(item);
 
@@ -529,7 +529,7 @@ namespace TALRANIA.Net.CustomizedControl
                 string strSeriesName = stockChart1.get_SeriesName(i);
                 item.Name = "ts" + strSeriesName;
                 item.Text = "Delete " + strSeriesName + " Series";
-                item.Tag = (Object)strSeriesName;
+                item.Tag = strSeriesName;
                 item.Click += new EventHandler(tsItem_Click);
                 ctmMenu.Items.Add(item);
             }

@@ -271,7 +271,7 @@ namespace TALRANIA.Net.CustomizedControl
             }
             set
             {
-                AllParams[1].pValue = (double)value;
+                AllParams[1].pValue = value;
             }
         }
 

@@ -68,7 +68,7 @@ namespace TALRANIA.Net.CustomizedControl
                 XmlNode xSeries = xdoc.CreateElement("Series");
                 for (int i = 0; i < draw.Series.Count; i++)
                 {
-                    SCXSeries s = (SCXSeries)draw.Series[i];
+                    SCXSeries s = draw.Series[i];
                     XmlNode xs = xdoc.CreateElement("Serie");
                     xs.Attributes.Append(xdoc.CreateAttribute("Name")).Value = s.Name;
                     foreach (PropertyInfo oProperty in s.GetType().GetProperties())

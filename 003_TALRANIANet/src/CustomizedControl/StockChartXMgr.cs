@@ -327,7 +327,7 @@ namespace TALRANIA.Net.CustomizedControl
 				}
 
 				SCXDrawMACDHistogram ind = new SCXDrawMACDHistogram(indName, ((SCXDrawMACD)draw).Symbol);
-				((SCXDrawMACDHistogram)ind).SetTransformIndicatorFromMACD(((SCXDrawMACD)draw));
+				((SCXDrawMACDHistogram)ind).SetTransformIndicatorFromMACD((SCXDrawMACD)draw);
 
 				// The replacement is appended before the old draw is deleted, so it reuses the old
 				// panel index while that panel still exists. Passing false skips the parameter
@@ -354,7 +354,7 @@ namespace TALRANIA.Net.CustomizedControl
 				}
 
 				SCXDrawMACD ind = new SCXDrawMACD(indName, ((SCXDrawMACDHistogram)draw).Symbol);
-				((SCXDrawMACD)ind).SetTransformIndicatorFromMACDHistogram(((SCXDrawMACDHistogram)draw));
+				((SCXDrawMACD)ind).SetTransformIndicatorFromMACDHistogram((SCXDrawMACDHistogram)draw);
 
 				AppendIndicator(ipanel, ind, false);
 				DeleteIndicator(((SCXDrawMACDHistogram)draw));
@@ -925,7 +925,7 @@ namespace TALRANIA.Net.CustomizedControl
 		/// </summary>
 		private void StockChartX1_EnumIndicator(object sender, AxSTOCKCHARTXLib._DStockChartXEvents_EnumIndicatorEvent e)
 		{
-			chartIndicatorList.Add(new ChartIndicatorSeries((STOCKCHARTXLib.Indicator) (System.Int32) e.indicatorID, e.indicatorName));
+			chartIndicatorList.Add(new ChartIndicatorSeries((STOCKCHARTXLib.Indicator)e.indicatorID, e.indicatorName));
 		}
 
 		private ChartIndicatorSeries GetIndicatorByName(string name)
@@ -956,7 +956,7 @@ namespace TALRANIA.Net.CustomizedControl
 
 		private void StockChartX1_EnumPriceStyle(object sender, AxSTOCKCHARTXLib._DStockChartXEvents_EnumPriceStyleEvent e)
 		{
-			chartPriceStyleList.Add(new ChartPriceStyle((STOCKCHARTXLib.PriceStyle) (System.Int32) e.priceStyleID, e.priceStyleName));
+			chartPriceStyleList.Add(new ChartPriceStyle((STOCKCHARTXLib.PriceStyle)e.priceStyleID, e.priceStyleName));
 		}
 
 		private STOCKCHARTXLib.PriceStyle GetPriceStyleFromName(string name)
