@@ -37,7 +37,7 @@ namespace TALRANIA.Net
             RTData00.Liquidity = "0";  //Normal
 
             RemoteTradingFraming AllRtFraming00 = new RemoteTradingFraming();
-            Program.RTradeComm.ClientSocket.SendDataRT(AllRtFraming00.CreateFrame((IFramingData)RTData00, 0));
+            Program.RTradeComm.ClientSocket.SendDataRT(AllRtFraming00.CreateFrame(RTData00, 0));
          }
          private void tsButton_Portfolio_Click(object sender, EventArgs e)
          {

@@ -49,7 +49,7 @@ namespace TALRANIA.Net
                         if(!string.IsNullOrEmpty(Response) && Response != "{  }\r\n")
                         {
                             Response = Response.Replace("\r\n", "");
-                            S_OrderTrack = (OrderTrack)Newtonsoft.Json.JsonConvert.DeserializeObject<OrderTrack>(Response);
+                            S_OrderTrack = Newtonsoft.Json.JsonConvert.DeserializeObject<OrderTrack>(Response);
                         }
                         reader.Close();
                         stream.Close();

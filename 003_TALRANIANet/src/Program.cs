@@ -152,9 +152,9 @@ namespace TALRANIA.Net
                 // The revision of the first stock row, which may come from Stock.XML loaded in
                 // loadStockLocal, is sent so the server can return only newer stock data; with no
                 // rows the request starts from revision 0.
-                if (((System.Data.DataTable)DSetTALRANIA.Stock).Rows.Count > 0)
+                if (DSetTALRANIA.Stock.Rows.Count > 0)
                 {
-                    latestRevision = ((TALRANIA.Net.Data.S21DSet.StockRow)((System.Data.DataTable)DSetTALRANIA.Stock).Rows[0]).VersionRevision;
+                    latestRevision = ((TALRANIA.Net.Data.S21DSet.StockRow)DSetTALRANIA.Stock.Rows[0]).VersionRevision;
                 }
 
                 if (hasAskForDataBefore == false)
@@ -201,20 +201,20 @@ namespace TALRANIA.Net
             // never merged with the file.
             if (System.IO.File.Exists(TempsPath + "Stock.XML"))
             {
-                if (((System.Data.DataTable)DSetTALRANIA.Stock).Rows.Count <= 0)
+                if (DSetTALRANIA.Stock.Rows.Count <= 0)
                 {
-                    ((System.Data.DataTable)DSetTALRANIA.Stock).ReadXml(TempsPath + "Stock.XML");
+                    DSetTALRANIA.Stock.ReadXml(TempsPath + "Stock.XML");
                 }
             }
 
             // For each cached stock, a Quote row is added if missing and the sector and notice
             // columns are filled from Remarks2; AcceptChanges then clears the row states so these
             // derived values are not seen as pending edits.
-            if (((System.Data.DataTable)DSetTALRANIA.Stock).Rows.Count > 0)
+            if (DSetTALRANIA.Stock.Rows.Count > 0)
             {
-                for (int counter = 0; counter < ((System.Data.DataTable)DSetTALRANIA.Stock).Rows.Count; counter++)
+                for (int counter = 0; counter < DSetTALRANIA.Stock.Rows.Count; counter++)
                 {
-                    S21DSet.StockRow dataRow = ((System.Data.DataTable)DSetTALRANIA.Stock).Rows[counter] as S21DSet.StockRow;
+                    S21DSet.StockRow dataRow = DSetTALRANIA.Stock.Rows[counter] as S21DSet.StockRow;
                     insertQuote(dataRow.StockID, dataRow.StockName, dataRow.ClosePrice);
 
                     dataRow.SectorID = Remarks2.GetIndex(":" + dataRow.Remarks2);
@@ -222,7 +222,7 @@ namespace TALRANIA.Net
                     dataRow.NotifikasiDetail = Remarks2.GetNotasiKhususRemark(dataRow.Notifikasi).Replace('|', ' ');
 
                     
-                    ((System.Data.DataTable)DSetTALRANIA.Stock).AcceptChanges();
+                    DSetTALRANIA.Stock.AcceptChanges();
                 }
             }
         }
@@ -243,7 +243,7 @@ namespace TALRANIA.Net
                 quoteRow.Name = Name;
                 // The price is truncated to an integer before being stored as float, so a close of
                 // 1234.9 becomes 1234.
-                quoteRow.ClosePrice = (float)(int)DSetTALRANIA.doubletryparse(ClosePrice);
+                quoteRow.ClosePrice = (int)DSetTALRANIA.doubletryparse(ClosePrice);
 
                 quoteRow.ArrivalSequence = 1;
 

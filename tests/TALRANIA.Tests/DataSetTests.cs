@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using TALRANIA.Net.Communication;
 using TALRANIA.Net.Data;
@@ -56,7 +55,7 @@ namespace TALRANIA.Tests
         {
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../007_TALRANIANetNonExecutableUpdate/Payload/Temps/Stock.XML");
 
-            ((DataTable)dset.Stock).ReadXml(path);
+            dset.Stock.ReadXml(path);
 
             Assert.Equal(100, dset.Stock.FindByStockID("BANK").Lot);
         }
