@@ -31,13 +31,13 @@ namespace TALRANIA.Net
                 return;
             }
 
-            TALRANIA.ProtocolFraming.RemoteTrading.RTPotentialRatioRequest RTData00 = new TALRANIA.ProtocolFraming.RemoteTrading.RTPotentialRatioRequest();
-            RTData00.ClientID = ClientID;
-            RTData00.Withdraw = WithdrawCash;
-            RTData00.Liquidity = "0";  //Normal
+            TALRANIA.ProtocolFraming.RemoteTrading.RTPotentialRatioRequest request = new TALRANIA.ProtocolFraming.RemoteTrading.RTPotentialRatioRequest();
+            request.ClientID = ClientID;
+            request.Withdraw = WithdrawCash;
+            request.Liquidity = "0";  //Normal
 
-            RemoteTradingFraming AllRtFraming00 = new RemoteTradingFraming();
-            Program.RTradeComm.ClientSocket.SendDataRT(AllRtFraming00.CreateFrame(RTData00, 0));
+            RemoteTradingFraming framing = new RemoteTradingFraming();
+            Program.RTradeComm.ClientSocket.SendDataRT(framing.CreateFrame(request, 0));
          }
          private void tsButton_Portfolio_Click(object sender, EventArgs e)
          {
