@@ -503,26 +503,26 @@ namespace TALRANIA.Net
             else
             {
                 
-                String[] sss = rule.Split('>');
-                if (sss.Length > 1)
+                String[] parts = rule.Split('>');
+                if (parts.Length > 1)
                 {
-                    if (sss[0] == "TM")
+                    if (parts[0] == "TM")
                     {
                         parsed = parsingCode(rule);
                     } 
                     else
                     {                        
-                        parsed = parsingCode(sss[0]) + "> " + sss[1];
+                        parsed = parsingCode(parts[0]) + "> " + parts[1];
                     }
                     
                 }
 
                 // When a part holds both '>' and '<', the '<' reading overwrites the '>' one. A
                 // part with neither gives an empty string.
-                sss = rule.Split('<');
-                if (sss.Length > 1)
+                parts = rule.Split('<');
+                if (parts.Length > 1)
                 {
-                    parsed = parsingCode (sss[0]) + "< " + sss[1];
+                    parsed = parsingCode (parts[0]) + "< " + parts[1];
                 }
             }
 

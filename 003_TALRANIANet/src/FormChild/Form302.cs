@@ -147,26 +147,26 @@ namespace TALRANIA.Net.FormChild
         /// chart is never handed a zero-priced bar. Each bar is stamped with today's date plus the
         /// server's hour and minute.
         /// </summary>
-        private void Result(Intraday.MinuteOHLC[] mrk)
+        private void Result(Intraday.MinuteOHLC[] minuteBars)
         {
 
-            if (mrk == null) return;
+            if (minuteBars == null) return;
             S21ChartData cData = new S21ChartData();
             cData.StockId = LastCodeID;
             cData.Color = Color.Transparent;
-            for (int i = 0; i < mrk.Length; i++)
+            for (int i = 0; i < minuteBars.Length; i++)
             {
-                if (mrk[i].Close != 0)
+                if (minuteBars[i].Close != 0)
                 {
                     S21ChartData.Bar boBar = new S21ChartData.Bar();
-                    boBar.Close = mrk[i].Close;
-                    boBar.Frequency = mrk[i].Freq;
-                    boBar.High = mrk[i].High;
-                    boBar.Low = mrk[i].Low;
-                    boBar.Open = mrk[i].Open;
-                    boBar.Stamp = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, mrk[i].AtHour, mrk[i].AtMinute, 0);
-                    boBar.Value = mrk[i].Val;
-                    boBar.Volume = mrk[i].Vol;
+                    boBar.Close = minuteBars[i].Close;
+                    boBar.Frequency = minuteBars[i].Freq;
+                    boBar.High = minuteBars[i].High;
+                    boBar.Low = minuteBars[i].Low;
+                    boBar.Open = minuteBars[i].Open;
+                    boBar.Stamp = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, minuteBars[i].AtHour, minuteBars[i].AtMinute, 0);
+                    boBar.Value = minuteBars[i].Val;
+                    boBar.Volume = minuteBars[i].Vol;
                     cData.Bars.Add(boBar);
                 }
             }
