@@ -5,7 +5,7 @@
 # Without a display it runs under xvfb-run. Extra arguments go to the client (e.g. "setting").
 set -e
 cd "$(dirname "$0")"
-OUT=003_TALRANIANet/bin/Debug/net48
+OUT=TALRANIA.Net/bin/Debug/net48
 SERVER=stubs/TradingServer/bin/Debug/net48/TradingServer.exe
 UPDATER=stubs/Updater/bin/Debug/net48/bl.exe
 [ -f "$OUT/TALRANIA.Net.exe" ] && [ -f "$SERVER" ] && [ -f "$UPDATER" ] || dotnet build TALRANIA.sln

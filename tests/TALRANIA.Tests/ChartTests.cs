@@ -13,7 +13,7 @@ using static TALRANIA.Tests.TestProgram;
 
 namespace TALRANIA.Tests
 {
-    // The chart jobs of 003 (S21Chart, StockChartXMgr, SCXXmlTool, IntradayChart) on the StockChartX stand-in.
+    // The chart jobs of TALRANIA.Net (S21Chart, StockChartXMgr, SCXXmlTool, IntradayChart) on the StockChartX stand-in.
     public class ChartTests
     {
         private static S21ChartData Daily(string id, int days)

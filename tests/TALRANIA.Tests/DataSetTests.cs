@@ -9,8 +9,8 @@ using Xunit;
 
 namespace TALRANIA.Tests
 {
-    // S21DSet joined to 006's communication classes as Program joins them (DataQueue),
-    // fed with frames made by 001's framers.
+    // S21DSet joined to TALRANIA.Net.Communication's communication classes as Program joins them (DataQueue),
+    // fed with frames made by TALRANIA.ProtocolFraming's framers.
     public class DataSetTests
     {
         private readonly S21DSet dset = new S21DSet();
@@ -53,7 +53,7 @@ namespace TALRANIA.Tests
         [Fact]
         public void ShippedStockXmlLoadsIntoStock()
         {
-            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../007_TALRANIANetNonExecutableUpdate/Payload/Temps/Stock.XML");
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../TALRANIA.Net.NonExecutableUpdate/Payload/Temps/Stock.XML");
 
             dset.Stock.ReadXml(path);
 

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TALRANIA.Tests
 {
-    // Faults of the framers in 001, one test each, grouped by framer.
+    // Faults of the framers in TALRANIA.ProtocolFraming, one test each, grouped by framer.
     public class FramingFaultTests
     {
         private static void Feed(IFraming framing, byte[] wire)

@@ -25,7 +25,7 @@ using static TALRANIA.Tests.TestProgram;
 namespace TALRANIA.Tests
 {
     // The order book, Top 20 and broker windows, opened by number as FormMain opens them,
-    // fed by frames that the loopback servers send through the sockets and 006's DataQueue.
+    // fed by frames that the loopback servers send through the sockets and TALRANIA.Net.Communication's DataQueue.
     public class MarketWindowTests
     {
         private static readonly List<string> received = new List<string>();

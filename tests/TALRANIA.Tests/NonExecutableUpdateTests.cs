@@ -6,10 +6,10 @@ using Update = TALRANIA.Net.NonExecutableUpdate.NonExecutableUpdate;
 
 namespace TALRANIA.Tests
 {
-    // 007: what Program.makeSureFileExitst has it do at every start.
+    // TALRANIA.Net.NonExecutableUpdate: what Program.makeSureFileExitst has it do at every start.
     public class NonExecutableUpdateTests
     {
-        private static readonly string Payload = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "007_TALRANIANetNonExecutableUpdate", "Payload");
+        private static readonly string Payload = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "TALRANIA.Net.NonExecutableUpdate", "Payload");
 
         private static string NewFolder()
         {

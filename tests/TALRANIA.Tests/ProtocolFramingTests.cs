@@ -14,7 +14,7 @@ using Xunit;
 
 namespace TALRANIA.Tests
 {
-    // The jobs of the libraries 001, 002 and 005 on their own.
+    // The jobs of the libraries TALRANIA.ProtocolFraming, GALRIVIO.SystemFramework and TALRANIA.Message.AlroRex on their own.
     public class ProtocolFramingTests
     {
         private static void Feed(IFraming framing, string wire)

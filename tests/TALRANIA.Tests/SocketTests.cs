@@ -14,7 +14,7 @@ using Xunit;
 
 namespace TALRANIA.Tests
 {
-    // 008 SecureClientSocket against a loopback listener that speaks the envelope, and the 006
+    // TALRANIA.SecureMultiSocket's SecureClientSocket against a loopback listener that speaks the envelope, and the TALRANIA.Net.Communication
     // communication classes on top of it.
     public class SocketTests : IDisposable
     {

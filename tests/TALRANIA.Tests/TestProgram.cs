@@ -33,7 +33,7 @@ namespace TALRANIA.Tests
         private static string FindRepo()
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "007_TALRANIANetNonExecutableUpdate")))
+            while (!Directory.Exists(Path.Combine(dir.FullName, "TALRANIA.Net.NonExecutableUpdate")))
                 dir = dir.Parent;
             return dir.FullName;
         }
@@ -65,7 +65,7 @@ namespace TALRANIA.Tests
             Program.LayoutsPath = Path.Combine(root, "Layouts") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(Program.TempsPath);
             Directory.CreateDirectory(Program.LayoutsPath);
-            foreach (string gxl in Directory.GetFiles(Path.Combine(Repo, "007_TALRANIANetNonExecutableUpdate", "Payload", "Layouts")))
+            foreach (string gxl in Directory.GetFiles(Path.Combine(Repo, "TALRANIA.Net.NonExecutableUpdate", "Payload", "Layouts")))
                 File.Copy(gxl, Program.LayoutsPath + Path.GetFileName(gxl));
 
             Program.AllComm = Connect(out Market);
