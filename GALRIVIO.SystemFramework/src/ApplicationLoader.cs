@@ -91,7 +91,7 @@ namespace GALRIVIO.SystemFramework
             return true;
         }
 
-        private static Type[] GetLoadableTypes(Assembly assembly, String Filename)
+        internal static Type[] GetLoadableTypes(Assembly assembly, String Filename)
         {
             try
             {

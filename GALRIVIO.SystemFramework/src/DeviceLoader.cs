@@ -97,21 +97,11 @@ namespace GALRIVIO.SystemFramework
                 {
                     // GetTypes can throw when a dependent type fails to load; in that case only
                     // the types that did load are scanned.
-                    Type[] types;
-                    try
-                    {
-                        types = assembly.GetTypes();
-                    }
-                    catch (ReflectionTypeLoadException ex)
-                    {
-                        Trace.WriteLine("Exception loading types from " + Filename);
-                        types = ex.Types;
-                    }
-                    foreach (Type type in types)
+                    foreach (Type type in ApplicationLoader.GetLoadableTypes(assembly, Filename))
                     {
                         // Abstract subclasses also pass this test; they are dropped later when
                         // Invoke throws.
-                        if (type != null && Type_ITask.IsAssignableFrom(type) && type.IsClass)
+                        if (Type_ITask.IsAssignableFrom(type) && type.IsClass)
                         {
                             // Skips the base class itself, comparing by full type name.
                             if (type.ToString() != typeof(AllLib).ToString())
