@@ -147,12 +147,7 @@ namespace TALRANIA.Tests
                 for (int i = 1; i <= 20; i++)
                     typeof(Top20FrameData).GetProperty("Top" + i).SetValue(top, "S" + i, null);
                 Iqp(top);
-                QuoteFrameData quote = new QuoteFrameData();
-                quote.QuoteData.Add(new QuoteUnitData("0", "S20"));
-                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LastTradedPrice).ToString(), "100"));
-                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LowTradePrice).ToString(), "95"));
-                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LowBidPrice).ToString(), "90"));
-                Iqp(quote);
+                SendQuote("S20", EnumQuoteFieldIdCode.LastTradedPrice, "100", EnumQuoteFieldIdCode.LowTradePrice, "95", EnumQuoteFieldIdCode.LowBidPrice, "90");
 
                 // The list comes lowest first; the window shows rank 1 at the top.
                 GridEX grid = Field<GridEXAdv>(form, "grdxTop20").GridEX1;
@@ -172,10 +167,7 @@ namespace TALRANIA.Tests
                 Drain(Trade);
                 Program.DSetTALRANIA.Stock.Rows.Add("BBCA", "Bank Central Asia", "RG");
                 Form form = Main().FormCollectionManager.DisplayForm(302);
-                QuoteFrameData quote = new QuoteFrameData();
-                quote.QuoteData.Add(new QuoteUnitData("0", "COMPOSITE"));
-                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.BrokerForeignSellerValue).ToString(), "500"));
-                Iqp(quote);
+                SendQuote("COMPOSITE", EnumQuoteFieldIdCode.BrokerForeignSellerValue, "500");
 
                 Label value = Find<Label>(form, "lblFVal");
                 Assert.True(Until(() => value.Text.StartsWith((-500).ToString("N2") + " ")), value.Text);
@@ -191,10 +183,7 @@ namespace TALRANIA.Tests
                 foreach (string[] b in new[] { new[] { "AA", "100" }, new[] { "BB", "300" }, new[] { "CC", "200" } })
                 {
                     Rt(new RTAllBrokerData { BrokerId = b[0], BrokerName = b[0] + " Sekuritas", RecordCount = "3", VersionRevision = "1" });
-                    QuoteFrameData quote = new QuoteFrameData();
-                    quote.QuoteData.Add(new QuoteUnitData("0", b[0]));
-                    quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.TradableValue).ToString(), b[1]));
-                    Iqp(quote);
+                    SendQuote(b[0], EnumQuoteFieldIdCode.TradableValue, b[1]);
                 }
 
                 GridEX grid = Field<GridEXAdv>(form.Controls.OfType<All_Brokers>().Single(), "gridEXAdv1").GridEX1;
@@ -206,9 +195,16 @@ namespace TALRANIA.Tests
         // A quote for the code as the market server sends it.
         private static void SendQuote(string code, string last)
         {
+            SendQuote(code, EnumQuoteFieldIdCode.LastTradedPrice, last);
+        }
+
+        // A quote of code with the given field id and value pairs.
+        private static void SendQuote(string code, params object[] fields)
+        {
             QuoteFrameData quote = new QuoteFrameData();
             quote.QuoteData.Add(new QuoteUnitData("0", code));
-            quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.LastTradedPrice).ToString(), last));
+            for (int i = 0; i < fields.Length; i += 2)
+                quote.QuoteData.Add(new QuoteUnitData(((int)(EnumQuoteFieldIdCode)fields[i]).ToString(), (string)fields[i + 1]));
             Iqp(quote);
         }
 
@@ -296,11 +292,7 @@ namespace TALRANIA.Tests
                 Assert.True(Until(() => Program.DSetTALRANIA.Stock.Count == 1));
                 Form000 form = (Form000)Main().FormCollectionManager.DisplayForm(0);
                 Assert.True(Until(() => Field<Quote>(form, "quote1").ListData.Contains("BBCA")), "watchlist not loaded");
-                QuoteFrameData quote = new QuoteFrameData();
-                quote.QuoteData.Add(new QuoteUnitData("0", "BBCA"));
-                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.BidPrice).ToString(), "8900"));
-                quote.QuoteData.Add(new QuoteUnitData(((int)EnumQuoteFieldIdCode.OfferPrice).ToString(), "9100"));
-                Iqp(quote);
+                SendQuote("BBCA", EnumQuoteFieldIdCode.BidPrice, "8900", EnumQuoteFieldIdCode.OfferPrice, "9100");
                 GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
                 Assert.True(Until(() => grid.RowCount == 1 && grid.GetRow(0).Cells["OfferPrice"].Text == "9100"), "quote not shown");
 
