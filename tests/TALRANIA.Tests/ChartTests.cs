@@ -91,8 +91,12 @@ namespace TALRANIA.Tests
             });
         }
 
-        [Fact]
-        public void IndicatorAddedByItsNameGetsANewPanelAndDeleteRemovesIt()
+        // Oscillators get a panel of their own; bands are drawn over the prices.
+        [Theory]
+        [InlineData("Relative Strength Index", true)]
+        [InlineData("Swing Index", true)]
+        [InlineData("Prime Number Bands", false)]
+        public void IndicatorAddedByItsNameGetsItsPanelAndDeleteRemovesIt(string indicator, bool ownPanel)
         {
             OnUiThread(() =>
             {
@@ -102,9 +106,9 @@ namespace TALRANIA.Tests
                 int panels = scx.PanelCount;
 
                 string name = null;
-                WithDialogOk(() => name = mgr.AddIndicator(mgr.GetOHLCs()[0], "Relative Strength Index"));
-                Assert.Equal("Relative Strength Index", name);
-                Assert.Equal(panels, scx.GetPanelBySeriesName(name));
+                WithDialogOk(() => name = mgr.AddIndicator(mgr.GetOHLCs()[0], indicator));
+                Assert.Equal(indicator, name);
+                Assert.Equal(ownPanel ? panels : 0, scx.GetPanelBySeriesName(name));
 
                 mgr.DeleteIndicator((SCXDrawIndicator)mgr.GetDrawByName(name));
                 Assert.Equal(-1, scx.GetPanelBySeriesName(name));

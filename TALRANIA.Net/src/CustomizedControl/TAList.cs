@@ -122,7 +122,7 @@ namespace TALRANIA.Net.CustomizedControl
                 case "Moving Average Envelope":
                     return false;
                 case "Swing Index":
-                    return false;
+                    return true;
                 case "Accumulative Swing Index":
                     return true;
                 case "Comparative RSI":
@@ -150,7 +150,7 @@ namespace TALRANIA.Net.CustomizedControl
                 case "Prime Number Oscillator":
                     return true;
                 case "Prime Number Bands":
-                    return true;
+                    return false;
                 case "Historical Volatility":
                     return true;
                 case "MACD Histogram":
