@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -267,6 +268,10 @@ namespace TALRANIA.Tests
                 SendQuote("TLKM", "3500");
                 GridEX grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
                 Assert.True(Until(() => Codes(grid) == "BBCA,TLKM"), Codes(grid));
+                // A code holding '1', the separator of the stored lists, is not added.
+                Find<TextBox>(form, "txtStockID").Text = "XY1Z";
+                Find<Button>(form, "btnAdd").PerformClick();
+                Assert.DoesNotContain("XY1Z", Field<Quote>(form, "quote1").ListData);
                 Func<GridEX, string> columns = g => string.Join(",", g.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name));
                 string shown = columns(grid);
                 Assert.True(SpinWait.SpinUntil(() => new WebClient().DownloadString(watchlist + "getWatchlist?userid=U1").Contains("BBCA-TLKM-"), 5000), "watchlist not saved");
@@ -278,6 +283,38 @@ namespace TALRANIA.Tests
                 grid = Field<Quote>(form, "quote1").GridEXQuote.GridEX1;
                 Assert.True(Until(() => Codes(grid) == "BBCA,TLKM"), Codes(grid));
                 Assert.Equal(shown, columns(grid));
+            });
+        }
+
+        // A stock added while the load waits for an answer is shown; when the load then fails
+        // and the service is back, an added stock does not replace the lists stored there.
+        [Fact]
+        public void FavouriteStocksAddedBeforeOrWithoutTheLoadKeepTheStoredLists()
+        {
+            OnWatchlist(watchlist =>
+            {
+                TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+                silent.Start();
+                int port = ((IPEndPoint)silent.LocalEndpoint).Port;
+                TALRANIA.Net.Properties.Settings.Default["WebServerWatchlist"] = "http://127.0.0.1:" + port + "/Watchlist/";
+                // The lists the window keeps for all its copies are empty, as at the program's start.
+                List<string> lists = (List<string>)typeof(Form000).GetField("MyFavoriteCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                lists.Clear();
+                Form000 form = (Form000)Main().FormCollectionManager.DisplayForm(0);
+                Find<TextBox>(form, "txtStockID").Text = "TLKM";
+                Find<Button>(form, "btnAdd").PerformClick();
+                Assert.Contains("TLKM", Field<Quote>(form, "quote1").ListData);
+
+                silent.Stop();
+                Assert.True(Until(() => lists.Count == 5), "load not given up");
+                using (Server back = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
+                {
+                    back.Start(0, 0, port);
+                    Find<TextBox>(form, "txtStockID").Text = "ASII";
+                    Find<Button>(form, "btnAdd").PerformClick();
+                    string stored = "http://127.0.0.1:" + port + "/Watchlist/getWatchlist?userid=U1";
+                    Assert.False(SpinWait.SpinUntil(() => !new WebClient().DownloadString(stored).Contains("BBCA-11111"), 1000));
+                }
             });
         }
 

@@ -43,6 +43,10 @@ namespace TALRANIA.Net.FormChild
         /// This is the number of load attempts left before the form falls back to empty watchlists.
         /// </summary>
         private int _countReq = 3;
+        /// <summary>
+        /// Set once the server's watchlists have arrived; until then nothing is saved to the server.
+        /// </summary>
+        private bool _watchListLoaded;
         string ipTarget = Properties.Settings.Default.WebServerWatchlist;
         List<string> ListStock = new List<string>();
         string _listData = "";
@@ -319,6 +323,7 @@ namespace TALRANIA.Net.FormChild
                     {
                         return;
                     }
+                    _watchListLoaded = true;
 
 
                     if (e.CodeList.Count > 0)
@@ -430,6 +435,11 @@ namespace TALRANIA.Net.FormChild
         {
 
             _listData = "";
+            // Before the load has filled MyFavoriteCode there is no list to compare with.
+            if (MyFavoriteCode.Count == 0)
+            {
+                return;
+            }
 
             string _savedData = StockListDataUpdate(AddMyFavoriteCode);
             List<string> _myStockList = new List<string>();
@@ -459,6 +469,11 @@ namespace TALRANIA.Net.FormChild
                 // The lists are rebuilt from the string just sent, so the local copy matches what
                 // the server receives.
                 MyFavoriteCode.AddRange(_listData.Split('1'));
+                // The empty lists put in place after a failed load would wipe the stored ones.
+                if (!_watchListLoaded)
+                {
+                    return;
+                }
 
                 //send to server
                 string url = ipTarget + "setwatchlist?userid=" + Program.DSetTALRANIA.LoginData.UserId + "&stock=" + _listData + "&channel=Desktop";
@@ -570,11 +585,11 @@ namespace TALRANIA.Net.FormChild
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            // Input is upper-cased and trimmed, then stored in '.' form. Duplicates and empty
-            // input are ignored.
+            // Input is upper-cased and trimmed, then stored in '.' form. Duplicates, empty input
+            // and codes holding '1', the separator of the stored lists, are ignored.
             txtStockID.Text = txtStockID.Text.ToUpper().Trim();
             string _stockCode = txtStockID.Text.Replace('-', '.');
-            if(AddMyFavoriteCode.Contains(_stockCode) || string.IsNullOrEmpty(_stockCode))
+            if(AddMyFavoriteCode.Contains(_stockCode) || string.IsNullOrEmpty(_stockCode) || _stockCode.Contains("1"))
             {
                 return;
 
