@@ -131,7 +131,7 @@ namespace TALRANIA.LayoutTools{
 			System.Xml.XmlNode layoutNode=lDom.SelectSingleNode(LayoutId);
 			if(layoutNode==null){
 				System.Xml.XmlNode temp=lDom.CreateNode(System.Xml.XmlNodeType.Element, LayoutId,null);
-				lDom.AppendChild(temp);
+				layoutNode=lDom.AppendChild(temp);
 			}
 
 			// dataName is used both as an XPath step and as an element name.
