@@ -544,8 +544,7 @@ namespace TALRANIA.Net
                 S21DSet.ClientRow[] _clientrows = (S21DSet.ClientRow[])Program.DSetTALRANIA.Client.Select();
 
 
-                // The trade query above uses no client filter of its own. Unless Condition narrows
-                // it, every client section lists the same set of trades.
+                // Each client section lists the trades of that client's orders.
                 for (int i = 0; i < _clientrows.Length; i++)
                 {
                     if (i > 0)
@@ -588,6 +587,8 @@ namespace TALRANIA.Net
                     {
                         tradeRow = (S21DSet.RT_TradeRow[])Program.DSetTALRANIA.RT_Trade.Select(Condition, "BuySell, StockID");
                     }
+                    S21DSet.OrderRow[] clientOrders = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("ClientID='" + _clientrows[i].ClientID.Replace("'", "''") + "'");
+                    tradeRow = tradeRow.Where(t => clientOrders.Any(o => o.OrderID == t.OrderID)).ToArray();
 
                     int ctr = 0;
                     string prevstock = "", prevtype = "";

@@ -77,6 +77,31 @@ namespace TALRANIA.Tests
                 "EntryBy", "U1", "Nationality", "D", "StockBalance", "0", "Selected", true);
         }
 
+        private static void Leave(Control control)
+        {
+            typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        // What open gives, opened as a user of status 4, who handles only orders of their own.
+        private static T AsStatusUser4<T>(Func<T> open)
+        {
+            Program.StatusUser = 4;
+            try
+            {
+                return open();
+            }
+            finally
+            {
+                Program.StatusUser = 0;
+            }
+        }
+
+        private static void AcceptPin()
+        {
+            Send(Trade, 2, new RemoteTradingFraming().CreateFrame(new RTLogOnPinAccepted { UserId = "U1", Reason = "", DataCreatedTime = "" }, 0));
+            Assert.True(Until(() => Program.PINState == Program.ePINState.eStLogin));
+        }
+
         // Types the order into a new-order control and presses its button.
         private static void Enter(OrderSellMini order, string price, string lot)
         {
@@ -115,9 +140,7 @@ namespace TALRANIA.Tests
                 Find<TextBox>(form, "txtPIN").Text = "123456";
                 Enter(Find<OrderBuy>(form, "orderBuy1"), "1025", "3");
                 Assert.Equal("123456", NextRt(EnumRemoteTradingFrame.LogOnPin)[3 + 1]);
-                Send(Trade, 2, new RemoteTradingFraming().CreateFrame(new RTLogOnPinAccepted { UserId = "U1", Reason = "", DataCreatedTime = "" }, 0));
-
-                Assert.True(Until(() => Program.PINState == Program.ePINState.eStLogin));
+                AcceptPin();
                 Assert.Equal("B", NextRt(EnumRemoteTradingFrame.OrderSave)[3 + 6]);
                 Assert.Null(NextRt(EnumRemoteTradingFrame.LogOnPin, 300));
             });
@@ -154,21 +177,26 @@ namespace TALRANIA.Tests
             });
         }
 
-        // C9: a client not in the client table.
+        // C9: a client not in the client table. A user of status 4 amends no order that U10 entered.
         [Theory]
-        [InlineData("C1")]
-        [InlineData("C9")]
-        public void AmendThroughForm011SendsTheNewPriceOfTheChosenOrder(string client)
+        [InlineData("C1", "U1")]
+        [InlineData("C9", "U1")]
+        [InlineData("C1", "U10")]
+        public void AmendThroughForm011SendsTheNewPriceOfTheChosenOrder(string client, string entryBy)
         {
             OnForms(forms =>
             {
                 Program.DSetTALRANIA.Order[0].ClientID = client;
+                Program.DSetTALRANIA.Order[0].EntryBy = entryBy;
                 Program.OrderId = "7";
-                OrderAmmendBuy amend = Find<OrderAmmendBuy>(forms.DisplayForm(11), "orderAmmend1");
+                OrderAmmendBuy amend = AsStatusUser4(() => Find<OrderAmmendBuy>(forms.DisplayForm(11), "orderAmmend1"));
                 amend.txtPriceNewAB.Text = "1050";
                 amend.BtnAmmendBClick(null, EventArgs.Empty);
-                string[] f = NextRt(EnumRemoteTradingFrame.OrderSave);
-                Assert.Equal(new[] { "7", "B", "1,050", "7" }, new[] { f[3 + 0], f[3 + 6], f[3 + 21], f[3 + 51] });
+                string[] f = NextRt(EnumRemoteTradingFrame.OrderSave, 1000);
+                if (entryBy == "U10")
+                    Assert.Null(f);
+                else
+                    Assert.Equal(new[] { "7", "B", "1,050", "7" }, new[] { f[3 + 0], f[3 + 6], f[3 + 21], f[3 + 51] });
             });
         }
 
@@ -196,10 +224,21 @@ namespace TALRANIA.Tests
                 Row(orders, "OrderID", "8", "ClientID", "C1", "StockID", "BBCA", "BuySell", "S", "OrderStatus", "o", "Selected", false);
                 Row(orders, "OrderID", "9", "ClientID", "C1", "StockID", "BBCA", "BuySell", "B", "OrderStatus", "o", "Selected", true);
                 orders.AcceptChanges();
-                Find<OrderSend>(forms.DisplayForm(20), "orderSend1").BtnSendClick(null, EventArgs.Empty);
+                OrderSend send = Find<OrderSend>(forms.DisplayForm(20), "orderSend1");
+                send.BtnSendClick(null, EventArgs.Empty);
                 string[] f = NextRt(EnumRemoteTradingFrame.SendOrder);
                 Assert.Equal(new[] { "9", "o" }, new[] { f[3], f[4] });
                 Assert.Null(NextRt(EnumRemoteTradingFrame.SendOrder, 300));
+
+                // Without the PIN log-in the send waits for the PIN answer, also after the focus left.
+                Program.PINState = Program.ePINState.eStLogoff;
+                send = Find<OrderSend>(forms.DisplayForm(20), "orderSend1");
+                Find<TextBox>(send, "txtPIN").Text = "123456";
+                send.BtnSendClick(null, EventArgs.Empty);
+                Assert.NotNull(NextRt(EnumRemoteTradingFrame.LogOnPin));
+                Leave(send);
+                AcceptPin();
+                Assert.Equal("9", NextRt(EnumRemoteTradingFrame.SendOrder)?[3]);
             });
         }
 
@@ -247,45 +286,59 @@ namespace TALRANIA.Tests
             });
         }
 
+        // A user of status 4 withdraws only orders of their own: U10's order 9 is left out. The
+        // withdrawal waits for the PIN answer, also after the focus left.
         [Fact]
         public void Form021WithdrawsEveryTickedOrder()
         {
             OnForms(forms =>
             {
                 Row(Program.DSetTALRANIA.Order, "OrderID", "8", "ClientID", "C1", "StockID", "BBCA", "BuySell", "S", "OrderStatus", "O", "EntryBy", "U1", "Selected", true);
+                Row(Program.DSetTALRANIA.Order, "OrderID", "9", "ClientID", "C1", "StockID", "BBCA", "BuySell", "S", "OrderStatus", "O", "EntryBy", "U10", "Selected", true);
                 Program.DSetTALRANIA.Order.AcceptChanges();
-                OrderWithdraw withdraw = Find<OrderWithdraw>(forms.DisplayForm(21), "orderWithdraw1");
+                OrderWithdraw withdraw = AsStatusUser4(() => Find<OrderWithdraw>(forms.DisplayForm(21), "orderWithdraw1"));
                 // Unticking all and ticking all again keeps both in the list.
                 CheckBox all = Find<CheckBox>(withdraw, "chkAll");
                 all.Checked = true;
                 all.Checked = false;
                 all.Checked = true;
+                Program.PINState = Program.ePINState.eStLogoff;
+                Find<TextBox>(withdraw, "txtPIN").Text = "123456";
                 withdraw.BtnWithdrawClick(null, EventArgs.Empty);
-                string[] sent = { NextRt(EnumRemoteTradingFrame.OrderWithdraw, 500)?[3], NextRt(EnumRemoteTradingFrame.OrderWithdraw, 500)?[3] };
-                Assert.Equal(new[] { "7", "8" }, sent.OrderBy(id => id));
+                Assert.NotNull(NextRt(EnumRemoteTradingFrame.LogOnPin));
+                Leave(withdraw);
+                AcceptPin();
+                string[] sent = Enumerable.Range(0, 3).Select(i => NextRt(EnumRemoteTradingFrame.OrderWithdraw, 500)?[3]).ToArray();
+                Assert.Equal(new[] { null, "7", "8" }, sent.OrderBy(id => id));
             });
         }
 
         // Amend Hit from the order list's menu, on order 7 as the server lists it (investor type
         // F), goes out at the offer two ticks up, also for a client not in the client table (C9);
-        // at the order's own price (offer 950) it is refused, nothing changed.
+        // at the order's own price (offer 950) it is refused, nothing changed; a user of status 4
+        // amends no order that U10 entered.
         [Theory]
-        [InlineData("C1", 1000d, "1,050")]
-        [InlineData("C9", 1000d, "1,050")]
-        [InlineData("C1", 950d, null)]
-        public void AmendHitFromTheOrderListSendsTheOrderAtTheOfferTwoTicksUp(string client, double offer, string price)
+        [InlineData("C1", 1000d, "1,050", "U1")]
+        [InlineData("C9", 1000d, "1,050", "U1")]
+        [InlineData("C1", 950d, null, "U1")]
+        [InlineData("C1", 1000d, null, "U10")]
+        public void AmendHitFromTheOrderListSendsTheOrderAtTheOfferTwoTicksUp(string client, double offer, string price, string entryBy)
         {
             OnForms(forms =>
             {
                 Send(Trade, 2, new RemoteTradingFraming().CreateFrame(new RTAllOrderData { OrderId = "7", MarketOrderId = "0", ClientId = client, StockId = "BBCA", BoardID = "RG", MarketId = "BEJ",
                     BuySell = "B", OrderPrice = "1,000", OrderLot = "2", OrderVolume = "200", DoneLot = "0", DoneVolume = "0", Amount = "200000", OrderStatus = "O", OrderExpire = "1",
-                    EntryBy = "U1", InvestorType = "F", StockBalance = "0", RecordCount = "1" }, 0));
+                    EntryBy = entryBy, InvestorType = "F", StockBalance = "0", RecordCount = "1" }, 0));
                 Assert.True(Until(() => Program.DSetTALRANIA.Order[0].OrderPrice == "1,000"));
                 Row(Program.DSetTALRANIA.Quote, "Code", "BBCA", "OfferPrice", offer);
                 GridEX grid = Find<GridEXAdv>(forms.DisplayForm(200), "grdxOrder").GridEXObject;
                 grid.MoveTo(0);
-                grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Amend Hit").PerformClick();
-                Application.DoEvents();
+                AsStatusUser4(() =>
+                {
+                    grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Amend Hit").PerformClick();
+                    Application.DoEvents();
+                    return 0;
+                });
                 Find<OrderAmmendBuyBang>(Application.OpenForms.OfType<Form007>().Single(), "orderAmmendBuyBang1").BtnAmmendBClick(null, EventArgs.Empty);
                 string[] f = NextRt(EnumRemoteTradingFrame.OrderSave, price == null ? 500 : 5000);
                 if (price == null)
@@ -320,7 +373,7 @@ namespace TALRANIA.Tests
 
         // The reports as FormMain's Print Order List and the Trade List's Print write them: an
         // order just entered, and both sides of a trade listed after one without an order ID;
-        // with two clients, each client's table is closed.
+        // with two clients, each client's table is closed and lists that client's side alone.
         [Fact]
         public void ReportsListAnOrderJustEnteredAndBothSidesOfATrade()
         {
@@ -331,6 +384,7 @@ namespace TALRANIA.Tests
                 Field<ToolStripMenuItem>(Program.AppFrmMain, "mnuItem_PrintOrderList").PerformClick();
                 Assert.Contains("1,025</td>", File.ReadAllText(Program.LayoutsPath + "allorder.html"));
                 Assert.EndsWith("</HTML>", File.ReadAllText(Program.LayoutsPath + "allorder.html").Trim());
+                Row(Program.DSetTALRANIA.Order, "OrderID", "8", "ClientID", "C2", "StockID", "BBCA", "BuySell", "S");
                 Form form = forms.DisplayForm(204);
                 Trade204("0", "", "B", "1000000");
                 Trade204("1", "7", "B", "2700000");
@@ -338,8 +392,9 @@ namespace TALRANIA.Tests
                 Assert.True(Until(() => { Program.DSetTALRANIA.ProcessCommandMI(); return Program.DSetTALRANIA.RT_Trade.Count == 3; }));
                 Find<Button>(form, "btnPrint").PerformClick();
                 string trades = File.ReadAllText(Program.LayoutsPath + "alltrade.html");
-                Assert.Contains("Total Done BUY", trades);
-                Assert.Contains("Total Done SELL", trades);
+                string[] clients = trades.Split(new[] { "Client : " }, StringSplitOptions.None);
+                Assert.Equal(new[] { true, false }, new[] { clients[1].Contains("Total Done BUY"), clients[1].Contains("Total Done SELL") });
+                Assert.Equal(new[] { false, true }, new[] { clients[2].Contains("Total Done BUY"), clients[2].Contains("Total Done SELL") });
                 foreach (string report in new[] { File.ReadAllText(Program.LayoutsPath + "allorder.html"), trades })
                     Assert.Equal(report.Split(new[] { "<table" }, StringSplitOptions.None).Length, report.Split(new[] { "</table>" }, StringSplitOptions.None).Length);
             });
@@ -365,6 +420,22 @@ namespace TALRANIA.Tests
         }
 
         // Order IDs are text: with fifteen orders, order 14 is found as the list's choice.
+        // An order that U10 entered is not U1's: the toolbar's Withdraw and Amend open nothing for it.
+        [Fact]
+        public void ToolbarWithdrawAndAmendRefuseAnOrderAnotherUserEntered()
+        {
+            OnForms(forms =>
+            {
+                Program.DSetTALRANIA.Order[0].EntryBy = "U10";
+                Form orders = forms.DisplayForm(200);
+                Find<GridEXAdv>(orders, "grdxOrder").GridEXObject.Row = 0;
+                Field<ToolStripButton>(Program.AppFrmMain, "tsButton_Withdraw").PerformClick();
+                Field<ToolStripButton>(Program.AppFrmMain, "tsButton_Amend").PerformClick();
+                Application.DoEvents();
+                Assert.DoesNotContain(Program.AppFrmMain.MdiChildren, f => f is Form021 || f is Form011);
+            });
+        }
+
         [Fact]
         public void ToolbarAmendFindsTheChosenOrderAmongTenOrMore()
         {

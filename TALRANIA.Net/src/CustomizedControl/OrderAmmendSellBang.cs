@@ -602,8 +602,8 @@ namespace TALRANIA.Net.CustomizedControl
             currentOrderID = orderId;
             TALRANIA.Net.Data.S21DSet.OrderRow rwOrder = TALRANIA.Net.Data.S21DSet.Helper.Order.GetSingleByOrderID(orderId);
             if (rwOrder == null) return;
-            // A user with status 4 may load only orders whose EntryBy contains their own user id.
-            if (((Program.StatusUser == 4) && (!rwOrder.EntryBy.ToUpper().Contains(Program.DSetTALRANIA.LoginData.UserId.ToUpper()))))
+            // A user with status 4 may load only orders whose EntryBy is their own user id.
+            if (((Program.StatusUser == 4) && (rwOrder.EntryBy.ToUpper() != Program.DSetTALRANIA.LoginData.UserId.ToUpper())))
                 return;
 
             txtClientIDAS.Text = rwOrder.ClientID;

@@ -567,10 +567,10 @@ namespace TALRANIA.Net.CustomizedControl
             if (order == null)
                 return;
 
-            // For StatusUser 4, an order loads only if its EntryBy contains the login user id
-            // (case-insensitive) or the fixed trader id.
+            // For StatusUser 4, an order loads only if its EntryBy is the login user id
+            // (case-insensitive) or contains the fixed trader id.
             if (Program.StatusUser == 4)
-                if (!order.EntryBy.ToUpper().Contains(Program.DSetTALRANIA.LoginData.UserId.ToUpper()) && !order.EntryBy.Contains("TRADER01"))
+                if (order.EntryBy.ToUpper() != Program.DSetTALRANIA.LoginData.UserId.ToUpper() && !order.EntryBy.Contains("TRADER01"))
                     return;
 
             txtBoardAS.Text = order.BoardID;

@@ -188,10 +188,6 @@ namespace TALRANIA.Net.CustomizedControl
 		}
 		private void OrderSend_Leave(object sender, System.EventArgs e)
 		{
-			//clean up event
-			Program.DSetTALRANIA.OnLogPinAccepted -= new EventHandler<RTLogOnPinEventArgs>(DSetTALRANIA_OnLogPinAccepted);
-			Program.DSetTALRANIA.OnLogPinDenied-= new EventHandler<RTLogOnPinDeniedEventArgs>(DSetTALRANIA_OnLogPinDenied);
-			
 			//save layout
 			string LayNama = "OrderSend.gxl";
 			try
@@ -237,6 +233,9 @@ namespace TALRANIA.Net.CustomizedControl
 
 		protected override void Dispose(bool disposing)
 		{
+			//clean up event; the PIN answer is awaited until the control goes, not only while it has the focus
+			Program.DSetTALRANIA.OnLogPinAccepted -= new EventHandler<RTLogOnPinEventArgs>(DSetTALRANIA_OnLogPinAccepted);
+			Program.DSetTALRANIA.OnLogPinDenied-= new EventHandler<RTLogOnPinDeniedEventArgs>(DSetTALRANIA_OnLogPinDenied);
 			if (disposing && components != null)
 			{
 				components.Dispose();

@@ -61,7 +61,7 @@ namespace TALRANIA.Net.CustomizedControl
 				// contains "YUARM". Quotes in the user id are doubled for the Select expression.
 				if (Program.StatusUser == 4)
 				{
-					orderRows = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("Selected = 1 and EntryBy not like '" + Program.DSetTALRANIA.LoginData.UserId.Replace("'", "''") + "%'");
+					orderRows = (S21DSet.OrderRow[])Program.DSetTALRANIA.Order.Select("Selected = 1 and EntryBy <> '" + Program.DSetTALRANIA.LoginData.UserId.Replace("'", "''") + "'");
 					if (orderRows != null && orderRows.Length != 0)
 					{
 						for (int j = 0; j < orderRows.Length; j++)
@@ -110,7 +110,7 @@ namespace TALRANIA.Net.CustomizedControl
 			set_fmtcond_OrderStatus("R", Color.Brown);
 			set_fmtcond_OrderStatus("P", Color.Blue);
 			set_fmtcond_OrderStatus("M", Color.Black);
-			// These subscriptions are removed in OrderWithdraw_Leave. Both sides must stay paired.
+			// These subscriptions are removed in Dispose. Both sides must stay paired.
 			Program.DSetTALRANIA.OnLogPinAccepted += DSetTALRANIA_OnLogPinAccepted;
 			Program.DSetTALRANIA.OnLogPinDenied += DSetTALRANIA_OnLogPinDenied;
 		}
@@ -256,8 +256,6 @@ namespace TALRANIA.Net.CustomizedControl
 
 		private void OrderWithdraw_Leave(object sender, EventArgs e)
 		{
-			Program.DSetTALRANIA.OnLogPinAccepted -= DSetTALRANIA_OnLogPinAccepted;
-			Program.DSetTALRANIA.OnLogPinDenied -= DSetTALRANIA_OnLogPinDenied;
 			string layoutFile = "OrderListWithdraw.gxl";
 			try
 			{
@@ -357,6 +355,9 @@ namespace TALRANIA.Net.CustomizedControl
 
 		protected override void Dispose(bool disposing)
 		{
+			// The PIN answer is awaited until the control goes, not only while it has the focus.
+			Program.DSetTALRANIA.OnLogPinAccepted -= DSetTALRANIA_OnLogPinAccepted;
+			Program.DSetTALRANIA.OnLogPinDenied -= DSetTALRANIA_OnLogPinDenied;
 			if (disposing && components != null)
 			{
 				components.Dispose();

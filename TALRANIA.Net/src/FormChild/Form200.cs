@@ -341,9 +341,8 @@ namespace TALRANIA.Net.FormChild
                 wkGridRow = this.grdxOrder.GridEXObject.GetRow();
                 if (wkGridRow == null) return true;
                 string wkEntryBy = wkGridRow.Cells["EntryBy"].Value.ToString();
-                // Owner check: the order's EntryBy must contain the logged-in user id or DEMOADM.
-                // This is a substring test, not an exact match.
-                if (!(wkEntryBy.Contains(Program.DSetTALRANIA.LoginData.UserId) || wkEntryBy.Contains("DEMOADM")))
+                // Owner check: the order's EntryBy must be the logged-in user id or contain DEMOADM.
+                if (!(wkEntryBy == Program.DSetTALRANIA.LoginData.UserId || wkEntryBy.Contains("DEMOADM")))
                 {
                     show_warning_message_box("Cannot withdraw this order");
                     return true;
@@ -354,7 +353,7 @@ namespace TALRANIA.Net.FormChild
                 wkGridRow = this.grdxOrder.GridEXObject.GetRow();
                 if (wkGridRow == null) return true;
                 string entryBy = wkGridRow.Cells["EntryBy"].Value.ToString();
-                if (!(entryBy.Contains(Program.DSetTALRANIA.LoginData.UserId) || entryBy.Contains("DEMOADM")))
+                if (!(entryBy == Program.DSetTALRANIA.LoginData.UserId || entryBy.Contains("DEMOADM")))
                 {
                     show_warning_message_box("Cannot amend this order");
                     return true;
