@@ -419,7 +419,6 @@ namespace TALRANIA.Tests
             });
         }
 
-        // Order IDs are text: with fifteen orders, order 14 is found as the list's choice.
         // An order that U10 entered is not U1's: the toolbar's Withdraw and Amend open nothing for it.
         [Fact]
         public void ToolbarWithdrawAndAmendRefuseAnOrderAnotherUserEntered()
@@ -436,6 +435,7 @@ namespace TALRANIA.Tests
             });
         }
 
+        // Order IDs are text: with fifteen orders, order 14 is found as the list's choice.
         [Fact]
         public void ToolbarAmendFindsTheChosenOrderAmongTenOrMore()
         {
